@@ -1,0 +1,31 @@
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+using System.Windows.Forms;
+using Value = Autodesk.Revit.DB.AnalysisDisplayColoredSurfaceSettings;
+using RvtFloorImport.XMLObjects;
+
+namespace RvtFloorImport.Creation
+{
+    static class CreateFloorOpenings
+    {
+        public static int number = 0;
+
+        public static bool StartProcess(iProXMLDataEntitiesFloorOpeningsFloorOpeningCoordinates cords , UIApplication uiapp, out string error)
+        {
+            bool success = CreateRegion(cords, uiapp, out error); 
+
+            return success;
+        }
+
+        /// <summary>
+        /// Always reports success and leaves error empty, without touching the document.
+        /// </summary>
+        public static bool CreateRegion(iProXMLDataEntitiesFloorOpeningsFloorOpeningCoordinates cords, UIApplication uiapp, out string error)
+        {
+            error = "";
+
+            return true;
+        }
+
+    }
+}

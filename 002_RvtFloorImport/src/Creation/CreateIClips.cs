@@ -1,0 +1,218 @@
+namespace RvtFloorImport.Creation
+{
+    using Autodesk.Revit.DB;
+    using Autodesk.Revit.DB.Structure;
+    using Autodesk.Revit.UI;
+    using RvtFloorImport.XMLObjects;
+    using System;
+    using System.Collections.Generic;
+
+    /// <summary>
+    /// Static helpers that place I-clip family instances, lower them by a given height and turn
+    /// them to the clip direction.
+    /// </summary>
+    internal static class CreateIClips
+    {
+        public static int number;
+
+        public static bool StartProcess(iProXMLDataEntitiesIClipsIClip Iclip, UIApplication uiapp, out string error, string productcode, double height, ref List<ElementId> selectedIds, ProductIDDataIclip prodiclip, ListItem li, double deckingwidth)                
+        {
+            return CreateIClip(Iclip, uiapp, out error, productcode, height, ref selectedIds, prodiclip,li,deckingwidth);
+        }
+
+        /// <summary>
+        /// Placement and phase assignment run in two transactions, and the product-code parameter
+        /// is added after both commit. Returns true once placement ran without an exception.
+        /// </summary>
+        public static bool CreateIClip(iProXMLDataEntitiesIClipsIClip Iclip, UIApplication uiapp, out string error, string productcode, double height, ref List<ElementId> selectedIds, ProductIDDataIclip prodiclip, ListItem li, double deckingwidth)
+        {
+            error = "";
+            var uidoc = uiapp.ActiveUIDocument;
+            var applic = uiapp.Application;
+            var doc = uidoc.Document;
+
+            bool Result = false;
+
+            if (Iclip.LevelTitle.Length>5)
+                Iclip.LevelTitle.Remove(0, 5);
+
+            string level = "";
+
+            bool custom = false;
+
+            // Any list item whose Stringvalue is not "0" overrides the imported level. The clip
+            // then sits at minus deckingwidth, in feet.
+            if (li.Stringvalue != "0")
+            {
+                level = li.Name;
+                custom = true;
+            }
+            else
+                level = Iclip.LevelTitle;
+
+
+            Level llevel = getLevel(doc, level);           
+
+            double z = 0;
+            
+            if (custom)
+                z = 0 - deckingwidth;
+            else
+                z = (double)Iclip.Z;
+            
+
+            FamilySymbol Familytype;
+
+            Familytype = getIClipType(doc, Iclip, productcode,prodiclip);
+
+            FamilyInstance fi = null;
+
+            if (Familytype != null)
+            {               
+                Transaction TransNewIClip = new Transaction(doc);
+                TransNewIClip.Start("Command name here");
+                try
+                {
+                    Familytype.Activate();
+                    fi = CreateIClip(doc, llevel, Iclip, Familytype, height, custom,z);                    
+                    Result = true;
+                    // Only a real instance is added, but Result is already true, because the
+                    // placement method returns null on failure.
+                    if (fi != null)
+                        selectedIds.Add(fi.Id);
+                }
+                catch (Exception ex)
+                {
+                    error = ex.Message;
+                }
+                TransNewIClip.Commit();
+
+                TransNewIClip.Start("Add Local Parameters to I clip");
+
+                try
+                {
+                    // Failures are ignored here, including a null instance.
+                    Importer.phaseUtil.AssignToFloorPhase(fi, false);
+                }
+                catch
+                {
+                }
+
+                TransNewIClip.Commit();
+
+                
+
+                if (fi != null)
+                Importer.CreateParameters.CreateParamText("Spec", fi, fi.Name, Iclip.ProductCode, "Block Info", "Product Code", "0203B180-6C9B-40BB-A6FF-339E38891071");
+            }
+
+            else
+            {
+                error = "Could not find matching family type.";
+            }
+            return Result;
+        }
+        /// <summary>
+        /// Returns the first level whose name matches exactly, case included. Otherwise it falls
+        /// back to the active view's generating level, or null.
+        /// </summary>
+        public static Level getLevel(Document doc, string number)
+        {
+            int i = 0;
+            FilteredElementCollector levelCollector = new FilteredElementCollector(doc);
+            foreach (Autodesk.Revit.DB.Element ee in levelCollector.OfClass(typeof(Level)).ToElements())
+            {
+                Level lvl = ee as Level;
+                if (lvl != null)
+                {
+                    if (lvl.Name == number)
+                    {
+                        return lvl;
+                    }
+                    i++;
+                }
+            }
+
+            var currentView = doc.ActiveView;
+
+            if (currentView != null)
+            {
+                var currentlevel = currentView.GenLevel;
+
+                if (currentlevel != null)
+                {
+                    return currentlevel;
+                }
+            }
+
+            return null;
+        }
+        /// <summary>
+        /// Returns the first type whose family name equals FamilyPath, ignoring case, and whose
+        /// type name contains Description, ignoring case. The name argument is not used in the
+        /// match.
+        /// </summary>
+        public static FamilySymbol getIClipType(Document doc, iProXMLDataEntitiesIClipsIClip Iclip, string name, ProductIDDataIclip prodiclip)
+        {
+            FilteredElementCollector col2 = new FilteredElementCollector(doc);
+            foreach (Autodesk.Revit.DB.Element ees in col2.OfClass(typeof(FamilySymbol)).ToElements())
+            {
+                if (((ElementType)ees).FamilyName.Equals(prodiclip.FamilyPath, StringComparison.OrdinalIgnoreCase) && ees.Name.ToLower().Contains(prodiclip.Description.ToLower()))     
+                    {                        
+                        return ees as FamilySymbol;
+                    }
+            }
+            return null;
+        }
+
+
+
+        /// <summary>
+        /// Any exception, including a null level in the elevation step, makes this return null, and
+        /// nothing is placed.
+        /// </summary>
+        public static FamilyInstance CreateIClip(Document document, Level level, iProXMLDataEntitiesIClipsIClip joist, FamilySymbol FamilyType, double height, bool overridefloorlevel, double floorelevation)
+        {
+            try
+            {
+                double ConvertHeight = 304.8;
+
+                // Z is made relative to the level: 3048 mm on a level at 8 ft gives 10 - 8 = 2 ft.
+                double Height = (double)joist.Z / ConvertHeight - level.Elevation;
+
+                if (overridefloorlevel)
+                    Height = floorelevation;
+
+                var Point1 = new XYZ((double)joist.X / ConvertHeight, (double)joist.Y / ConvertHeight, Height);
+
+                FamilyInstance fi = document.Create.NewFamilyInstance(Point1, FamilyType, level, StructuralType.Brace);
+
+                var location = fi.Location;
+
+                // height is in millimetres. The clip is lowered by height/304.8 ft before
+                // rotation, which only turns it about a vertical axis.
+                location.Move(new XYZ(0, 0, (-1 * height) / ConvertHeight));
+
+                // A vertical axis at the original insertion point. The rotation is in plan, so the
+                // earlier vertical move does not affect it.
+                Autodesk.Revit.DB.Line lineZ = Autodesk.Revit.DB.Line.CreateBound(new XYZ((double)joist.X / ConvertHeight, (double)joist.Y / ConvertHeight, Height), new XYZ((double)joist.X / ConvertHeight, (double)joist.Y / ConvertHeight, Height + 1));
+
+
+                Autodesk.Revit.DB.Line lineY = Autodesk.Revit.DB.Line.CreateBound(new XYZ((double)joist.X / ConvertHeight, (double)joist.Y / ConvertHeight, Height), new XYZ((double)joist.X / ConvertHeight, ((double)joist.Y / ConvertHeight) +0.1, Height));
+
+                // This is atan2(XD, YD) minus pi/2. Direction (1,0) gives 0, and (0,1) gives
+                // -pi/2.
+                double angle = Math.Atan2((double)joist.XD, (double)joist.YD) -Math.Atan2(1, 0);
+
+                location.Rotate(lineZ, angle);
+
+                return fi;
+            }
+            catch
+            {
+
+            }
+            return null;
+        }
+    }
+}

@@ -1,0 +1,304 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+using Autodesk.Revit.ApplicationServices;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+using RvtFloorImport.XMLObjects;
+
+namespace RvtFloorImport.Creation
+{
+    /// <summary>
+    /// Places noggings one at a time into the active document. Each call opens and commits its own
+    /// transactions, so it must not be called while another transaction is open on the same
+    /// document.
+    /// </summary>
+    static class CreateNoggings
+    {
+        public static int number = 0;
+
+        public static bool StartProcess(iProXMLDataEntitiesNoggingsNogging Nog, UIApplication uiapp, out string error, ref List<ElementId> selectedIds, ProductIDDataNogging productNog, ListItem li, double deckingwidth)
+        {
+            // Thin entry point that forwards every argument unchanged to CreateNog.
+            return CreateNog(Nog, uiapp, out error, ref selectedIds, productNog, li, deckingwidth);
+        }
+
+        /// <summary>
+        /// Returns true once creation has been attempted inside the transaction, even if the
+        /// instance came back null. Callers should check error and selectedIds as well as the
+        /// return value.
+        /// </summary>
+        public static bool CreateNog(iProXMLDataEntitiesNoggingsNogging Nog, UIApplication uiapp, out string error, ref List<ElementId> selectedIds, ProductIDDataNogging productNog, ListItem li, double deckingwidth)
+        {
+            error = "";
+            UIDocument uidoc = uiapp.ActiveUIDocument;
+            Application app = uiapp.Application;
+            Document doc = uidoc.Document;
+            bool newitem = false;
+            if(Nog.LevelTitle.Length > 5)
+            {
+                Nog.LevelTitle.Remove(0, 5);
+            }
+            
+            string floorname = "";
+            bool overridefloorlevel = false;
+            // A list item whose Stringvalue is not "0" names a level chosen by the user. That
+            // level replaces the XML level title, and the elevation is then taken from the decking
+            // thickness instead of the XML z value.
+            if(li.Stringvalue != "0")
+            {
+                floorname = li.Name;
+                overridefloorlevel = true;
+            }
+            else
+            {
+                floorname = Nog.LevelTitle;
+            }
+
+            Level level1 = getLevel(doc, floorname);
+            double floorelevation = 0;
+
+            if(overridefloorlevel)
+            {
+                // Below the override level by the decking thickness. For example, with a decking
+                // width of 0.072 the elevation is -0.072.
+                floorelevation = 0 - deckingwidth;
+            }
+            else
+            {
+                // Raw XML z in millimetres. CreateJoistUsingProfile converts it itself when the
+                // level is not overridden.
+                floorelevation = (double)Nog.Point1_z;
+            }
+
+            FamilySymbol beamtype = getBeamType(doc, Nog, productNog);
+            FamilyInstance nog = null;
+            if (beamtype != null)
+            {
+                try
+                {
+                    // The instance is committed first so it exists before the phase is assigned in
+                    // a second transaction on the same Transaction object.
+                    Transaction t = new Transaction(doc);
+                    t.Start("Command name here");
+
+                    try
+                    {
+                        beamtype.Activate();
+
+                        nog = CreateJoistUsingProfile(doc, level1, Nog, beamtype, overridefloorlevel, floorelevation);
+                        newitem = true;
+                        if(nog != null)
+                        {
+                            selectedIds.Add(nog.Id);
+                        }
+
+                    }
+                    catch (Exception ex)
+                    {
+                        error = ex.Message;    
+                    }
+
+                    t.Commit();
+
+                    t.Start("Add Local Parameters to Nogging");
+
+                    try
+                    {
+                        // Runs even when nog is null. Any failure is swallowed so the phase step
+                        // never blocks the product code parameter.
+                        Importer.phaseUtil.AssignToFloorPhase(nog);
+                    }
+                    catch
+                    {
+                        
+                    }
+                    t.Commit();
+
+                    if(nog != null)
+                    {
+                        // Runs outside any transaction opened here, so CreateParamText has to
+                        // manage its own transaction.
+                        Importer.CreateParameters.CreateParamText("Spec", nog, nog.Name, Nog.ProductCode, "Block Info", "Product Code", "0203B180-6C9B-40BB-A6FF-339E38891071");
+                    }
+                }
+                catch (Exception ex)
+                {
+                    error = ex.Message;
+                }
+            }
+            else
+            {
+                error = "Could not find matching family type.";
+            }
+            
+            return newitem;
+        }
+        /// <summary>
+        /// Returns the first level whose name matches exactly (case sensitive). If none matches, it
+        /// falls back to the active view's level, and returns null if the view has no level.
+        /// </summary>
+        public static Level getLevel(Document doc, string number)
+        {
+            int counter = 0;
+            FilteredElementCollector flcol = new FilteredElementCollector(doc);
+            foreach (Element elem in flcol.OfClass(typeof(Level)).ToElements())
+            {
+                if (elem is Level)
+                {
+                    if(elem.Name == number)
+                    {
+                        return elem as Level;
+                    }
+                    counter++;
+                }
+            }
+
+            View view = doc.ActiveView;
+            if (view != null)
+            {
+                Level viewLevel = view.GenLevel;
+                if (viewLevel != null)
+                {
+                    return viewLevel;
+                }
+            }
+            return null;
+        }
+        /// <summary>
+        /// Returns the first family type whose family name equals FamilyPath and whose type name
+        /// contains Description, both compared ignoring case. Collector order decides which type
+        /// wins when several match.
+        /// </summary>
+        public static FamilySymbol getBeamType(Document doc, iProXMLDataEntitiesNoggingsNogging Nog, ProductIDDataNogging productNog)
+        {
+            FilteredElementCollector flcol = new FilteredElementCollector(doc);
+
+            foreach (Element el in flcol.OfClass(typeof(FamilySymbol)).ToElements())
+            {
+                if (
+                                (el as FamilySymbol).FamilyName.ToLower() == productNog.FamilyPath.ToLower() &&
+                                el.Name.ToLower().Contains(productNog.Description.ToLower())
+                   )
+                {
+                    return el as FamilySymbol;
+                }
+            }
+
+            return null;
+        }
+
+        public static FamilyInstance CreateJoistUsingProfile(Document document, Level level, iProXMLDataEntitiesNoggingsNogging joist, FamilySymbol FamilyType, bool overridefloorlevel, double floorelevation)
+        {
+            try
+            {
+                // Millimetres per foot. XML coordinates are in mm and Revit internal units are
+                // feet, so 3048 mm becomes 10 ft.
+                double scaledown = 304.8;
+
+                Line line;
+                Line line2;
+                double heightelevationvalue = (double)joist.Point1_z / scaledown;
+                if (overridefloorlevel)
+                {
+                    heightelevationvalue = floorelevation;
+                }
+                XYZ startpoint = new XYZ((double)joist.Point1_x / (double)scaledown, (double)joist.Point1_y / (double)scaledown, (double)heightelevationvalue);
+                XYZ endpoint = new XYZ((double)joist.Point2_x / (double)scaledown, (double)joist.Point2_y / (double)scaledown, (double)heightelevationvalue);
+
+                // Absolute spans in x and y decide whether the member runs mainly along y
+                // (measure1 < measure2) or along x. When the spans are equal, no face offset is
+                // applied.
+                decimal measure1 = joist.Point1_x - joist.Point2_x;
+                if (measure1 < 0) measure1 = 0 - measure1;
+
+                decimal measure2 = joist.Point1_y - joist.Point2_y;
+                if (measure2 < 0) measure2 = 0 - measure2;
+            
+                double adjustPosition = 0;
+                // A face reference moves the centre line by half the width. For a width of 47 mm
+                // the shift is 23.5 / 304.8, about 0.077 ft. Its sign depends on which face is
+                // named and which way the points run.
+                if (joist.ReferenceFace == "Left")
+                {
+                    adjustPosition = (0 - ((double)joist.Width / 2) / (double)scaledown);
+                }
+                if (joist.ReferenceFace == "Right")
+                {
+                    adjustPosition = ((double)joist.Width / 2) / (double)scaledown;
+                }
+
+                if (joist.ReferenceFace == "Left" || joist.ReferenceFace == "Right")
+                {
+                    if (measure1 < measure2)
+                    {
+                        if (joist.Point1_y < joist.Point2_y)
+                        {
+                            startpoint = new XYZ((double)joist.Point1_x / (double)scaledown - adjustPosition, (double)joist.Point1_y / (double)scaledown, (double)heightelevationvalue);
+                            endpoint = new XYZ((double)joist.Point2_x / (double)scaledown - adjustPosition, (double)joist.Point2_y / (double)scaledown, (double)heightelevationvalue);
+                        }
+                        else
+                        {
+                            startpoint = new XYZ((double)joist.Point1_x / (double)scaledown + adjustPosition, (double)joist.Point1_y / (double)scaledown, (double)heightelevationvalue);
+                            endpoint = new XYZ((double)joist.Point2_x / (double)scaledown + adjustPosition, (double)joist.Point2_y / (double)scaledown, (double)heightelevationvalue);
+                        }
+                    }
+                    else if (measure2 < measure1)
+                    {
+                        if (joist.Point1_x < joist.Point2_x)
+                        {
+                            startpoint = new XYZ((double)joist.Point1_x / (double)scaledown, (double)joist.Point1_y / (double)scaledown - adjustPosition, (double)heightelevationvalue);
+                            endpoint = new XYZ((double)joist.Point2_x / (double)scaledown, (double)joist.Point2_y / (double)scaledown - adjustPosition, (double)heightelevationvalue);
+                        }
+                        else
+                        {
+                            startpoint = new XYZ((double)joist.Point1_x / (double)scaledown, (double)joist.Point1_y / (double)scaledown + adjustPosition, (double)heightelevationvalue);
+                            endpoint = new XYZ((double)joist.Point2_x / (double)scaledown, (double)joist.Point2_y / (double)scaledown + adjustPosition, (double)heightelevationvalue);
+                        }
+                    }
+                }
+
+                // Placed as a point-based brace at the start point. The length and orientation are
+                // then set explicitly, because no end point is passed here.
+                FamilyInstance beam1 = document.Create.NewFamilyInstance(startpoint, FamilyType, level, Autodesk.Revit.DB.Structure.StructuralType.Brace);
+
+                foreach (Parameter paramTarg in beam1.Parameters)
+                {
+                    // Only the first writable parameter named "Length" is set. Families without
+                    // one keep their default length.
+                    if (paramTarg.Definition.Name == "Length")
+                    {
+                        if (paramTarg.IsReadOnly == false)
+                        {
+                            paramTarg.Set((double)joist.Length / (double)scaledown);
+                            break;
+                        }
+                    }
+                }
+
+                line2 = Line.CreateBound(endpoint, startpoint);
+
+                line = Line.CreateBound(startpoint, new XYZ(startpoint.X, startpoint.Y, startpoint.Z + 1));
+    
+                Location loc1 = beam1.Location;
+
+                // Rotation about the vertical axis through the start point. line2 runs from end to
+                // start, so pi/2 minus atan2(dx, dy) aligns the family with it. For example,
+                // direction (1,0) gives 0, and (0,1) gives pi/2.
+                double loc2 = Math.Atan2(1, 0) - Math.Atan2(line2.Direction.X, line2.Direction.Y);
+                loc1.Rotate(line, loc2);
+                // Lowered by the full depth, so the given z marks the top of the nogging. For a
+                // depth of 195 mm it drops 0.64 ft.
+                loc1.Move(new XYZ(0, 0, 0 - ((double)joist.Depth / (double)scaledown)));
+
+                return beam1;
+            }
+            catch
+            {                   
+
+            }
+            return null;
+        }
+    }
+}

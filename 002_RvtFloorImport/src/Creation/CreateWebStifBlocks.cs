@@ -1,0 +1,371 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Autodesk.Revit.Attributes;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.Events;
+using Autodesk.Revit.UI;
+using Autodesk.Revit.UI.Selection;
+using RvtFloorImport.XMLObjects;
+using Autodesk.Revit.DB.Structure;
+
+namespace RvtFloorImport.Creation
+{
+    /// <summary>
+    /// Static helpers that place one web stiffener block. The lookup, placement and tagging steps
+    /// follow the same pattern as the backer block helpers, and lengths are converted from mm to
+    /// feet by dividing by 304.8.
+    /// </summary>
+    static class CreateWebStifBlocks
+    {
+        public static int number;
+
+        /// <summary>
+        /// Entry point for a single stiffener. It forwards directly to CreateWebStifBlock.
+        /// </summary>
+        public static bool StartProcess(iProXMLDataEntitiesWebBlocksWebBlock Block, Autodesk.Revit.UI.UIApplication uiapp, out string error, ref List<ElementId> selectedIds,
+                                 ProductIDDataWebBlock WebBlockName, ListItem li, double deckingwidth)
+        {
+            return CreateWebStifBlock(Block, uiapp,
+               out error, ref selectedIds, WebBlockName, li, deckingwidth);
+        }
+
+        /// <summary>
+        /// Returns true once placement has been attempted. error is set when no family type matches
+        /// or placement throws.
+        /// </summary>
+        public static bool CreateWebStifBlock(iProXMLDataEntitiesWebBlocksWebBlock Block, Autodesk.Revit.UI.UIApplication uiapp, out string error, ref List<ElementId> selectedIds,
+                                    ProductIDDataWebBlock WebBlockName, ListItem li, double deckingwidth)
+        {
+            error = "";
+          
+            UIDocument uidoc = uiapp.ActiveUIDocument;
+            Autodesk.Revit.ApplicationServices.Application app = uiapp.Application;
+            Document doc = uidoc.Document;
+
+            bool blockcreated = false;
+
+            if (Block.LevelTitle.Length > 5)
+            {
+                Block.LevelTitle.Remove(0, 5);
+            }
+
+            string levelname = "";
+            bool overridefloorlevel = false;
+
+            // A list item whose Stringvalue is not "0" selects the level by the item's name and
+            // places the block at minus the decking width.
+            if (li.Stringvalue != "0")
+            {
+                
+                levelname = li.Name;
+                overridefloorlevel = true;
+               
+            } else
+            {
+                levelname = Block.LevelTitle;
+            }
+
+            // May return the active view's level, or null, when no level name matches exactly.
+            Level level = getLevel(doc, levelname);
+
+            double floorelevation = 0;
+            if (overridefloorlevel)
+            {
+                floorelevation = -deckingwidth;
+            }
+            else
+            {
+                floorelevation = Block.Z;
+            }
+
+            Autodesk.Revit.DB.FamilySymbol beamToPlace = getBeamType(doc, Block, WebBlockName);
+
+            // Without a matching family type, no transaction is started and the call returns
+            // false.
+            if (beamToPlace != null)
+            {
+                Transaction t = new Transaction(doc);
+                t.Start("Command name here");
+                FamilyInstance jnew=null;
+                try
+                {
+                   
+                    // The symbol must be active before Revit can create an instance of it.
+                    beamToPlace.Activate();
+                    // Returns null when placement throws, so the steps below must tolerate a null
+                    // jnew.
+                    jnew = CreateJoistUsingProfile1(doc, level, Block, beamToPlace, overridefloorlevel, floorelevation);
+                    blockcreated = true;
+                    if (jnew != null)
+                    {
+                        selectedIds.Add(jnew.Id);
+                    }
+                    
+                   
+                }
+                catch (Exception e)
+                {
+                    error = e.Message;
+                }
+                // Committing here keeps the placed stiffener even if phase assignment fails in the
+                // next transaction.
+                t.Commit();
+                t.Start("Add Local Parameters to stiffener");
+                try
+                {
+                    // Exceptions, including those caused by a null jnew, are swallowed so the
+                    // transaction still commits.
+                    Importer.phaseUtil.AssignToFloorPhase(jnew, false);
+                }
+                catch { }
+                t.Commit();
+                if (jnew != null)
+                {
+                    // Product code tagging runs after both commits and only when an instance
+                    // exists.
+                    Importer.CreateParameters.CreateParamText("Spec", jnew, jnew.Name, Block.ProductCode, "Block Info", "Product Code", "0203B180-6C9B-40BB-A6FF-339E38891071");
+                }
+            } else
+            {
+                error = "Could not find matching family type.";
+            }
+
+            return blockcreated;
+
+         
+        }
+
+
+
+        /// <summary>
+        /// Matches the level name exactly and case-sensitively. Falls back to the active view's
+        /// generating level, then to null.
+        /// </summary>
+        public static Level getLevel(Document doc, string number)
+{
+    int levelCount = 0;
+    FilteredElementCollector lvlCollector = new FilteredElementCollector(doc);
+
+    var levels = lvlCollector.OfClass(typeof(Level)).ToElements();
+    foreach (var level in levels)
+    {
+        Level lvl = level as Level;
+        if (lvl != null)
+        {
+            if (lvl.Name == number)
+            {
+                        return lvl;
+                    }
+            levelCount++;
+        }
+
+    }
+    View act = doc.ActiveView;
+    if (act != null)
+    {
+                var genlevel = act.GenLevel;
+                if (genlevel != null)
+                {
+                    return genlevel;
+                }
+            }
+       
+            return null;
+       
+
+}
+/// <summary>
+/// The family name must equal FamilyPath, ignoring case, and the type name must contain
+/// Description, ignoring case. The first match in collector order is returned.
+/// </summary>
+public static FamilySymbol getBeamType(Document doc, iProXMLDataEntitiesWebBlocksWebBlock Block, ProductIDDataWebBlock WebBlockName)
+{
+
+
+    FilteredElementCollector collector2 = new FilteredElementCollector(doc);
+
+    var elements2 = collector2.OfClass(typeof(FamilySymbol)).ToElements();
+    foreach (var e in elements2)
+    {
+        if ((e as ElementType).FamilyName.ToLower() == WebBlockName.FamilyPath.ToLower())
+        {
+            if (e.Name.ToLower().Contains("" +WebBlockName.Description.ToLower()))
+            {
+                return e as FamilySymbol;
+            }
+        }
+    }
+            return null;
+}
+
+/// <summary>
+/// The point comes from X/Y/Z in mm converted to feet, with Z made relative to the level. Example:
+/// Z = 6096 mm is 20 ft; on a level at 10 ft that is a 10 ft offset. Returns null on any exception.
+/// </summary>
+public static FamilyInstance CreateJoistUsingProfile1(Document document, Level level, iProXMLDataEntitiesWebBlocksWebBlock joist, Autodesk.Revit.DB.FamilySymbol FamilyType, bool overridefloorlevel, double floorelevation)
+{
+    
+            try
+            {
+                double dFeetToMillimetres = 304.8;
+                double elevation = (double)Convert.ToDouble(joist.Z / dFeetToMillimetres) - level.Elevation;
+                if (overridefloorlevel)
+                {
+                    elevation = floorelevation;
+                }
+
+                XYZ start = new XYZ((double)Convert.ToDouble(joist.X / dFeetToMillimetres), (double)Convert.ToDouble(joist.Y / dFeetToMillimetres), elevation);
+
+          
+                return document.Create.NewFamilyInstance(start, FamilyType, level, StructuralType.Brace);
+                
+            }
+            catch
+            {
+            }
+            return null;
+           
+}
+
+/// <summary>
+/// Places a stiffener along an axis-parallel line, sets its Length and rotates it about a vertical
+/// axis. Lines parallel to neither axis place nothing.
+/// </summary>
+public static void CreateJoistUsingProfile(Document document, Level level, iProXMLDataEntitiesWebBlocksWebBlock joist, Autodesk.Revit.DB.FamilySymbol FamilyType)
+{
+    double dFeetToMillimetres = 304.8;
+    Line bottomLine, skewax;
+
+    if (joist.Point1_x == joist.Point2_x)
+    {
+                XYZ Rectangle2 = new XYZ();
+
+                XYZ vertice4 = new XYZ((double)((double)joist.Point1_x / dFeetToMillimetres), (double)((double)joist.Point1_y / dFeetToMillimetres), (double)((double)(joist.Point1_z / dFeetToMillimetres)));
+
+        XYZ vertice1 = new XYZ((double)((double)joist.Point2_x / dFeetToMillimetres), (double)((double)joist.Point2_y / dFeetToMillimetres), (double)((double)(joist.Point1_z / dFeetToMillimetres)));
+
+        XYZ vertice2 = new XYZ((double)((double)(joist.Point2_x + joist.Width) / dFeetToMillimetres), (double)((double)joist.Point2_y / dFeetToMillimetres), (double)((double)(joist.Point2_z / dFeetToMillimetres)));
+
+        XYZ vertice3 = new XYZ((double)((double)(joist.Point1_x + joist.Width) / dFeetToMillimetres), (double)((double)joist.Point1_y / dFeetToMillimetres), (double)((double)(joist.Point2_z / dFeetToMillimetres)));
+
+        bottomLine = Line.CreateBound(vertice4, vertice3);
+        skewax = Line.CreateBound(vertice3, new XYZ(vertice4.X, vertice4.Y, vertice4.Z + 1));
+
+        // If Alignment is neither "Left" nor "Right", the placement point stays at the origin.
+        if(joist.Alignment == "Left") {
+            Rectangle2 = new XYZ((double)(((double)joist.Point2_x + joist.Length / 2) / dFeetToMillimetres), (double)(((joist.Point1_y - joist.Width * 0)) / dFeetToMillimetres), (double)((double)(joist.Point1_z / dFeetToMillimetres)));
+        }
+        if (joist.Alignment == "Right")
+        {
+            Rectangle2 = new XYZ((double)(((double)joist.Point2_x + joist.Length / 2) / dFeetToMillimetres), (double)(((joist.Point1_y + joist.Width)) / dFeetToMillimetres), (double)((double)(joist.Point1_z / dFeetToMillimetres)));
+        }
+
+        FamilyInstance beam3 = document.Create.NewFamilyInstance(Rectangle2,FamilyType, level, StructuralType.Brace);
+
+        // set the beam lenght
+        foreach (Parameter param in beam3.Parameters)
+        {
+            // Sets only the first writable "Length" parameter, converted from mm to feet.
+            if (param.Definition.Name == "Length" && param.IsReadOnly == false)
+            {
+                param.Set((double)joist.Length / dFeetToMillimetres);
+                break;
+            }
+        }
+
+        Location beamLocation = beam3.Location;
+        // π/2 minus the direction's angle from +Y. A direction of (0, 1) gives a quarter turn.
+        double beamrotationangle = System.Math.Atan2(1, 0) - System.Math.Atan2(bottomLine.Direction.X, bottomLine.Direction.Y);
+        beamLocation.Rotate(skewax, beamrotationangle);
+
+    }
+    else if (joist.Point1_y == joist.Point2_y)
+    {
+        XYZ vertice4 = new XYZ((double)((double)joist.Point1_x / dFeetToMillimetres), (double)((double)joist.Point1_y / dFeetToMillimetres), (double)((double)(joist.Point1_z / dFeetToMillimetres)));
+
+        XYZ vertice1 = new XYZ((double)((double)joist.Point2_x / dFeetToMillimetres), (double)((double)joist.Point2_y / dFeetToMillimetres), (double)((double)(joist.Point2_z / dFeetToMillimetres)));
+
+        XYZ Rectangle2 = new XYZ();
+
+        FamilyInstance beam3;
+        double beamrotationangle;
+
+                // Point1 left of Point2 puts bottomLeft at +Width/2 in Y; otherwise it is at
+                // −Width/2.
+                if (joist.Point1_x < joist.Point2_x)
+        {
+            XYZ bottomLeft = new XYZ((double)((double)joist.Point1_x / dFeetToMillimetres), (double)((double)joist.Point1_y + joist.Width / 2) / dFeetToMillimetres,
+                                                        (double)((double)(joist.Point1_z / dFeetToMillimetres)));
+            XYZ vertice2 = new XYZ((double)((double)joist.Point2_x / dFeetToMillimetres), (double)((double)joist.Point2_y + joist.Width / 2) / dFeetToMillimetres,
+                (double)((double)(joist.Point1_z / dFeetToMillimetres)));
+
+            XYZ bottomright = new XYZ((double)((double)joist.Point2_x / dFeetToMillimetres), ((double)joist.Point2_y - joist.Width / 2) / dFeetToMillimetres,
+                (double)((double)(joist.Point2_z / dFeetToMillimetres)));
+
+            XYZ topLeft = new XYZ((double)((double)(joist.Point1_x) / dFeetToMillimetres), (double)(((double)(joist.Point1_y) - joist.Width / 2) / dFeetToMillimetres),
+                (double)((double)(joist.Point2_z / dFeetToMillimetres)));
+
+                    if (joist.Alignment == "Left")
+            {
+                bottomLine = Line.CreateBound(bottomLeft, topLeft);
+                skewax = Line.CreateBound(bottomLeft, new XYZ(bottomLeft.X, bottomLeft.Y, bottomLeft.Z + 1));
+                Rectangle2 = new XYZ((double)((double)joist.Point1_x + joist.Length / 2) / dFeetToMillimetres, (double)((joist.Point1_y + joist.Width * 2)) / dFeetToMillimetres, (double)((double)(joist.Point1_z / dFeetToMillimetres)));
+            }
+            else
+            {
+                bottomLine = Line.CreateBound(bottomLeft, topLeft);
+                skewax = Line.CreateBound(bottomLeft, new XYZ(bottomLeft.X, bottomLeft.Y, bottomLeft.Z + 1));
+                Rectangle2 = new XYZ((double)((double)joist.Point1_x + joist.Length / 2) / dFeetToMillimetres, (double)((joist.Point1_y + joist.Width / 2)) / dFeetToMillimetres, (double)((double)(joist.Point1_z / dFeetToMillimetres)));
+
+                    }
+        }
+
+        else {
+            XYZ bottomLeft = new XYZ((double)((double)joist.Point1_x / dFeetToMillimetres), (double)((double)joist.Point1_y - joist.Width / 2) / dFeetToMillimetres,
+                                                        (double)((double)(joist.Point1_z / dFeetToMillimetres)));
+            XYZ vertice2 = new XYZ((double)((double)joist.Point2_x / dFeetToMillimetres), (double)((double)joist.Point2_y - joist.Width / 2) / dFeetToMillimetres,
+                (double)((double)(joist.Point1_z / dFeetToMillimetres)));
+
+            XYZ bottomright = new XYZ((double)((double)joist.Point2_x / dFeetToMillimetres), ((double)joist.Point2_y + joist.Width / 2) / dFeetToMillimetres,
+                (double)((double)(joist.Point2_z / dFeetToMillimetres)));
+
+            XYZ topLeft = new XYZ((double)((double)(joist.Point1_x) / dFeetToMillimetres), (double)(((double)(joist.Point1_y) + joist.Width / 2) / dFeetToMillimetres),
+                (double)((double)(joist.Point2_z / dFeetToMillimetres)));
+
+                    if (joist.Alignment == "Right")
+            {
+                bottomLine = Line.CreateBound(bottomLeft, topLeft);
+                skewax = Line.CreateBound(bottomLeft, new XYZ(bottomLeft.X, bottomLeft.Y, bottomLeft.Z + 1));
+                Rectangle2 = new XYZ((double)((double)joist.Point1_x + joist.Length * 0) / dFeetToMillimetres, (double)((joist.Point1_y + joist.Width * 2)) / dFeetToMillimetres, (double)((double)(joist.Point1_z / dFeetToMillimetres)));
+            }
+            else
+            {
+                bottomLine = Line.CreateBound(topLeft, bottomLeft);
+                skewax = Line.CreateBound(topLeft, new XYZ(topLeft.X, topLeft.Y, topLeft.Z + 1));
+                Rectangle2 = new XYZ((double)((double)joist.Point1_x + joist.Length * 0) / dFeetToMillimetres, (double)((joist.Point1_y + joist.Width * 2)) / dFeetToMillimetres, (double)((double)(joist.Point1_z / dFeetToMillimetres)));
+
+                    }
+        }
+
+
+        beam3 = document.Create.NewFamilyInstance(Rectangle2, FamilyType, level, StructuralType.Brace);
+        // set the beam lenght
+        foreach (Parameter param in beam3.Parameters)
+        {
+            if (param.Definition.Name == "Length" && param.IsReadOnly == false)
+            {
+                param.Set((double)joist.Length / dFeetToMillimetres);
+                break;
+            }
+        }
+        Location beamLocation = beam3.Location;
+        // Beam Angle
+        beamrotationangle = System.Math.Atan2(bottomLine.Direction.X, bottomLine.Direction.Y) - System.Math.Atan2(1, 0);
+        beamLocation.Rotate(skewax, beamrotationangle);
+
+    }
+            
+}
+    }
+}

@@ -1,0 +1,78 @@
+namespace RvtFloorImport
+{
+    /// <summary>
+    /// Name/value entry for selection lists; which of Value or Stringvalue is meaningful depends on
+    /// the constructor used.
+    /// </summary>
+    public class ListItem
+    {
+        private string name;
+        private int values;
+        private string stringvalue;
+        private string height;
+
+        /// <summary>
+        /// Leaves Stringvalue null, and Height stays null until set.
+        /// </summary>
+        public ListItem(string tempname, int tempvalue)
+        {
+            name = tempname;
+            values = tempvalue;
+        }
+
+        /// <summary>
+        /// Leaves Value at zero, so zero cannot tell an unset value from a real one.
+        /// </summary>
+        public ListItem(string tempname, string tempvalue)
+        {
+            name = tempname;
+            stringvalue = tempvalue;
+        }
+        public string Name
+        {
+            get
+            {
+                return name;
+            }
+            set
+            {
+                name = value;
+            }
+        }
+
+        public int Value
+        {
+            get
+            {
+                return values;
+            }
+            set
+            {
+                values = value;
+            }
+        }
+
+        public string Height
+        {
+            get
+            {
+                return height;
+            }
+            set
+            {
+                height = value;
+            }
+        }
+        public string Stringvalue
+        {
+            get
+            {
+                return stringvalue;
+            }
+            set
+            {
+                stringvalue = value;
+            }
+        }
+    }
+}
