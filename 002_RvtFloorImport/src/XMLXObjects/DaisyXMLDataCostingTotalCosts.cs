@@ -1,0 +1,11 @@
+using System;
+using System.Xml.Serialization;
+
+namespace RvtFloorImport.XMLXObjects
+{
+    [SerializableAttribute()]
+    [XmlTypeAttribute(AnonymousType = true)]
+    public class DaisyXMLDataCostingTotalCosts
+    {
+    }
+}
