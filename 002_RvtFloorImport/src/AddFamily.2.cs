@@ -5,7 +5,7 @@ using Autodesk.Revit.UI;
 
 namespace RvtFloorImport
 {
-    internal class AddFamily
+    internal static partial class AddFamily
     {
         /// <summary>
         /// Returns null when no library path is found or the family document cannot be created;
@@ -40,22 +40,6 @@ namespace RvtFloorImport
                 System.IO.File.Delete(result);
             }
             catch (Exception )
-            {
-                result = null;
-            }
-            return result;
-        }
-
-        public static string GetLibPath(string sKeyString)
-        {
-            string result = null;
-            string sExtension = System.IO.Path.GetExtension(sKeyString);
-            try
-            {
-                result = RegistryAccess.GetTemplatePath(sKeyString);
-                System.IO.File.Delete(result);
-            }
-            catch (Exception)
             {
                 result = null;
             }

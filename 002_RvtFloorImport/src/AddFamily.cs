@@ -12,7 +12,7 @@ namespace RvtFloorImport
     /// Helpers that bring wall types, floor types and families into the active document from
     /// library files bundled with the add-in.
     /// </summary>
-    static class AddFamily
+    static partial class AddFamily
     {
         const string _source_project_path = @"Z:/a/case/sfdc/06676034/test/NewWallType.rvt";
         const string _wall_type_name = "NewWallType";   //Source wall type name

@@ -4,7 +4,6 @@ using RvtFloorImport.XMLObjects;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using RvtVa3c;
 using RvtFloorImport;
 using System.Windows.Forms;
 

@@ -331,8 +331,8 @@ namespace RvtFloorImport.Creation
                 {
                     foreach (DaisyXMLDataEntitiesWallsWall dw in walls.Wall)
                     {
-                        Line wallCentreLine = Line.CreateBound(new XYZ(dw.Point1_x / _scaledown, dw.Point1_y / _scaledown, one.Z),
-                          new XYZ(dw.Point2_x / _scaledown, dw.Point2_y / _scaledown, one.Z));
+                        Line wallCentreLine = Line.CreateBound(new XYZ((double)dw.Point1_x / _scaledown, (double)dw.Point1_y / _scaledown, one.Z),
+                          new XYZ((double)dw.Point2_x / _scaledown, (double)dw.Point2_y / _scaledown, one.Z));
 
                         // The wall's face line is its centre line moved sideways by the full
                         // overall thickness, to the side given by Justification. Both that face
@@ -340,9 +340,9 @@ namespace RvtFloorImport.Creation
                         XYZ normal1 = XYZ.BasisZ.CrossProduct(wallCentreLine.Direction).Normalize();
                         double diff = 0;
                         if (dw.Justification == "Left")
-                            diff = -dw.OverallThickness;
+                            diff = -(double)dw.OverallThickness;
                         else
-                            diff = dw.OverallThickness;
+                            diff = (double)dw.OverallThickness;
 
                         XYZ moveVector1 = normal1.Multiply(diff / _scaledown);
                         XYZ wallActualStart = wallCentreLine.GetEndPoint(0).Add(moveVector1);

@@ -1,10 +1,9 @@
 using RvtFloorImport.XMLObjects;
-using Importer;
+using static RvtFloorImport.Importer;
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using RvtFloorImport.Utilities;
 
 namespace RvtFloorImport.Creation
 {

@@ -1,9 +1,8 @@
 using RvtFloorImport.XMLObjects;
-using Importer;
+using static RvtFloorImport.Importer;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using RvtFloorImport.Utilities;
 
 namespace RvtFloorImport.Creation
 {

@@ -6,7 +6,7 @@ using Autodesk.Revit.UI;
 
 namespace GalviNor
 {
-    class RevitUtils
+    static class RevitUtils
     {
         /// <summary>
         /// A single tolerance is shared by all comparisons. It is absolute and in Revit internal
@@ -268,7 +268,7 @@ namespace GalviNor
         /// <summary>
         /// Return true if the planar faces are equal.
         /// </summary>
-        public static bool PlanarFacesEqual(PlanarFace face1, PlanarFace face2)
+        public static bool PlanarFacesEqual(this PlanarFace face1, PlanarFace face2)
         {
             // Two faces count as equal when their areas match and the points at the centres of
             // their UV boxes coincide; the outlines themselves are not compared. The box centre
@@ -411,7 +411,7 @@ namespace GalviNor
         /// Return the point at a given angle
         /// and distance from the origin.
         /// </summary>
-        public static XYZ Polar(XYZ p, double angle, double dist)
+        public static XYZ Polar(this XYZ p, double angle, double dist)
         {
             double x = 0, y = 0;
 
@@ -433,7 +433,7 @@ namespace GalviNor
         /// Return the angle between two points in the Revit XY plane,
         /// measured counter-clockwise from the X axis. 
         /// </summary>
-        public static double Angle(XYZ p, XYZ q)
+        public static double Angle(this XYZ p, XYZ q)
         {
             XYZ v = q - p;
             // AngleOnPlaneTo returns a value from 0 to 2π. Example: q - p = (1,1,0) gives π/4.
@@ -490,7 +490,7 @@ namespace GalviNor
         /// <summary>
         /// Convert a given length value from feet and fractional inches to millimetres.
         /// </summary>
-        public static double FeetToMm(double length)
+        public static double FeetToMm(this double length)
         {
             // The input is in decimal feet, the Revit internal length unit: 10 ft gives 3048 mm.
             return length * _convertFeetToMm;
@@ -616,7 +616,7 @@ namespace GalviNor
                 category, familyName, e.Id.IntegerValue, e.Name);
         }
 
-        public static String PluralSuffix(int n)
+        public static String PluralSuffix(this int n)
         {
             // Zero takes the plural, so 0 gives "s".
             return (1 == n) ? "" : "s";
@@ -767,7 +767,7 @@ namespace GalviNor
         }
 
 
-        public static FilteredElementCollector GetElementsOfType(Document doc, System.Type type, BuiltInCategory bic1 = BuiltInCategory.INVALID, BuiltInCategory bic2 = BuiltInCategory.INVALID)
+        public static FilteredElementCollector GetElementsOfType(this Document doc, System.Type type, BuiltInCategory bic1 = BuiltInCategory.INVALID, BuiltInCategory bic2 = BuiltInCategory.INVALID)
         {
             FilteredElementCollector collector = new FilteredElementCollector(doc);
             // BuiltInCategory.INVALID in a slot means no category filter from that slot. With both
@@ -1183,7 +1183,7 @@ namespace GalviNor
             return designOptionName;
         }
 
-        internal static ElementFilter GetDesignOptionFilter(Document doc)
+        internal static ElementFilter GetDesignOptionFilter(this Document doc)
         {
             ElementFilter filter = null;
             ElementFilter filter2 = null;
