@@ -121,7 +121,7 @@ namespace RvtFloorImport.Creation
                     // This adds a shared text parameter fixed to this GUID and fills it with the
                     // product code. The GUID must stay stable, because it is what identifies the
                     // parameter across projects.
-                    CreateParameters.CreateParamText("Spec", newBlock, newBlock.Name, Block.ProductCode, "Block Info", "Product Code",
+                    Importer.CreateParameters.CreateParamText("Spec", newBlock, newBlock.Name, Block.ProductCode, "Block Info", "Product Code",
                         "0203B180-6C9B-40BB-A6FF-339E38891071");
 
                 }
