@@ -42,6 +42,7 @@ namespace RevitHost
         void ShowElements()
         {
             _elements.Lines = ElementList.Describe(_host.UIApplication.ActiveUIDocument?.Document).ToArray();
+            _elements.Select(0, 0);
         }
     }
 
