@@ -51,7 +51,7 @@ namespace RvtFloorImport
                         doc.LoadFamily(@FamilyPath, out fam);
                         tx.Commit();
                     }
-                    return true;
+                    return IFamExistAtPath;
                 }
                 else
                 {

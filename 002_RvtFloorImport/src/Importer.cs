@@ -797,7 +797,7 @@ namespace RvtFloorImport
                             // call.
                             if (!notFusionFamilies.Contains(startHanger))
                             {
-                                if (AddFamily.CreateFamily(uiapp, doc, startHanger, AddFamily.GetLibPath("Hangers\\" + hanger.FamilyPath + ".rfa")))
+                                if (AddFamily.CreateFamily(uiapp, doc, hanger.FamilyPath, AddFamily.GetLibPath("Hangers\\" + hanger.FamilyPath + ".rfa")))
                                 {
                                     notFusionFamilies.Add(startHanger);
                                     if (notFoundFamilies.Contains(startHanger))
@@ -843,7 +843,7 @@ namespace RvtFloorImport
                         {
                             if (!notFusionFamilies.Contains(endHanger))
                             {
-                                if (AddFamily.CreateFamily(uiapp, doc, endHanger, AddFamily.GetLibPath("Hangers\\" + hanger.FamilyPath + ".rfa")))
+                                if (AddFamily.CreateFamily(uiapp, doc, hanger.FamilyPath, AddFamily.GetLibPath("Hangers\\" + hanger.FamilyPath + ".rfa")))
                                 {
                                     notFusionFamilies.Add(endHanger);
                                     if (notFoundFamilies.Contains(endHanger))
@@ -919,7 +919,7 @@ namespace RvtFloorImport
                             {
                                 if (!notFusionFamilies.Contains(startHanger))
                                 {
-                                    if (AddFamily.CreateFamily(uiapp, doc, startHanger, AddFamily.GetLibPath("Hangers\\" + hanger.FamilyPath + ".rfa")))
+                                    if (AddFamily.CreateFamily(uiapp, doc, hanger.FamilyPath, AddFamily.GetLibPath("Hangers\\" + hanger.FamilyPath + ".rfa")))
                                     {
                                         notFusionFamilies.Add(startHanger);
                                         if (notFoundFamilies.Contains(startHanger))
@@ -960,7 +960,7 @@ namespace RvtFloorImport
                             {
                                 if (!notFusionFamilies.Contains(endHanger))
                                 {
-                                    if (AddFamily.CreateFamily(uiapp, doc, endHanger, AddFamily.GetLibPath("Hangers\\" + hanger.FamilyPath + ".rfa")))
+                                    if (AddFamily.CreateFamily(uiapp, doc, hanger.FamilyPath, AddFamily.GetLibPath("Hangers\\" + hanger.FamilyPath + ".rfa")))
                                     {
                                         notFusionFamilies.Add(endHanger);
                                         if (notFoundFamilies.Contains(endHanger))

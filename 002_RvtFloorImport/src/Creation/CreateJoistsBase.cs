@@ -103,12 +103,10 @@ namespace RvtFloorImport.Creation
                 if (count == 6)
                 {
                     var hex = strarray[5];
-                    // The last UniqueId segment is parsed as hex and written back with
-                    // ToString("X"), which drops leading zeros and gives upper case; the rebuilt
-                    // id is then looked up with GetElement, so a segment that differs after this
-                    // round trip finds no element and no hole is cut.
+                    // The last UniqueId segment is parsed as hex and written back as 8 lower-case
+                    // hex digits, the form Revit gives it, before the lookup with GetElement.
                     Int64 i = Convert.ToInt64(hex, 16);
-                    var f2 = i.ToString("X");
+                    var f2 = i.ToString("x8");
                     string str2 = strarray[0] + "-" + strarray[1] + "-" + strarray[2] + "-" + strarray[3] + "-" + strarray[4] + "-" + f2;
 
                     var elem = _doc.GetElement(str2);
@@ -126,9 +124,9 @@ namespace RvtFloorImport.Creation
                             {
                                 // The cutter is first placed at the top of the joist and then
                                 // moved down by holeVertPos, passed here as a negative height.
-                                // holeVertPos is also passed as the depth, which sets the round
+                                // The hole width is passed as the depth, which sets the round
                                 // cutter's radius.
-                                CutBeamWithFamilyVoid(fi, cuttingSymbol, level1, newPt, (holeVertPos * -1), ref elementIDList, dirn, l, shift, joistWid, holeVertPos, joistWid, cutType, holeWidth, holeHeight);
+                                CutBeamWithFamilyVoid(fi, cuttingSymbol, level1, newPt, (holeVertPos * -1), ref elementIDList, dirn, l, shift, joistWid, holeWidth, joistWid, cutType, holeWidth, holeHeight);
                             }
                             catch { }
                             trans.Commit();
