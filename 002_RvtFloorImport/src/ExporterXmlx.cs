@@ -1118,17 +1118,16 @@ namespace RvtFloorImport
                                             if (layers.Count > 1)
                                             {
                                                 // Only the first and last layers of a multi-layer
-                                                // wall can count as finishes. The first is taken as
-                                                // the interior finish and the last as the exterior
-                                                // finish, and a finish layer thicker than an inch is
-                                                // ignored.
+                                                // wall can count as finishes. The layers run from
+                                                // exterior to interior, and a finish layer thicker
+                                                // than an inch is ignored.
                                                 if (i == 0)
                                                 {
                                                     if (layer.Function == MaterialFunctionAssignment.Finish1 || layer.Function == MaterialFunctionAssignment.Finish2)
                                                     {
                                                         if (layer.Width <= minWidth)
                                                         {
-                                                            intFinishWidth = RevitUtils.FeetToMm(layer.Width);
+                                                            extFinishWidth = RevitUtils.FeetToMm(layer.Width);
                                                         }
                                                     }
                                                 }
@@ -1138,7 +1137,7 @@ namespace RvtFloorImport
                                                     {
                                                         if (layer.Width <= minWidth)
                                                         {
-                                                            extFinishWidth = RevitUtils.FeetToMm(layer.Width);
+                                                            intFinishWidth = RevitUtils.FeetToMm(layer.Width);
                                                         }
                                                     }
                                                 }
@@ -1245,9 +1244,9 @@ namespace RvtFloorImport
                                         }
                                         else
                                         {
-                                            // In a flipped wall the layer order is mirrored, so
-                                            // the left and right interior finishes swap.
-                                            if (wall.Flipped)
+                                            // The first layer's face is on the left unless the
+                                            // wall is flipped.
+                                            if (!wall.Flipped)
                                             {
                                                 daisyWall.IntFinishThicknessLeft = Math.Round((decimal)extFinishWidth, 1, MidpointRounding.AwayFromZero);
                                                 daisyWall.IntFinishThicknessRight = Math.Round((decimal)intFinishWidth, 1, MidpointRounding.AwayFromZero);

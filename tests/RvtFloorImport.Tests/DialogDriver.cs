@@ -7,7 +7,7 @@ namespace RvtFloorImport.Tests
 {
     /// <summary>
     /// Answers the modal dialogs a command opens, in order, as a user would: a Windows Forms timer
-    /// (it ticks inside each dialog's message loop) finds the open form and runs the next step on it.
+    /// (it ticks inside each dialog's message loop) finds the open form of its own thread and runs the next step on it.
     /// </summary>
     sealed class DialogDriver : IDisposable
     {
@@ -29,7 +29,7 @@ namespace RvtFloorImport.Tests
         void Tick()
         {
             if (_steps.Count == 0) return;
-            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToList())
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal && !f.InvokeRequired).ToList())
             {
                 string shown = form.Text + ": " + string.Join(" ", All<Label>(form).Select(l => l.Text));
                 if (_steps.Peek()(form))
@@ -56,7 +56,8 @@ namespace RvtFloorImport.Tests
         public static Func<Form, bool> Click(string formText, string buttonText) => form =>
         {
             if (form.Text != formText) return false;
-            All<Button>(form).First(b => b.Text == buttonText).PerformClick();
+            // Clicked after the tick returns: a dialog the click opens then gets ticks of its own.
+            form.BeginInvoke((Action)All<Button>(form).First(b => b.Text == buttonText).PerformClick);
             return true;
         };
     }

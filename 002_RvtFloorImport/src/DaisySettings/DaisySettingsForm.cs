@@ -323,9 +323,11 @@ namespace RvtFloorImport.DaisySettings
                 if (newUnits != this._currUnits)
                 {
                     _updating = true;
+                    // The numeric boxes hold inches in every imperial form, so they convert only between mm and inches.
+                    bool siChanged = (newUnits == 0) != (_currUnits == 0);
                     _currUnits = newUnits;
                     PopulateCheckedComboBoxes(false, true);
-                    PopulateNumericUpDowns(true);
+                    if (siChanged) PopulateNumericUpDowns(true);
                     SetupDataSource_JoistDepth(false, true, false);
                     SetupDataSource_RimboardThk(false, false, false, true);
                     SetupDataSource_DeckingTypeThk(false, true);
