@@ -12,8 +12,6 @@ namespace Autodesk.Revit.ApplicationServices
         public Application() { }
 
         public Autodesk.Revit.Creation.Application Create { get; } = new Autodesk.Revit.Creation.Application();
-        public string VersionNumber => "2018";
-        public string VersionName => "Autodesk Revit 2018 (stand-in)";
         public string SharedParametersFilename { get; set; } = "";
 
         /// <summary>The definitions of the shared-parameter file; null when none is set or the file does not exist.</summary>
@@ -30,7 +28,7 @@ namespace Autodesk.Revit.ApplicationServices
         public Document NewFamilyDocument(string templateFileName)
         {
             if (!File.Exists(templateFileName)) throw new FileNotFoundException("The family template does not exist.", templateFileName);
-            return new Document(this, "", "Family1", Guid.NewGuid()) { IsFamilyDocument = true };
+            return new Document(this, "", "Family1", Guid.NewGuid());
         }
     }
 }

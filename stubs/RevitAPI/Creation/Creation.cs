@@ -32,7 +32,7 @@ namespace Autodesk.Revit.Creation
         public ModelCurve NewModelCurve(Curve geometryCurve, SketchPlane sketchPlane)
         {
             _doc.CheckModifiable();
-            var mc = new ModelCurve { SketchPlane = sketchPlane, Category = _doc.Settings.Categories.get_Item(BuiltInCategory.OST_Lines) };
+            var mc = new ModelCurve { Category = _doc.Settings.Categories.get_Item(BuiltInCategory.OST_Lines) };
             mc.LevelId = sketchPlane?.LevelId ?? ElementId.InvalidElementId;
             _doc.AddElement(mc);
             mc.Location = new LocationCurve(mc, geometryCurve);
@@ -98,6 +98,5 @@ namespace Autodesk.Revit.Creation
         internal Application() { }
         public CategorySet NewCategorySet() => new CategorySet();
         public InstanceBinding NewInstanceBinding(CategorySet categorySet) => new InstanceBinding(categorySet);
-        public TypeBinding NewTypeBinding(CategorySet categorySet) => new TypeBinding(categorySet);
     }
 }

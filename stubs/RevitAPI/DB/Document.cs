@@ -38,9 +38,6 @@ namespace Autodesk.Revit.DB
         public Autodesk.Revit.ApplicationServices.Application Application { get; }
         public string Title { get; internal set; }
         public string PathName { get; internal set; }
-        public bool IsFamilyDocument { get; internal set; }
-        public bool IsModifiable => OpenTransaction != null;
-        public bool IsReadOnly => false;
         public Autodesk.Revit.Creation.Document Create => _create ?? (_create = new Autodesk.Revit.Creation.Document(this));
         public Settings Settings { get; }
         public BindingMap ParameterBindings { get; }
@@ -61,8 +58,6 @@ namespace Autodesk.Revit.DB
             return e != null && e.UniqueId == uniqueId ? e : null;
         }
 
-        public Element GetElement(Reference reference) => reference == null ? null : GetElement(reference.ElementId);
-
         /// <summary>Revit's form: the document's episode GUID, then the element id as 8 lower-case hex digits.</summary>
         internal string UniqueIdOf(ElementId id) => Episode.ToString("D") + "-" + id.IntegerValue.ToString("x8");
 
@@ -79,11 +74,6 @@ namespace Autodesk.Revit.DB
             return true;
         }
 
-        public bool LoadFamily(string filename)
-        {
-            return LoadFamily(filename, out Family _);
-        }
-
         public ICollection<ElementId> Delete(ICollection<ElementId> elementIds)
         {
             CheckModifiable();
@@ -92,8 +82,6 @@ namespace Autodesk.Revit.DB
                 DeleteOne(GetElement(id), deleted);
             return deleted;
         }
-
-        public ICollection<ElementId> Delete(ElementId elementId) => Delete(new List<ElementId> { elementId });
 
         void DeleteOne(Element e, List<ElementId> deleted)
         {
@@ -171,12 +159,6 @@ namespace Autodesk.Revit.DB
             return _elements.OfType<Phase>().LastOrDefault()?.Id ?? ElementId.InvalidElementId;
         }
 
-        /// <summary>Raises a failure that the open transaction's preprocessor sees at commit.</summary>
-        internal void PostFailure(string description, FailureSeverity severity)
-        {
-            PendingFailures.Add(new FailureMessageAccessor(description, severity));
-        }
-
         internal Level LevelByName(string name) => _elements.OfType<Level>().FirstOrDefault(l => l.Name == name);
         #endregion
     }
@@ -199,19 +181,13 @@ namespace Autodesk.Revit.DB
             _doc = doc;
             foreach (BuiltInCategory bic in Enum.GetValues(typeof(BuiltInCategory)))
                 if (bic != BuiltInCategory.INVALID && !_map.ContainsKey(bic))
-                    _map[bic] = new Category(doc, new ElementId(bic), CategoryName(bic), null, bic);
+                    _map[bic] = new Category(doc, new ElementId(bic), CategoryName(bic), null);
         }
 
         [IndexerName("CategoryItem")]
         public Category this[BuiltInCategory categoryId] => get_Item(categoryId);
 
-        [IndexerName("CategoryItem")]
-        public Category this[string name] => get_Item(name);
-
         public Category get_Item(BuiltInCategory categoryId) => _map.TryGetValue(categoryId, out Category c) ? c : null;
-        public Category get_Item(string name) => _map.Values.FirstOrDefault(c => c.Name == name);
-        public int Size => _map.Count;
-        public bool IsEmpty => _map.Count == 0;
         public IEnumerator GetEnumerator() => _map.Values.GetEnumerator();
 
         public Category NewSubcategory(Category parentCategory, string name)
@@ -220,7 +196,7 @@ namespace Autodesk.Revit.DB
             if (parentCategory == null || parentCategory.Parent != null) throw new System.ArgumentException("The parent category cannot have subcategories.");
             if (string.IsNullOrEmpty(name) || parentCategory.Subs.Any(c => c.Name == name))
                 throw new System.ArgumentException("The name \"" + name + "\" is already in use.");
-            var sub = new Category(_doc, new ElementId(_doc.NextId()), name, parentCategory, BuiltInCategory.INVALID);
+            var sub = new Category(_doc, new ElementId(_doc.NextId()), name, parentCategory);
             parentCategory.Subs.Add(sub);
             _doc.RecordUndo(() => parentCategory.Subs.Remove(sub));
             return sub;
@@ -261,15 +237,14 @@ namespace Autodesk.Revit.DB
         readonly Dictionary<GraphicsStyleType, GraphicsStyle> _styles = new Dictionary<GraphicsStyleType, GraphicsStyle>();
         Color _lineColor = new Color(0, 0, 0);
 
-        internal Category(Document doc, ElementId id, string name, Category parent, BuiltInCategory bic)
+        internal Category(Document doc, ElementId id, string name, Category parent)
         {
-            _doc = doc; Id = id; Name = name; Parent = parent; BuiltInCategory = bic;
+            _doc = doc; Id = id; Name = name; Parent = parent;
         }
 
         public ElementId Id { get; }
         public string Name { get; }
         public Category Parent { get; }
-        internal BuiltInCategory BuiltInCategory { get; }
         public CategoryNameMap SubCategories => new CategoryNameMap(Subs);
 
         public Color LineColor
@@ -291,7 +266,7 @@ namespace Autodesk.Revit.DB
             {
                 bool loading = _doc.Loading;
                 _doc.Loading = true;
-                style = _doc.AddElement(new GraphicsStyle(this, type));
+                style = _doc.AddElement(new GraphicsStyle(this));
                 _doc.Loading = loading;
                 _styles[type] = style;
             }
@@ -307,10 +282,6 @@ namespace Autodesk.Revit.DB
     {
         readonly List<Category> _items;
         internal CategoryNameMap(List<Category> items) { _items = items.ToList(); }
-        public Category this[string name] => _items.FirstOrDefault(c => c.Name == name);
-        public bool Contains(string name) => _items.Any(c => c.Name == name);
-        public int Size => _items.Count;
-        public bool IsEmpty => _items.Count == 0;
         public IEnumerator GetEnumerator() => _items.GetEnumerator();
     }
 
@@ -325,18 +296,12 @@ namespace Autodesk.Revit.DB
             return true;
         }
         public bool Contains(Category item) => _items.Contains(item);
-        public int Size => _items.Count;
-        public bool IsEmpty => _items.Count == 0;
         public IEnumerator GetEnumerator() => _items.GetEnumerator();
     }
 
     public class Color
     {
-        public Color(byte red, byte green, byte blue) { Red = red; Green = green; Blue = blue; }
-        public byte Red { get; }
-        public byte Green { get; }
-        public byte Blue { get; }
-        public bool IsValid => true;
+        public Color(byte red, byte green, byte blue) { }
     }
 
     /// <summary>The phases in document order (never named by the add-in; enumerated with foreach).</summary>
@@ -344,9 +309,6 @@ namespace Autodesk.Revit.DB
     {
         readonly List<Phase> _items;
         internal PhaseArray(List<Phase> items) { _items = items; }
-        public int Size => _items.Count;
-        public bool IsEmpty => _items.Count == 0;
-        public Phase this[int index] => _items[index];
         public IEnumerator GetEnumerator() => _items.GetEnumerator();
     }
 
@@ -360,14 +322,7 @@ namespace Autodesk.Revit.DB
 
     public class InstanceBinding : ElementBinding
     {
-        public InstanceBinding() : base(new CategorySet()) { }
         public InstanceBinding(CategorySet categories) : base(categories) { }
-    }
-
-    public class TypeBinding : ElementBinding
-    {
-        public TypeBinding() : base(new CategorySet()) { }
-        public TypeBinding(CategorySet categories) : base(categories) { }
     }
 
     /// <summary>Which shared parameters are bound to which categories (never named by the add-in).</summary>
@@ -377,14 +332,7 @@ namespace Autodesk.Revit.DB
         internal readonly List<KeyValuePair<Definition, Binding>> Entries = new List<KeyValuePair<Definition, Binding>>();
         internal BindingMap(Document doc) { _doc = doc; }
 
-        public int Size => Entries.Count;
-        public bool IsEmpty => Entries.Count == 0;
-        public bool Contains(Definition key) => Find(key) >= 0;
-        public Binding get_Item(Definition key) { int i = Find(key); return i < 0 ? null : Entries[i].Value; }
-
-        public bool Insert(Definition key, Binding item) => Insert(key, item, BuiltInParameterGroup.PG_DATA);
-
-        /// <summary>False when the definition is already bound (ReInsert changes a binding).</summary>
+        /// <summary>False when the definition is already bound.</summary>
         public bool Insert(Definition key, Binding item, BuiltInParameterGroup parameterGroup)
         {
             _doc.CheckModifiable();
@@ -392,19 +340,7 @@ namespace Autodesk.Revit.DB
             if (Find(key) >= 0) return false;
             var entry = new KeyValuePair<Definition, Binding>(key, item);
             Entries.Add(entry);
-            key.ParameterGroup = parameterGroup;
             _doc.RecordUndo(() => Entries.Remove(entry));
-            return true;
-        }
-
-        public bool ReInsert(Definition key, Binding item, BuiltInParameterGroup parameterGroup)
-        {
-            _doc.CheckModifiable();
-            int i = Find(key);
-            if (i < 0) return false;
-            var old = Entries[i];
-            Entries[i] = new KeyValuePair<Definition, Binding>(old.Key, item);
-            _doc.RecordUndo(() => { int j = Entries.FindIndex(e => e.Key == old.Key); if (j >= 0) Entries[j] = old; });
             return true;
         }
 

@@ -6,7 +6,6 @@ namespace Autodesk.Revit.DB
     {
         public ElementId(int id) { IntegerValue = id; }
         public ElementId(BuiltInCategory category) { IntegerValue = (int)category; }
-        public ElementId(BuiltInParameter parameter) { IntegerValue = (int)parameter; }
 
         public static ElementId InvalidElementId { get; } = new ElementId(-1);
         public int IntegerValue { get; }
@@ -14,12 +13,9 @@ namespace Autodesk.Revit.DB
         public override string ToString() => IntegerValue.ToString();
         public override bool Equals(object obj) => obj is ElementId other && other.IntegerValue == IntegerValue;
         public override int GetHashCode() => IntegerValue;
-        public int Compare(ElementId id) => IntegerValue.CompareTo(id.IntegerValue);
         public int CompareTo(ElementId other) => IntegerValue.CompareTo(other.IntegerValue);
 
         public static bool operator ==(ElementId a, ElementId b) => ReferenceEquals(a, null) ? ReferenceEquals(b, null) : a.Equals(b);
         public static bool operator !=(ElementId a, ElementId b) => !(a == b);
-        public static bool operator <(ElementId a, ElementId b) => a.IntegerValue < b.IntegerValue;
-        public static bool operator >(ElementId a, ElementId b) => a.IntegerValue > b.IntegerValue;
     }
 }

@@ -12,7 +12,6 @@ namespace Autodesk.Revit.DB
     {
         internal Family() { }
         public Category FamilyCategory { get; internal set; }
-        public bool IsInPlace => false;
         /// <summary>"Curve" (line-based) or "Point", from the family file.</summary>
         internal string Placement = "Point";
         internal bool IsVoid;
@@ -41,41 +40,31 @@ namespace Autodesk.Revit.DB
     /// <summary>The extension flags of a framing member (never named by the add-in; FamilyInstance.ExtensionUtility).</summary>
     public interface IExtension
     {
-        bool get_Extended(int end);
         void set_Extended(int end, bool value);
-        bool get_SymbolicExtended(int end);
         void set_SymbolicExtended(int end, bool value);
     }
 
     internal class FramingExtension : IExtension
     {
         readonly FamilyInstance _owner;
-        readonly bool[] _extended = new bool[2], _symbolic = new bool[2];
         internal FramingExtension(FamilyInstance owner) { _owner = owner; }
-        public bool get_Extended(int end) => _extended[end];
-        public bool get_SymbolicExtended(int end) => _symbolic[end];
-        public void set_Extended(int end, bool value) => Set(_extended, end, value);
-        public void set_SymbolicExtended(int end, bool value) => Set(_symbolic, end, value);
+        public void set_Extended(int end, bool value) => Set(end);
+        public void set_SymbolicExtended(int end, bool value) => Set(end);
 
-        void Set(bool[] flags, int end, bool value)
+        void Set(int end)
         {
             if (end != 0 && end != 1) throw new System.ArgumentOutOfRangeException(nameof(end));
             _owner.Document.CheckModifiable();
-            bool old = flags[end];
-            flags[end] = value;
-            _owner.Document.RecordUndo(() => flags[end] = old);
         }
     }
 
     public class FamilyInstance : Element
     {
-        internal readonly bool[] JoinAllowed = { true, true };
         internal FramingExtension Extension;
 
         internal FamilyInstance() { }
 
         public FamilySymbol Symbol { get; internal set; }
-        public Element Host { get; internal set; }
         public StructuralType StructuralType { get; internal set; }
         public IExtension ExtensionUtility => Extension;
         public override string Name { get => Symbol?.Name ?? ""; set => base.Name = value; }

@@ -13,11 +13,6 @@ namespace Autodesk.Revit.DB
 
         public FilteredElementCollector(Document document) { _elements = document.Elements.ToList(); }
 
-        public FilteredElementCollector(Document document, ICollection<ElementId> elementIds)
-        {
-            _elements = elementIds.Select(document.GetElement).Where(e => e != null).ToList();
-        }
-
         FilteredElementCollector Keep(Func<Element, bool> test)
         {
             _elements = _elements.Where(test).ToList();
@@ -26,17 +21,11 @@ namespace Autodesk.Revit.DB
 
         public FilteredElementCollector OfClass(Type type) => Keep(type.IsInstanceOfType);
         public FilteredElementCollector OfCategory(BuiltInCategory category) => Keep(e => e.Category != null && e.Category.Id.IntegerValue == (int)category);
-        public FilteredElementCollector OfCategoryId(ElementId categoryId) => Keep(e => e.Category != null && e.Category.Id == categoryId);
         public FilteredElementCollector WherePasses(ElementFilter filter) => Keep(filter.Passes);
         public FilteredElementCollector WhereElementIsNotElementType() => Keep(e => !(e is ElementType));
-        public FilteredElementCollector WhereElementIsElementType() => Keep(e => e is ElementType);
-        public FilteredElementCollector Excluding(ICollection<ElementId> idsToExclude) => Keep(e => !idsToExclude.Contains(e.Id));
 
         public IList<Element> ToElements() => _elements.ToList();
         public ICollection<ElementId> ToElementIds() => _elements.Select(e => e.Id).ToList();
-        public Element FirstElement() => _elements.FirstOrDefault();
-        public ElementId FirstElementId() => _elements.FirstOrDefault()?.Id ?? ElementId.InvalidElementId;
-        public int GetElementCount() => _elements.Count;
 
         public IEnumerator<Element> GetEnumerator() => _elements.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
@@ -48,7 +37,6 @@ namespace Autodesk.Revit.DB
         public bool Inverted { get; protected set; }
         internal bool Passes(Element e) => Test(e) != Inverted;
         internal abstract bool Test(Element e);
-        public bool PassesFilter(Element element) => Passes(element);
     }
 
     public class ElementCategoryFilter : ElementFilter
@@ -56,16 +44,7 @@ namespace Autodesk.Revit.DB
         readonly ElementId _category;
         public ElementCategoryFilter(BuiltInCategory category) : this(category, false) { }
         public ElementCategoryFilter(BuiltInCategory category, bool inverted) { _category = new ElementId(category); Inverted = inverted; }
-        public ElementCategoryFilter(ElementId categoryId) { _category = categoryId; }
         internal override bool Test(Element e) => e.Category != null && e.Category.Id == _category;
-    }
-
-    public class ElementClassFilter : ElementFilter
-    {
-        readonly Type _type;
-        public ElementClassFilter(Type type) { _type = type; }
-        public ElementClassFilter(Type type, bool inverted) { _type = type; Inverted = inverted; }
-        internal override bool Test(Element e) => _type.IsInstanceOfType(e);
     }
 
     /// <summary>Passes elements of the given design option; InvalidElementId means the main model.</summary>
@@ -81,15 +60,6 @@ namespace Autodesk.Revit.DB
     {
         readonly List<ElementFilter> _filters;
         public LogicalOrFilter(ElementFilter filter1, ElementFilter filter2) { _filters = new List<ElementFilter> { filter1, filter2 }; }
-        public LogicalOrFilter(IList<ElementFilter> filters) { _filters = filters.ToList(); }
         internal override bool Test(Element e) => _filters.Any(f => f.Passes(e));
-    }
-
-    public class LogicalAndFilter : ElementFilter
-    {
-        readonly List<ElementFilter> _filters;
-        public LogicalAndFilter(ElementFilter filter1, ElementFilter filter2) { _filters = new List<ElementFilter> { filter1, filter2 }; }
-        public LogicalAndFilter(IList<ElementFilter> filters) { _filters = filters.ToList(); }
-        internal override bool Test(Element e) => _filters.All(f => f.Passes(e));
     }
 }

@@ -49,13 +49,11 @@ namespace Autodesk.Revit.DB
     public class FloorType : HostObjAttributes
     {
         internal FloorType() { }
-        public bool IsFoundationSlab => false;
         public override string FamilyName => "Floor";
     }
 
     public class CompoundStructureLayer
     {
-        public CompoundStructureLayer() { }
         public CompoundStructureLayer(double width, MaterialFunctionAssignment function, ElementId materialId)
         {
             Width = width; Function = function; MaterialId = materialId ?? ElementId.InvalidElementId;
@@ -88,12 +86,8 @@ namespace Autodesk.Revit.DB
             for (int i = 0; i < _layers.Count; i++) _layers[i].LayerId = i;
         }
 
-        public int LayerCount => _layers.Count;
         public double GetWidth() => _layers.Sum(l => l.Width);
-        public double GetLayerWidth(int layerIdx) => _layers[layerIdx].Width;
         public void SetLayerWidth(int layerIdx, double width) => _layers[layerIdx].Width = width;
-        public MaterialFunctionAssignment GetLayerFunction(int layerIdx) => _layers[layerIdx].Function;
-        public ElementId GetMaterialId(int layerIdx) => _layers[layerIdx].MaterialId;
 
         internal CompoundStructure Copy() => CreateSimpleCompoundStructure(_layers);
 
@@ -249,8 +243,6 @@ namespace Autodesk.Revit.DB
     {
         /// <summary>References to the upward-facing planar faces of the host's geometry.</summary>
         public static IList<Reference> GetTopFaces(HostObject hostObject) => FacesWhere(hostObject, z => z > 0.999);
-
-        public static IList<Reference> GetBottomFaces(HostObject hostObject) => FacesWhere(hostObject, z => z < -0.999);
 
         static IList<Reference> FacesWhere(HostObject host, Func<double, bool> normalZ)
         {

@@ -24,8 +24,6 @@ namespace Autodesk.Revit.DB
             }
         }
 
-        public double ProjectElevation => _elevation;
-
         internal static Level Make(Document doc, string name, double elevation)
         {
             var level = new Level { _elevation = elevation, Category = doc.Settings.Categories.get_Item(BuiltInCategory.OST_Levels) };
@@ -60,7 +58,6 @@ namespace Autodesk.Revit.DB
 
         public Level GenLevel => Document.GetElement(LevelId) as Level;
         public string ViewName => Name;
-        public bool IsTemplate => false;
 
         public ViewDetailLevel DetailLevel
         {
@@ -133,17 +130,12 @@ namespace Autodesk.Revit.DB
     public class Material : Element
     {
         internal Material() { }
-        public string MaterialClass { get; internal set; } = "";
     }
 
     public class ProjectInfo : Element
     {
         internal ProjectInfo() { }
-        public string Number => get_Parameter(BuiltInParameter.PROJECT_NUMBER)?.AsString() ?? "";
         public string ClientName { get; set; } = "";
-        public string Address { get; set; } = "";
-        public string BuildingName { get; set; } = "";
-        public string Author { get; set; } = "";
     }
 
     public class DesignOption : Element
@@ -155,25 +147,22 @@ namespace Autodesk.Revit.DB
 
     public class GraphicsStyle : Element
     {
-        internal GraphicsStyle(Category category, GraphicsStyleType type)
+        internal GraphicsStyle(Category category)
         {
-            GraphicsStyleCategory = category; GraphicsStyleType = type; Category = category;
+            GraphicsStyleCategory = category; Category = category;
             SetName(category.Name);
         }
         public Category GraphicsStyleCategory { get; }
-        public GraphicsStyleType GraphicsStyleType { get; }
     }
 
     public class SketchPlane : Element
     {
         internal SketchPlane() { }
-        Plane _plane;
-        public Plane GetPlane() => _plane;
 
         public static SketchPlane Create(Document document, Plane plane)
         {
             document.CheckModifiable();
-            var sp = new SketchPlane { _plane = plane };
+            var sp = new SketchPlane();
             sp.SetName("Sketch Plane");
             return document.AddElement(sp);
         }
@@ -193,8 +182,6 @@ namespace Autodesk.Revit.DB
     {
         Element _lineStyle;
         internal CurveElement() { }
-        public Curve GeometryCurve => (Location as LocationCurve)?.Curve;
-        public SketchPlane SketchPlane { get; internal set; }
 
         public Element LineStyle
         {
@@ -219,9 +206,6 @@ namespace Autodesk.Revit.DB
     {
         readonly List<Element> _items = new List<Element>();
         public ElementSet() { }
-        public void Insert(Element element) { if (!_items.Contains(element)) _items.Add(element); }
-        public int Size => _items.Count;
-        public bool IsEmpty => _items.Count == 0;
         public System.Collections.IEnumerator GetEnumerator() => _items.GetEnumerator();
     }
 }

@@ -12,7 +12,6 @@ namespace Autodesk.Revit.DB
         internal Definition(string name, ParameterType type) { Name = name; ParameterType = type; }
         public string Name { get; }
         public ParameterType ParameterType { get; }
-        public BuiltInParameterGroup ParameterGroup { get; internal set; } = BuiltInParameterGroup.INVALID;
     }
 
     public class InternalDefinition : Definition
@@ -23,10 +22,9 @@ namespace Autodesk.Revit.DB
 
     public class ExternalDefinition : Definition
     {
-        internal ExternalDefinition(string name, ParameterType type, Guid guid, DefinitionGroup group, bool visible, bool userModifiable)
-            : base(name, type) { GUID = guid; OwnerGroup = group; Visible = visible; UserModifiable = userModifiable; }
+        internal ExternalDefinition(string name, ParameterType type, Guid guid, bool visible, bool userModifiable)
+            : base(name, type) { GUID = guid; Visible = visible; UserModifiable = userModifiable; }
         public Guid GUID { get; }
-        public DefinitionGroup OwnerGroup { get; }
         public bool Visible { get; }
         public bool UserModifiable { get; }
         public string Description { get; internal set; } = "";
@@ -47,9 +45,6 @@ namespace Autodesk.Revit.DB
         public Definition Definition { get; }
         public StorageType StorageType { get; }
         public bool IsReadOnly { get; internal set; }
-        public bool IsShared => Definition is ExternalDefinition;
-        public Guid GUID => (Definition as ExternalDefinition)?.GUID ?? throw new InvalidOperationException("The parameter is not a shared parameter.");
-        public ElementId Id => Definition is InternalDefinition d ? new ElementId(d.BuiltInParameter) : ElementId.InvalidElementId;
         internal object Value => Getter != null ? Getter() : _value;
         public bool HasValue => Value != null;
 
@@ -96,8 +91,6 @@ namespace Autodesk.Revit.DB
     {
         readonly List<Parameter> _items;
         internal ParameterSet(List<Parameter> items) { _items = items; }
-        public int Size => _items.Count;
-        public bool IsEmpty => _items.Count == 0;
         public IEnumerator GetEnumerator() => _items.GetEnumerator();
     }
 

@@ -1,12 +1,12 @@
 // Stand-in for Revit API namespaces the add-in only imports with `using` (stubs/RevitAPI): each needs one
 // type to exist in a referenced assembly. Also the two types named only by unused `using` aliases.
-namespace Autodesk.Revit.DB.Analysis { public class AnalysisDisplayStyle { internal AnalysisDisplayStyle() { } } }
-namespace Autodesk.Revit.DB.Architecture { public class Room { internal Room() { } } }
-namespace Autodesk.Revit.DB.Electrical { public class Wire { internal Wire() { } } }
-namespace Autodesk.Revit.DB.Events { public class DocumentChangedEventArgs : System.EventArgs { internal DocumentChangedEventArgs() { } } }
-namespace Autodesk.Revit.DB.ExtensibleStorage { public class Schema { internal Schema() { } } }
-namespace Autodesk.Revit.UI.Selection { public class Selection { internal Selection() { } } }
-namespace Autodesk.Revit.UI.Events { public class IdlingEventArgs : System.EventArgs { internal IdlingEventArgs() { } } }
+namespace Autodesk.Revit.DB.Analysis { public class AnalysisDisplayStyle { } }
+namespace Autodesk.Revit.DB.Architecture { public class Room { } }
+namespace Autodesk.Revit.DB.Electrical { public class Wire { } }
+namespace Autodesk.Revit.DB.Events { public class DocumentChangedEventArgs : System.EventArgs { } }
+namespace Autodesk.Revit.DB.ExtensibleStorage { public class Schema { } }
+namespace Autodesk.Revit.UI.Selection { public class Selection { } }
+namespace Autodesk.Revit.UI.Events { public class IdlingEventArgs : System.EventArgs { } }
 
 namespace Autodesk.Revit.Exceptions
 {
@@ -20,6 +20,6 @@ namespace Autodesk.Revit.Exceptions
 
 namespace Autodesk.Revit.DB
 {
-    public class Rectangle { public Rectangle(int left, int top, int right, int bottom) { Left = left; Top = top; Right = right; Bottom = bottom; } public int Left, Top, Right, Bottom; }
-    public class AnalysisDisplayColoredSurfaceSettings { public AnalysisDisplayColoredSurfaceSettings() { } }
+    public class Rectangle { }
+    public class AnalysisDisplayColoredSurfaceSettings { }
 }

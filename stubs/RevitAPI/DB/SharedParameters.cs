@@ -35,8 +35,6 @@ namespace Autodesk.Revit.DB
         internal DefinitionGroups(DefinitionFile file) { _file = file; }
 
         public DefinitionGroup get_Item(string name) => Items.FirstOrDefault(g => g.Name == name);
-        public int Size => Items.Count;
-        public bool IsEmpty => Items.Count == 0;
         public IEnumerator GetEnumerator() => Items.GetEnumerator();
 
         public DefinitionGroup Create(string name)
@@ -65,9 +63,6 @@ namespace Autodesk.Revit.DB
         internal Definitions(DefinitionGroup group) { _group = group; }
 
         public Definition get_Item(string name) => Items.FirstOrDefault(d => d.Name == name);
-        public int Size => Items.Count;
-        public bool IsEmpty => Items.Count == 0;
-        public bool Contains(Definition definition) => Items.Contains(definition);
         public IEnumerator GetEnumerator() => Items.GetEnumerator();
 
         public Definition Create(ExternalDefinitionCreationOptions options)
@@ -78,7 +73,7 @@ namespace Autodesk.Revit.DB
             if (_group.File.Groups.Items.Any(g => g.Definitions.Items.Any(d => d.GUID == guid)))
                 throw new ArgumentException("A definition with this GUID already exists in the file.");
             options.GUID = guid;
-            var def = new ExternalDefinition(options.Name, options.Type, guid, _group, options.Visible, options.UserModifiable) { Description = options.Description };
+            var def = new ExternalDefinition(options.Name, options.Type, guid, options.Visible, options.UserModifiable) { Description = options.Description };
             Items.Add(def);
             _group.File.Save();
             return def;
@@ -134,7 +129,7 @@ namespace Autodesk.Revit.DB
                 {
                     if (!groupsById.TryGetValue(f[5], out DefinitionGroup g)) throw new InvalidDataException("Shared parameter file: unknown group " + f[5] + ".");
                     ParameterType type = DataTypes.FirstOrDefault(d => d.Value == f[3]).Key;
-                    g.Definitions.Items.Add(new ExternalDefinition(f[2], type == ParameterType.Invalid ? ParameterType.Text : type, new Guid(f[1]), g,
+                    g.Definitions.Items.Add(new ExternalDefinition(f[2], type == ParameterType.Invalid ? ParameterType.Text : type, new Guid(f[1]),
                         f[6] != "0", f.Length < 9 || f[8] != "0") { Description = f.Length > 7 ? f[7] : "" });
                 }
             }

@@ -1,6 +1,6 @@
 // Stand-in for Autodesk.Revit.DB transactions and failure handling of the Revit API (stubs/RevitAPI):
-// Transaction (restartable after Commit), SubTransaction and TransactionGroup over the document's undo
-// journal, and the failures preprocessor called at Commit with the failures the stand-in raised.
+// Transaction (restartable after Commit) and TransactionGroup over the document's undo journal, and the
+// failures preprocessor called at Commit with the failures pending.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -18,10 +18,7 @@ namespace Autodesk.Revit.DB
         public Transaction(Document document, string name) { _doc = document ?? throw new ArgumentNullException(nameof(document)); Name = name; }
 
         public string Name { get; private set; }
-        public TransactionStatus GetStatus() => _status;
-        public bool HasStarted() => _status == TransactionStatus.Started;
         public bool HasEnded() => _status == TransactionStatus.Committed || _status == TransactionStatus.RolledBack;
-        public bool IsValidObject => true;
 
         public TransactionStatus Start() => Start(Name);
 
@@ -78,53 +75,15 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public class SubTransaction : IDisposable
-    {
-        readonly Document _doc;
-        TransactionStatus _status = TransactionStatus.Uninitialized;
-        int _mark;
-
-        public SubTransaction(Document document) { _doc = document; }
-        public TransactionStatus GetStatus() => _status;
-        public bool HasStarted() => _status == TransactionStatus.Started;
-        public bool HasEnded() => _status == TransactionStatus.Committed || _status == TransactionStatus.RolledBack;
-
-        public TransactionStatus Start()
-        {
-            if (_doc.OpenTransaction == null) throw new InvalidOperationException("A sub-transaction can only be started inside an open transaction.");
-            _mark = _doc.UndoJournal.Count;
-            return _status = TransactionStatus.Started;
-        }
-
-        public TransactionStatus Commit()
-        {
-            if (_status != TransactionStatus.Started) throw new InvalidOperationException("The sub-transaction has not been started.");
-            return _status = TransactionStatus.Committed;
-        }
-
-        public TransactionStatus RollBack()
-        {
-            if (_status != TransactionStatus.Started) throw new InvalidOperationException("The sub-transaction has not been started.");
-            _doc.UndoTo(_mark);
-            return _status = TransactionStatus.RolledBack;
-        }
-
-        public void Dispose() { if (_status == TransactionStatus.Started) RollBack(); }
-    }
-
     public class TransactionGroup : IDisposable
     {
         readonly Document _doc;
         TransactionStatus _status = TransactionStatus.Uninitialized;
         int _mark;
 
-        public TransactionGroup(Document document) : this(document, null) { }
         public TransactionGroup(Document document, string name) { _doc = document; Name = name; }
 
         public string Name { get; private set; }
-        public TransactionStatus GetStatus() => _status;
-        public bool HasStarted() => _status == TransactionStatus.Started;
-        public bool HasEnded() => _status == TransactionStatus.Committed || _status == TransactionStatus.RolledBack;
 
         public TransactionStatus Start() => Start(Name);
 
@@ -138,7 +97,6 @@ namespace Autodesk.Revit.DB
             return _status = TransactionStatus.Started;
         }
 
-        public TransactionStatus Commit() => End(TransactionStatus.Committed);
         public TransactionStatus Assimilate() => End(TransactionStatus.Committed);
 
         public TransactionStatus RollBack()
@@ -162,13 +120,10 @@ namespace Autodesk.Revit.DB
     public class FailureHandlingOptions
     {
         internal IFailuresPreprocessor Preprocessor;
-        internal bool ClearAfterRollback;
         internal FailureHandlingOptions() { }
 
         public FailureHandlingOptions SetFailuresPreprocessor(IFailuresPreprocessor preprocessor) { Preprocessor = preprocessor; return this; }
-        public FailureHandlingOptions SetClearAfterRollback(bool clearAfterRollback) { ClearAfterRollback = clearAfterRollback; return this; }
-        public IFailuresPreprocessor GetFailuresPreprocessor() => Preprocessor;
-        public bool GetClearAfterRollback() => ClearAfterRollback;
+        public FailureHandlingOptions SetClearAfterRollback(bool clearAfterRollback) { return this; }
         internal FailureHandlingOptions Copy() => (FailureHandlingOptions)MemberwiseClone();
     }
 
@@ -183,16 +138,12 @@ namespace Autodesk.Revit.DB
         internal FailuresAccessor(List<FailureMessageAccessor> failures) { Remaining = failures.ToList(); }
 
         public IList<FailureMessageAccessor> GetFailureMessages() => Remaining.ToList();
-        public IList<FailureMessageAccessor> GetFailureMessages(FailureSeverity severity) => Remaining.Where(f => f.GetSeverity() == severity).ToList();
 
         public void DeleteWarning(FailureMessageAccessor failure)
         {
             if (failure.GetSeverity() != FailureSeverity.Warning) throw new InvalidOperationException("The failure is not a warning.");
             Remaining.Remove(failure);
         }
-
-        public void DeleteAllWarnings() => Remaining.RemoveAll(f => f.GetSeverity() == FailureSeverity.Warning);
-        public FailureSeverity GetSeverity() => Remaining.Count == 0 ? FailureSeverity.None : Remaining.Max(f => f.GetSeverity());
     }
 
     public class FailureMessageAccessor
@@ -210,7 +161,6 @@ namespace Autodesk.Revit.DB
     /// <summary>Identifies a kind of failure (never named by the add-in).</summary>
     public class FailureDefinitionId
     {
-        internal FailureDefinitionId() { Guid = Guid.NewGuid(); }
-        public Guid Guid { get; }
+        internal FailureDefinitionId() { }
     }
 }

@@ -30,9 +30,6 @@ namespace Autodesk.Revit.DB
         public static bool InstanceVoidCutExists(Element element, Element cuttingInstance) =>
             Cuts.Any(c => c.Item1 == element.Document && c.Item2 == element.Id && c.Item3 == cuttingInstance.Id);
 
-        public static ICollection<ElementId> GetCuttingVoidInstances(Element element) =>
-            Cuts.Where(c => c.Item1 == element.Document && c.Item2 == element.Id).Select(c => c.Item3).ToList();
-
         public static ICollection<ElementId> GetElementsBeingCut(Element cuttingInstance) =>
             Cuts.Where(c => c.Item1 == cuttingInstance.Document && c.Item3 == cuttingInstance.Id).Select(c => c.Item2).ToList();
     }

@@ -20,8 +20,6 @@ namespace Autodesk.Revit.DB
         /// <summary>A point on the curve; a normalized parameter runs from 0 (start) to 1 (end).</summary>
         public abstract XYZ Evaluate(double parameter, bool normalized);
 
-        public abstract Curve CreateTransformed(Transform transform);
-
         public XYZ GetEndPoint(int index)
         {
             if (!IsBound) throw new InvalidOperationException("The curve is unbound.");
@@ -94,9 +92,6 @@ namespace Autodesk.Revit.DB
             return new List<XYZ> { _start, _start + _vector };
         }
 
-        public override Curve CreateTransformed(Transform transform) =>
-            new Line(transform.OfPoint(_start), transform.OfVector(_vector), _bound);
-
         public override double Distance(XYZ point)
         {
             double t = (point - _start).DotProduct(Direction);
@@ -153,9 +148,6 @@ namespace Autodesk.Revit.DB
 
         public XYZ Center { get; private set; }
         public double Radius { get; private set; }
-        public XYZ XDirection => _x;
-        public XYZ YDirection => _y;
-        public XYZ Normal => _x.CrossProduct(_y);
         public override bool IsBound => true;
         public override double Length => Radius * (_end - _start);
 
@@ -171,9 +163,6 @@ namespace Autodesk.Revit.DB
             int n = Math.Max(1, (int)Math.Ceiling((_end - _start) / (Math.PI / 36)));   // 5° steps
             return Enumerable.Range(0, n + 1).Select(i => Evaluate((double)i / n, true)).ToList();
         }
-
-        public override Curve CreateTransformed(Transform transform) =>
-            new Arc { Center = transform.OfPoint(Center), Radius = Radius, _start = _start, _end = _end, _x = transform.OfVector(_x), _y = transform.OfVector(_y) };
     }
 
     public class CurveArray : IEnumerable
@@ -182,7 +171,6 @@ namespace Autodesk.Revit.DB
 
         public void Append(Curve curve) => _curves.Add(curve);
         public int Size => _curves.Count;
-        public bool IsEmpty => _curves.Count == 0;
         public Curve this[int index] => _curves[index];
         public IEnumerator GetEnumerator() => _curves.GetEnumerator();
     }
@@ -191,14 +179,6 @@ namespace Autodesk.Revit.DB
     {
         readonly List<Curve> _curves = new List<Curve>();
 
-        public static CurveLoop Create(IList<Curve> curves)
-        {
-            var loop = new CurveLoop();
-            foreach (Curve c in curves) loop.Append(c);
-            return loop;
-        }
-
-        public void Append(Curve curve) => _curves.Add(curve);
         public CurveLoopIterator GetCurveLoopIterator() => new CurveLoopIterator(_curves);
         public IEnumerator<Curve> GetEnumerator() => GetCurveLoopIterator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();

@@ -173,9 +173,6 @@ namespace Autodesk.Revit.DB
         readonly List<Face> _faces = new List<Face>();
 
         internal void Append(Face face) => _faces.Add(face);
-        public int Size => _faces.Count;
-        public bool IsEmpty => _faces.Count == 0;
-        public Face this[int index] => _faces[index];
         public IEnumerator GetEnumerator() => _faces.GetEnumerator();
     }
 
@@ -296,13 +293,8 @@ namespace Autodesk.Revit.DB
     {
         readonly List<Edge> _edges = new List<Edge>();
 
-        public EdgeArray() { }
         internal EdgeArray(IEnumerable<Edge> edges) { _edges.AddRange(edges); }
 
-        public void Append(Edge edge) => _edges.Add(edge);
-        public int Size => _edges.Count;
-        public bool IsEmpty => _edges.Count == 0;
-        public Edge this[int index] => _edges[index];
         public IEnumerator GetEnumerator() => _edges.GetEnumerator();
     }
 
@@ -311,7 +303,6 @@ namespace Autodesk.Revit.DB
         readonly List<EdgeArray> _loops = new List<EdgeArray>();
 
         public void Append(EdgeArray loop) => _loops.Add(loop);
-        public int Size => _loops.Count;
         public bool IsEmpty => _loops.Count == 0;
         public EdgeArray this[int index] => _loops[index];
         public IEnumerator GetEnumerator() => _loops.GetEnumerator();

@@ -31,7 +31,6 @@ namespace Autodesk.Revit.DB
         public XYZ Subtract(XYZ source) => this - source;
         public XYZ Multiply(double value) => value * this;
         public XYZ Divide(double value) => this / value;
-        public XYZ Negate() => -this;
 
         public XYZ CrossProduct(XYZ source) =>
             new XYZ(Y * source.Z - Z * source.Y, Z * source.X - X * source.Z, X * source.Y - Y * source.X);
@@ -70,7 +69,6 @@ namespace Autodesk.Revit.DB
 
     public class UV
     {
-        public UV() { }
         public UV(double u, double v) { U = u; V = v; }
 
         public double U { get; }
@@ -84,30 +82,10 @@ namespace Autodesk.Revit.DB
 
     public class Transform
     {
-        Transform() { }
-
         public XYZ Origin { get; set; } = XYZ.Zero;
         public XYZ BasisX { get; set; } = XYZ.BasisX;
         public XYZ BasisY { get; set; } = XYZ.BasisY;
         public XYZ BasisZ { get; set; } = XYZ.BasisZ;
-
-        public static Transform Identity => new Transform();
-
-        public static Transform CreateTranslation(XYZ vector) => new Transform { Origin = vector };
-
-        /// <summary>Rotation by <paramref name="angle"/> counterclockwise about an axis through the origin.</summary>
-        public static Transform CreateRotation(XYZ axis, double angle) => CreateRotationAtPoint(axis, angle, XYZ.Zero);
-
-        public static Transform CreateRotationAtPoint(XYZ axis, double angle, XYZ origin)
-        {
-            XYZ k = axis.Normalize();
-            double c = Math.Cos(angle), s = Math.Sin(angle);
-            // Rodrigues' formula applied to each basis vector.
-            XYZ Rotate(XYZ v) => c * v + s * k.CrossProduct(v) + (1 - c) * k.DotProduct(v) * k;
-            var t = new Transform { BasisX = Rotate(XYZ.BasisX), BasisY = Rotate(XYZ.BasisY), BasisZ = Rotate(XYZ.BasisZ) };
-            t.Origin = origin - t.OfVector(origin);
-            return t;
-        }
 
         public XYZ OfVector(XYZ vector) => vector.X * BasisX + vector.Y * BasisY + vector.Z * BasisZ;
         public XYZ OfPoint(XYZ point) => Origin + OfVector(point);
@@ -135,14 +113,13 @@ namespace Autodesk.Revit.DB
 
     public class BoundingBoxUV
     {
-        public BoundingBoxUV() { }
         public BoundingBoxUV(double minU, double minV, double maxU, double maxV)
         {
             Min = new UV(minU, minV);
             Max = new UV(maxU, maxV);
         }
 
-        public UV Min { get; set; } = new UV();
-        public UV Max { get; set; } = new UV();
+        public UV Min { get; set; }
+        public UV Max { get; set; }
     }
 }

@@ -137,7 +137,7 @@ namespace Autodesk.Revit.Model
                         e = MakeOpening(doc, null, Outline(Str(x, "Outline")), true, bottom, baseOffset, height);
                         break;
                     case "Pipe":
-                        e = Pipe.Make(doc, system, pipeType, LevelOf(doc, Str(x, "Level")), Pt(Str(x, "Start")), Pt(Str(x, "End")), Num(x, "Diameter", 100 / 304.8));
+                        e = Pipe.Make(doc, pipeType, LevelOf(doc, Str(x, "Level")), Pt(Str(x, "Start")), Pt(Str(x, "End")), Num(x, "Diameter", 100 / 304.8));
                         break;
                     case "ViewPlan":
                         Level vl = LevelOf(doc, Str(x, "Level"));

@@ -17,12 +17,11 @@ namespace Autodesk.Revit.DB.Plumbing
 
         public Level ReferenceLevel => Document.GetElement(LevelId) as Level;
         public PipeType PipeType { get; internal set; }
-        public PipingSystemType SystemType { get; internal set; }
         public override string Name { get => PipeType?.Name ?? "Pipe"; set => base.Name = value; }
 
-        internal static Pipe Make(Document doc, PipingSystemType system, PipeType type, Level level, XYZ start, XYZ end, double diameter)
+        internal static Pipe Make(Document doc, PipeType type, Level level, XYZ start, XYZ end, double diameter)
         {
-            var pipe = new Pipe { PipeType = type, SystemType = system, Category = doc.Settings.Categories.get_Item(BuiltInCategory.OST_PipeCurves) };
+            var pipe = new Pipe { PipeType = type, Category = doc.Settings.Categories.get_Item(BuiltInCategory.OST_PipeCurves) };
             pipe.LevelId = level?.Id ?? ElementId.InvalidElementId;
             doc.AddElement(pipe);
             pipe.Location = new LocationCurve(pipe, Line.CreateBound(start, end));
@@ -41,7 +40,7 @@ namespace Autodesk.Revit.DB.Plumbing
             var system = document.GetElement(systemTypeId) as PipingSystemType ?? throw new System.ArgumentException("systemTypeId is not a piping system type.");
             var type = document.GetElement(pipeTypeId) as PipeType ?? throw new System.ArgumentException("pipeTypeId is not a pipe type.");
             var level = document.GetElement(levelId) as Level ?? throw new System.ArgumentException("levelId is not a level.");
-            return Make(document, system, type, level, startPoint, endPoint, 100 / 304.8);
+            return Make(document, type, level, startPoint, endPoint, 100 / 304.8);
         }
     }
 

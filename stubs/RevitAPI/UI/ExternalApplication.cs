@@ -55,9 +55,8 @@ namespace Autodesk.Revit.UI
     {
         public PushButtonData(string name, string text, string assemblyName, string className)
         {
-            Name = name; Text = text; AssemblyName = assemblyName; ClassName = className;
+            Text = text; AssemblyName = assemblyName; ClassName = className;
         }
-        public string Name { get; }
         public string Text { get; }
         public string AssemblyName { get; }
         public string ClassName { get; }
@@ -67,7 +66,6 @@ namespace Autodesk.Revit.UI
     {
         internal PushButton(PushButtonData data) { Data = data; }
         public PushButtonData Data { get; }
-        public string Name => Data.Name;
         public string ItemText => Data.Text;
         public string AssemblyName => Data.AssemblyName;
         public string ClassName => Data.ClassName;
