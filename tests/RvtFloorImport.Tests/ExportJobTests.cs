@@ -14,9 +14,6 @@ namespace RvtFloorImport.Tests
     /// <summary>What the export tests share: the host, a fresh settings folder, the dialogs a user answers.</summary>
     static class ExportRun
     {
-        internal static string AddInFolder => Path.GetDirectoryName(typeof(App).Assembly.Location);
-        internal static string SampleHouse => Path.Combine(AddInFolder, "../../../../../stubs/RevitHost/Models/SampleHouse.xml");
-
         /// <summary>Points ApplicationData (XDG_CONFIG_HOME under Mono) at an empty folder; returns the settings file.</summary>
         internal static string FreshSettings()
         {
@@ -24,14 +21,6 @@ namespace RvtFloorImport.Tests
             if (Directory.Exists(config)) Directory.Delete(config, true);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
             return Path.Combine(config, "Welvidex Ltd", "Daisy", "RevitDaisySettings.xml");
-        }
-
-        internal static Host StartHost(string model)
-        {
-            var host = new Host();
-            host.LoadManifest(Path.Combine(AddInFolder, "RvtFloorImport.addin"));
-            host.OpenDocument(model);
-            return host;
         }
 
         internal static T Named<T>(Control form, string name) where T : Control => DialogDriver.All<T>(form).First(c => c.Name == name);
@@ -82,7 +71,7 @@ namespace RvtFloorImport.Tests
         public void ExportWallsButtonWritesTheModelAndTheSettingsComeBackNextTime()
         {
             string settingsFile = ExportRun.FreshSettings();
-            Host host = ExportRun.StartHost(ExportRun.SampleHouse);
+            Host host = ImportRun.StartHost();
             Document doc = host.UIApplication.ActiveUIDocument.Document;
             string xmlx = Path.Combine(Path.GetTempPath(), "SampleHouse.xmlx");
 

@@ -18,7 +18,7 @@ namespace RvtFloorImport.Tests
             var data = new DaisyProductData();
             Assert.True(data.ReadAll(out string error), error);
             var levels = new GalviNor.LevelFinder();
-            levels.GetLevels(new RevitApp().OpenDocumentFile(ExportRun.SampleHouse), true);
+            levels.GetLevels(new RevitApp().OpenDocumentFile(ImportRun.SampleHouse), true);
             return new DaisySettingsForm(data, settings, levels);
         }
 
@@ -129,7 +129,7 @@ namespace RvtFloorImport.Tests
             ExportRun.FreshSettings();
             string model = Path.Combine(Path.GetTempPath(), "GapHouse.xml");
             File.WriteAllText(model, Model);
-            Host host = ExportRun.StartHost(model);
+            Host host = ImportRun.StartHost(model);
             Root = ExportRun.Export(host, Path.Combine(Path.GetTempPath(), "GapHouse.xmlx"), null, out _);
             host.Shutdown();
         }

@@ -8,7 +8,7 @@ using RevitHost;
 
 namespace RvtFloorImport.Tests
 {
-    /// <summary>Starts the host as a user does and runs Import floor on the sample model.</summary>
+    /// <summary>Starts the host as a user does, on the sample model, and runs Import floor.</summary>
     static class ImportRun
     {
         internal static string AddInFolder => Path.GetDirectoryName(typeof(App).Assembly.Location);
@@ -22,11 +22,14 @@ namespace RvtFloorImport.Tests
 
         internal static string DataFile => RepoFile("tests/RvtFloorImport.Tests/Data/SampleHouseFloor.xmlx");
 
-        internal static Host StartHost()
+        internal static string SampleHouse => RepoFile("stubs/RevitHost/Models/SampleHouse.xml");
+
+        /// <summary>Loads the add-in through its manifest and opens the model (the sample house unless named).</summary>
+        internal static Host StartHost(string model = null)
         {
             var host = new Host();
             host.LoadManifest(Path.Combine(AddInFolder, "RvtFloorImport.addin"));
-            host.OpenDocument(RepoFile("stubs/RevitHost/Models/SampleHouse.xml"));
+            host.OpenDocument(model ?? SampleHouse);
             return host;
         }
 

@@ -7,21 +7,12 @@ namespace RvtFloorImport.Tests
 {
     public class StartupTests
     {
-        static string AddInFolder => Path.GetDirectoryName(typeof(App).Assembly.Location);
-
-        static Host StartHost()
-        {
-            var host = new Host();
-            host.LoadManifest(Path.Combine(AddInFolder, "RvtFloorImport.addin"));
-            return host;
-        }
-
         [Fact]
         public void HostLoadsAddInThroughManifestAndDaisyFollowsDaisyXml()
         {
-            string daisyXml = Path.Combine(AddInFolder, "Daisy.xml");
+            string daisyXml = Path.Combine(ImportRun.AddInFolder, "Daisy.xml");
             File.Delete(daisyXml);
-            Host host = StartHost();
+            Host host = ImportRun.StartHost();
             Assert.Equal(Settings.AddinName, host.ControlledApplication.Panels.Single().Name);
             Assert.Equal(new[] { "RvtFloorImport.CmdExportWalls", "RvtFloorImport.CmdImportFloor" },
                 host.Buttons.Select(b => b.ClassName));
@@ -31,7 +22,7 @@ namespace RvtFloorImport.Tests
             File.WriteAllText(daisyXml, "<Daisy/>");
             try
             {
-                StartHost().Shutdown();
+                ImportRun.StartHost().Shutdown();
                 Assert.True(App.Daisy);
             }
             finally { File.Delete(daisyXml); }
