@@ -64,7 +64,6 @@ namespace RvtFloorImport.Tests
             .Select(c => Math.Round(Num(c, "X")) + "," + Math.Round(Num(c, "Y"))).Distinct().OrderBy(s => s));
     }
 
-    [Collection("Dialogs")]
     public class ExportJobTests
     {
         [Fact]

@@ -10,7 +10,6 @@ using RevitApp = Autodesk.Revit.ApplicationServices.Application;
 
 namespace RvtFloorImport.Tests
 {
-    [Collection("Dialogs")]
     public class SettingsTests
     {
         static DaisySettingsForm OpenForm(DaisySettings.DaisySettings settings)
@@ -135,7 +134,6 @@ namespace RvtFloorImport.Tests
         }
     }
 
-    [Collection("Dialogs")]
     public class ExportRulesTests : IClassFixture<GapHouseExport>
     {
         readonly XElement _entities;
