@@ -547,10 +547,9 @@ namespace RvtFloorImport
                 {
                     if (GalviNor.RevitUtils.IsEqual(sortList[currIxSortList].Key, (double)_daisyData.Levels.Level[currIxD].BaseHeight, 0.1))
                     {
-                        // Each file level number may match only one Revit level. Dictionary.Add
-                        // throws on a repeated key, so two Revit levels within tolerance of the
-                        // same base height stop the check.
-                        _levelMap.Add(RvtFloorImport.XMLXObjects.DaisyXMLData.StringAsInt(_daisyData.Levels.Level[currIxD].LevelNumber), sortList[currIxSortList].Value);
+                        // Each file level number maps to one Revit level; when two Revit levels
+                        // lie within tolerance of the same base height, the last one is kept.
+                        _levelMap[RvtFloorImport.XMLXObjects.DaisyXMLData.StringAsInt(_daisyData.Levels.Level[currIxD].LevelNumber)] = sortList[currIxSortList].Value;
                     }
                 }
             }
@@ -591,7 +590,7 @@ namespace RvtFloorImport
             var notFoundFamilies = new List<string>();
             List<string> results = new List<string>();
 
-            if (_daisyData.Entities.Joists.Joist != null)
+            if (_daisyData.Entities.Joists?.Joist != null)
             {
                 CreateJoists createJoists = new CreateJoists(doc);
                 foreach (DaisyXMLDataEntitiesJoistsJoist joist in _daisyData.Entities.Joists.Joist)
@@ -766,7 +765,7 @@ namespace RvtFloorImport
 
             // Hangers are read from the joist entries themselves: each joist may give a start
             // model, an end model, both or neither.
-            if (_daisyData.Entities.Joists.Joist != null)
+            if (_daisyData.Entities.Joists?.Joist != null)
             {
                 CreateHangers createHanger = new CreateHangers(doc);
                 foreach (DaisyXMLDataEntitiesJoistsJoist joist in _daisyData.Entities.Joists.Joist)

@@ -22,9 +22,10 @@ namespace RvtFloorImport.Tests
             Level first = new FilteredElementCollector(doc).OfClass(typeof(Level)).Cast<Level>().Single(l => l.Name == "First Floor");
             ElementId floorPhase = new FilteredElementCollector(doc).OfClass(typeof(Phase)).Single(p => p.Name == "Floor installation").Id;
 
-            // Members: family and type of the product, on First Floor, along the file's line, with mark and phase.
+            // Members: family and type of the product, on First Floor, along the file's line, with mark, phase and
+            // justification (the file's left, centre, right as Revit's 0, 1, 3).
             var members = placed.Where(f => f.StructuralType == StructuralType.Beam).ToList();
-            void Member(string mark, string family, string type, XYZ p1, XYZ p2)
+            void Member(string mark, string family, string type, XYZ p1, XYZ p2, int justification)
             {
                 FamilyInstance m = members.Single(f => f.get_Parameter(BuiltInParameter.ALL_MODEL_MARK).AsString() == mark
                     && ((LocationCurve)f.Location).Curve.GetEndPoint(0).IsAlmostEqualTo(p1));
@@ -33,12 +34,13 @@ namespace RvtFloorImport.Tests
                 Assert.Equal(first.Id, m.LevelId);
                 Assert.True(((LocationCurve)m.Location).Curve.GetEndPoint(1).IsAlmostEqualTo(p2));
                 Assert.Equal(floorPhase, m.get_Parameter(BuiltInParameter.PHASE_CREATED).AsElementId());
+                Assert.Equal(justification, m.get_Parameter(BuiltInParameter.Y_JUSTIFICATION).AsInteger());
             }
-            Member("J1", "Melnonia I-Joist", "MJ 240 x 45", Mm(157.5, 1000, 2800), Mm(4950, 1000, 2800));
-            Member("J2", "Melnonia I-Joist", "MJ 240 x 45", Mm(157.5, 2000, 2800), Mm(4950, 2000, 2800));
-            Member("J2", "Melnonia I-Joist", "MJ 240 x 45", Mm(157.5, 1955, 2800), Mm(4950, 1955, 2800));
-            Member("S3", "Melnonia I-Joist", "MJ 240 x 45", Mm(157.5, 3000, 2800), Mm(4950, 3000, 2800));
-            Member("R4", "Melnonia Rimboard", "MR 240 x 47", Mm(5050, 7819, 2800), Mm(9842.5, 7819, 2800));
+            Member("J1", "Melnonia I-Joist", "MJ 240 x 45", Mm(157.5, 1000, 2800), Mm(4950, 1000, 2800), 1);
+            Member("J2", "Melnonia I-Joist", "MJ 240 x 45", Mm(157.5, 2000, 2800), Mm(4950, 2000, 2800), 0);
+            Member("J2", "Melnonia I-Joist", "MJ 240 x 45", Mm(157.5, 1955, 2800), Mm(4950, 1955, 2800), 0);
+            Member("S3", "Melnonia I-Joist", "MJ 240 x 45", Mm(157.5, 3000, 2800), Mm(4950, 3000, 2800), 3);
+            Member("R4", "Melnonia Rimboard", "MR 240 x 47", Mm(5050, 7819, 2800), Mm(9842.5, 7819, 2800), 0);
             Assert.Equal(5, members.Count);
             Assert.Equal("MJ240-45", members.First().LookupParameter("Product Code").AsString());
 

@@ -66,6 +66,49 @@ namespace RvtFloorImport.Tests
         }
     }
 
+    public class FailedMemberTests
+    {
+        static string[] Marks(Document doc) => new FilteredElementCollector(doc).OfClass(typeof(FamilyInstance)).Cast<FamilyInstance>()
+            .Select(f => f.get_Parameter(BuiltInParameter.ALL_MODEL_MARK)?.AsString()).Where(m => !string.IsNullOrEmpty(m)).Distinct().OrderBy(m => m).ToArray();
+
+        [Fact]
+        public void MembersThatCannotBePlacedAreReportedAndNotRecorded()
+        {
+            // J1, S3 and R4 end where they start.
+            string file = Variant(x =>
+            {
+                foreach (string id in new[] { "1", "3", "4" })
+                {
+                    XElement member = x.Joist(id);
+                    member.SetAttributeValue("Point2_x", (string)member.Attribute("Point1_x"));
+                    member.SetAttributeValue("Point2_y", (string)member.Attribute("Point1_y"));
+                }
+            });
+            Host host = StartHost();
+            string[] listed = null;
+            host.Import(OpenFile(file), form =>
+            {
+                if (form.Text == "Error Report") listed = DialogDriver.All<ListBox>(form).Single().Items.Cast<string>().ToArray();
+                form.Close();
+                return listed != null;
+            });
+            Assert.Equal(new[] { "J2" }, Marks(host.Doc()));
+            Assert.Equal(3, listed.Count(l => l.Contains("Curve length is too small")));
+            // J1 is not recorded, so its web blocks cannot find it.
+            Assert.Equal(2, listed.Count(l => l == "1 | Could not find joist DesignID '1' referenced by web block."));
+        }
+
+        [Fact]
+        public void AFileWithoutJoistsStillPlacesTheOtherMembers()
+        {
+            string file = Variant(x => x.Descendants("Joists").Single(j => j.Parent.Name == "Entities").Remove());
+            Host host = StartHost();
+            DialogDriver driver = host.Import(OpenFile(file));
+            Assert.Equal(new[] { "Open", "Error Report" }, driver.Answered.Select(a => a.Split(':')[0]));
+            Assert.Equal(new[] { "R4", "S3" }, Marks(host.Doc()));
+        }
+    }
+
     public class FloorZoneDeleteTests
     {
         static ElementId[] Beams(Document doc) => new FilteredElementCollector(doc).OfClass(typeof(FamilyInstance))

@@ -95,11 +95,14 @@ namespace RvtFloorImport.Creation
                                                         , beamtype, direction
                                                         , overridefloorlevel
                                                         , floorelevation);
-                // Set before the null check, so true only means placement ran without throwing.
-                newitem = true;
                 if (hangerInstance != null)
                     {
+                        newitem = true;
                         selectedIds.Add(hangerInstance.Id);
+                    }
+                    else
+                    {
+                        error = "Could not place hanger.";
                     }
                 }
                 else
@@ -112,8 +115,8 @@ namespace RvtFloorImport.Creation
                 error = ex.Message;
             }
             
-            // Committed even when an exception was caught, so partial work stays in the model.
-            t.Commit();
+            // Rolled back when no hanger was placed, so a half-built one does not stay.
+            if (hangerInstance != null) t.Commit(); else t.RollBack();
 
             if (hangerInstance != null)
             {
@@ -135,9 +138,10 @@ namespace RvtFloorImport.Creation
 
                     Importer.phaseUtil.AssignToFloorPhase(hangerInstance);
                 }
-                catch
+                catch (Exception ex)
                 {
-
+                    error = ex.Message;
+                    newitem = false;
                 }
                 t.Commit();
             }

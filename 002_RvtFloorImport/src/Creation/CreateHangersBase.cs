@@ -77,7 +77,7 @@ namespace RvtFloorImport.Creation
                         tempEnd = new XYZ((joistPt2X / _scaledown) - shiftHangMinus, joistPt2Y / _scaledown, daisyZ);
                     }
                 }
-                else if (distY < distX)
+                else
                 {
                     if (joistPt1X < joistPt2X)
                     {

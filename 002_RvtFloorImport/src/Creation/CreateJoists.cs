@@ -111,6 +111,10 @@ namespace RvtFloorImport.Creation
 
                             #region Create Beam
                             familyInstance = CreateJoistUsingLine(walls, level, (double)joist.Width, (double)joist.Depth, joist.Justification, beamtype, thep.End1, thep.End2, bbo);
+                            if (familyInstance == null)
+                            {
+                                throw new Exception("Could not create joist.");
+                            }
                             // BBO beams are created but not added to the returned id list.
                             if ((familyInstance != null) && (!bbo))//Ignore for BBO
                             {
@@ -163,19 +167,19 @@ namespace RvtFloorImport.Creation
                                     {
                                         case "0":
                                             {
-                                                RevitUtils.SetIntParam(familyInstance, BuiltInParameter.STRUCTURAL_BEAM_END0_ELEVATION, 0);
+                                                RevitUtils.SetIntParam(familyInstance, BuiltInParameter.Y_JUSTIFICATION, 0);
                                                 justification = "left";
                                                 break;
                                             }
                                         case "1":
                                             {
-                                                RevitUtils.SetIntParam(familyInstance, BuiltInParameter.STRUCTURAL_BEAM_END0_ELEVATION, 1);
+                                                RevitUtils.SetIntParam(familyInstance, BuiltInParameter.Y_JUSTIFICATION, 1);
                                                 justification = "";
                                                 break;
                                             }
                                         case "2":
                                             {
-                                                RevitUtils.SetIntParam(familyInstance, BuiltInParameter.STRUCTURAL_BEAM_END0_ELEVATION, 3);
+                                                RevitUtils.SetIntParam(familyInstance, BuiltInParameter.Y_JUSTIFICATION, 3);
                                                 justification = "right";
                                                 break;
                                             }
@@ -217,6 +221,8 @@ namespace RvtFloorImport.Creation
                         }
                         catch
                         {
+                            // A ply that fails fails the joist; the catch below reports it.
+                            throw;
                         }
 
                         #region Create holes and notches - these also exist for headers and posts too

@@ -231,6 +231,7 @@ namespace RvtFloorImport.Creation
 							}
 							catch( Exception )
 							{
+								success = false;
 							}
 						}
 					}

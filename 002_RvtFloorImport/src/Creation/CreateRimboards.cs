@@ -71,6 +71,10 @@ namespace RvtFloorImport.Creation
                                 catch { }
                                 activatetran.Commit();
                                 beam = CreateJoistUsingLine(walls, level, (double)rimboard.Width, (double)rimboard.Depth, rimboard.Justification, famSym, jPoint.End1, jPoint.End2, false);
+                                if (beam == null)
+                                {
+                                    throw new Exception("Could not create rimboard.");
+                                }
                                 // Rim boards always go into the returned selection, unlike
                                 // illustrative sacrificials.
                                 if (beam != null)
@@ -93,20 +97,20 @@ namespace RvtFloorImport.Creation
                                     RevitUtils.SetElementIdParam(beam, BuiltInParameter.STRUCTURAL_REFERENCE_LEVEL_PARAM, level.Id);
                                     RevitUtils.SetStringParam(beam, BuiltInParameter.ALL_MODEL_MARK, rimboard.Ref + rimboard.DesignID);
                                     Importer.phaseUtil.AssignToFloorPhase(beam);
-                                    // Design justifications 0, 1 and 2 become end elevation values
+                                    // Design justifications 0, 1 and 2 become y-justification values
                                     // 0, 1 and 3.
                                     if (rimboard.Justification == "0" || rimboard.Justification == "1" || rimboard.Justification == "2")
                                     {
                                         switch (rimboard.Justification)
                                         {
                                             case "0":
-                                                RevitUtils.SetIntParam(beam, BuiltInParameter.STRUCTURAL_BEAM_END0_ELEVATION, 0);
+                                                RevitUtils.SetIntParam(beam, BuiltInParameter.Y_JUSTIFICATION, 0);
                                                 break;
                                             case "1":
-                                                RevitUtils.SetIntParam(beam, BuiltInParameter.STRUCTURAL_BEAM_END0_ELEVATION, 1);
+                                                RevitUtils.SetIntParam(beam, BuiltInParameter.Y_JUSTIFICATION, 1);
                                                 break;
                                             case "2":
-                                                RevitUtils.SetIntParam(beam, BuiltInParameter.STRUCTURAL_BEAM_END0_ELEVATION, 3);
+                                                RevitUtils.SetIntParam(beam, BuiltInParameter.Y_JUSTIFICATION, 3);
                                                 break;
                                         }
                                     }
@@ -130,7 +134,11 @@ namespace RvtFloorImport.Creation
                                     MessageBox.Show(handler.ErrorSeverity + " - " + handler.ErrorMessage);
                                 }
                             }
-                            catch { }
+                            catch
+                            {
+                                // A ply that fails fails the rimboard; the catch below reports it.
+                                throw;
+                            }
                         }                        
                         if (beam != null)
                         {

@@ -53,12 +53,14 @@ namespace RvtFloorImport.Creation
                         (double)joist.Point2_x, (double)joist.Point2_y, (double)joist.Point2_z,
                         joist.Justification, (double)joist.Width, (double)joist.Depth, joist.StartHangerModel, joist.EndHangerModel, famSym, direction,
                         isCLT, level1Elevation);
-                    // Counts as created as soon as the call returns, even when it hands back no
-                    // instance.
-                    created = true;
                     if (fi != null)
                     {
+                        created = true;
                         selectedIds.Add(fi.Id);
+                    }
+                    else
+                    {
+                        error = "Could not place hanger.";
                     }
                 }
                 else
@@ -70,8 +72,8 @@ namespace RvtFloorImport.Creation
             {
                 error = ex.Message;
             }
-            // Committed whether or not creation threw.
-            tran.Commit();
+            // Rolled back when no hanger was placed, so a half-built one does not stay.
+            if (fi != null) tran.Commit(); else tran.RollBack();
             if (fi != null)
             {
                 tran.Start("Add local parameters to hanger");
@@ -87,11 +89,13 @@ namespace RvtFloorImport.Creation
                             created = false;
                         }
                     }
-                    // Errors here are swallowed, so a hanger may stay without phase or parameters
-                    // and still report success.
                     Importer.phaseUtil.AssignToFloorPhase(fi, true);
                 }
-                catch { }
+                catch (Exception ex)
+                {
+                    error = ex.Message;
+                    created = false;
+                }
                 tran.Commit();
             }
             return created;

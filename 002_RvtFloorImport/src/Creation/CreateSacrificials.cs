@@ -70,6 +70,10 @@ namespace RvtFloorImport.Creation
                                 catch { }
                                 activatetran.Commit();
                                 beam = CreateJoistUsingLine(walls, level, (double)joist.Width, (double)joist.Depth, joist.Justification, famSym, jPoint.End1, jPoint.End2, bbo);
+                                if (beam == null)
+                                {
+                                    throw new Exception("Could not create sacrificial joist.");
+                                }
                                 // With bbo the beam is illustrative only and is kept out of the
                                 // returned selection.
                                 if (beam != null && !bbo)
@@ -96,20 +100,20 @@ namespace RvtFloorImport.Creation
                                         RevitUtils.SetStringParam(beam, BuiltInParameter.ALL_MODEL_INSTANCE_COMMENTS, "Illustrative only");
                                     }
                                     Importer.phaseUtil.AssignToFloorPhase(beam);
-                                    // Justification codes map to the end elevation values 0, 1 and
+                                    // Justification codes map to the y-justification values 0, 1 and
                                     // 3; any other code leaves the parameter unchanged.
                                     if (joist.Justification == "0" || joist.Justification == "1" || joist.Justification == "2")
                                     {
                                         switch (joist.Justification)
                                         {
                                             case "0":
-                                                RevitUtils.SetIntParam(beam, BuiltInParameter.STRUCTURAL_BEAM_END0_ELEVATION, 0);
+                                                RevitUtils.SetIntParam(beam, BuiltInParameter.Y_JUSTIFICATION, 0);
                                                 break;
                                             case "1":
-                                                RevitUtils.SetIntParam(beam, BuiltInParameter.STRUCTURAL_BEAM_END0_ELEVATION, 1);
+                                                RevitUtils.SetIntParam(beam, BuiltInParameter.Y_JUSTIFICATION, 1);
                                                 break;
                                             case "2":
-                                                RevitUtils.SetIntParam(beam, BuiltInParameter.STRUCTURAL_BEAM_END0_ELEVATION, 3);
+                                                RevitUtils.SetIntParam(beam, BuiltInParameter.Y_JUSTIFICATION, 3);
                                                 break;
                                         }
                                     }                                    
@@ -134,7 +138,11 @@ namespace RvtFloorImport.Creation
                                     MessageBox.Show(handler.ErrorSeverity + " - " + handler.ErrorMessage);
                                 }
                             }
-                            catch { }
+                            catch
+                            {
+                                // A ply that fails fails the sacrificial; the catch below reports it.
+                                throw;
+                            }
                         }                        
                         if (beam != null)
                         {                            

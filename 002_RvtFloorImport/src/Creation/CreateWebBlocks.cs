@@ -112,8 +112,8 @@ namespace RvtFloorImport.Creation
             // Length 300 and Position 50 give 200.
             offset1 = (double)(webBlock.Length / 2 + webBlock.Position);
             offset2 += (double)(webBlock.Width / 2 + webBlock.WOffset);
-            // Level elevation is in feet, so it is scaled by 1000, and the block is measured down
-            // from the joist top by its depth.
+            // The importer reads level elevations in metres, so they are scaled by 1000, and the
+            // block is measured down from the joist top by its depth.
             offset3 = (double)webBlock.HOffset - levelInfo.dElevation * 1000 - joistInfo.Depth;
             pos = new XYZ(x, y, z + offset3);
             pos = RevitUtils.Polar(pos, rot, offset1);
@@ -124,7 +124,7 @@ namespace RvtFloorImport.Creation
         }
         /// <summary>
         /// Returns false when no family type matches or insertion fails. The first transaction is
-        /// committed even when it fails, and a failed parameter set turns the result false
+        /// committed even when it fails, and a failed parameter or phase step turns the result false
         /// afterwards.
         /// </summary>
         private bool CreateWebBlock(DaisyXMLDataEntitiesWebBlocksWebBlock webBlock, ProductIDDataWebBlock product, JoistInfo joistInfo, out string error, ref List<ElementId> selectedIds, LevelInfo levelInfo)
@@ -176,7 +176,11 @@ namespace RvtFloorImport.Creation
                     }
                     Importer.phaseUtil.AssignToFloorPhase(fi, false);
                 }
-                catch { }
+                catch (Exception ex)
+                {
+                    error = ex.Message;
+                    created = false;
+                }
                 tran.Commit();
             }
             return created;

@@ -54,6 +54,7 @@ namespace Autodesk.Revit.DB
         WALL_BASE_OFFSET = -1001108,
         WALL_KEY_REF_PARAM = -1001109,
         WALL_USER_HEIGHT_PARAM = -1001110,
+        Y_JUSTIFICATION = -1013449,
         Z_JUSTIFICATION = -1013450,
         /// <summary>Not a name Revit documents; the add-in sets it to 0, so beams carry it as an integer.</summary>
         Z_OFFSET_JUSTIFY = -1013451,

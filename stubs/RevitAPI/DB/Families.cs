@@ -91,6 +91,7 @@ namespace Autodesk.Revit.DB
                 fi.AddParameter(BuiltInParameter.STRUCTURAL_BEAM_END0_ELEVATION, curve.GetEndPoint(0).Z - levelZ);
                 fi.AddParameter(BuiltInParameter.STRUCTURAL_BEAM_END1_ELEVATION, curve.GetEndPoint(1).Z - levelZ);
                 fi.AddComputed(BuiltInParameter.STRUCTURAL_ELEVATION_AT_END, () => ((LocationCurve)fi.Location).Curve.GetEndPoint(1).Z);
+                fi.AddParameter(BuiltInParameter.Y_JUSTIFICATION, 1);
                 fi.AddParameter(BuiltInParameter.Z_JUSTIFICATION, 0);
                 fi.AddParameter(BuiltInParameter.Z_OFFSET_JUSTIFY, 0);
                 fi.AddParameter(BuiltInParameter.Z_OFFSET_VALUE, 0.0);

@@ -122,6 +122,7 @@ namespace Autodesk.Revit.DB
             { BuiltInParameter.WALL_BASE_OFFSET, Tuple.Create("Base Offset", StorageType.Double) },
             { BuiltInParameter.WALL_KEY_REF_PARAM, Tuple.Create("Location Line", StorageType.Integer) },
             { BuiltInParameter.WALL_USER_HEIGHT_PARAM, Tuple.Create("Unconnected Height", StorageType.Double) },
+            { BuiltInParameter.Y_JUSTIFICATION, Tuple.Create("y-Justification", StorageType.Integer) },
             { BuiltInParameter.Z_JUSTIFICATION, Tuple.Create("z-Justification", StorageType.Integer) },
             { BuiltInParameter.Z_OFFSET_JUSTIFY, Tuple.Create("z-Offset Justification", StorageType.Integer) },
             { BuiltInParameter.Z_OFFSET_VALUE, Tuple.Create("z-Offset Value", StorageType.Double) },
