@@ -22,7 +22,7 @@ namespace RvtFloorImport.Creation
 
         /// <summary>
         /// Placement and phase assignment run in two transactions, and the product-code parameter
-        /// is added after both commit. Returns true once placement ran without an exception.
+        /// is added after both commit. Returns true only when a clip was placed.
         /// </summary>
         public static bool CreateIClip(iProXMLDataEntitiesIClipsIClip Iclip, UIApplication uiapp, out string error, string productcode, double height, ref List<ElementId> selectedIds, ProductIDDataIclip prodiclip, ListItem li, double deckingwidth)
         {
@@ -34,7 +34,7 @@ namespace RvtFloorImport.Creation
             bool Result = false;
 
             if (Iclip.LevelTitle.Length>5)
-                Iclip.LevelTitle.Remove(0, 5);
+                Iclip.LevelTitle = Iclip.LevelTitle.Remove(0, 5);
 
             string level = "";
 
@@ -75,11 +75,13 @@ namespace RvtFloorImport.Creation
                 {
                     Familytype.Activate();
                     fi = CreateIClip(doc, llevel, Iclip, Familytype, height, custom,z);                    
-                    Result = true;
-                    // Only a real instance is added, but Result is already true, because the
-                    // placement method returns null on failure.
+                    // The placement method returns null on failure, so only a real instance
+                    // counts as a result and is added.
+                    Result = fi != null;
                     if (fi != null)
                         selectedIds.Add(fi.Id);
+                    else
+                        error = "Could not create I clip.";
                 }
                 catch (Exception ex)
                 {
@@ -200,9 +202,9 @@ namespace RvtFloorImport.Creation
 
                 Autodesk.Revit.DB.Line lineY = Autodesk.Revit.DB.Line.CreateBound(new XYZ((double)joist.X / ConvertHeight, (double)joist.Y / ConvertHeight, Height), new XYZ((double)joist.X / ConvertHeight, ((double)joist.Y / ConvertHeight) +0.1, Height));
 
-                // This is atan2(XD, YD) minus pi/2. Direction (1,0) gives 0, and (0,1) gives
-                // -pi/2.
-                double angle = Math.Atan2((double)joist.XD, (double)joist.YD) -Math.Atan2(1, 0);
+                // This is pi/2 minus atan2(XD, YD), the angle of the direction from +X. Direction
+                // (1,0) gives 0, and (0,1) gives pi/2.
+                double angle = Math.Atan2(1, 0) - Math.Atan2((double)joist.XD, (double)joist.YD);
 
                 location.Rotate(lineZ, angle);
 

@@ -25,9 +25,8 @@ namespace RvtFloorImport.Creation
         }
 
         /// <summary>
-        /// Returns true once creation has been attempted inside the transaction, even if the
-        /// instance came back null. Callers should check error and selectedIds as well as the
-        /// return value.
+        /// Returns true only when the nogging was created. Otherwise error says why and the
+        /// placement transaction is rolled back, so no half-placed instance is kept.
         /// </summary>
         public static bool CreateNog(iProXMLDataEntitiesNoggingsNogging Nog, UIApplication uiapp, out string error, ref List<ElementId> selectedIds, ProductIDDataNogging productNog, ListItem li, double deckingwidth)
         {
@@ -38,7 +37,7 @@ namespace RvtFloorImport.Creation
             bool newitem = false;
             if(Nog.LevelTitle.Length > 5)
             {
-                Nog.LevelTitle.Remove(0, 5);
+                Nog.LevelTitle = Nog.LevelTitle.Remove(0, 5);
             }
             
             string floorname = "";
@@ -88,10 +87,14 @@ namespace RvtFloorImport.Creation
                         beamtype.Activate();
 
                         nog = CreateJoistUsingProfile(doc, level1, Nog, beamtype, overridefloorlevel, floorelevation);
-                        newitem = true;
+                        newitem = nog != null;
                         if(nog != null)
                         {
                             selectedIds.Add(nog.Id);
+                        }
+                        else
+                        {
+                            error = "Could not create nogging.";
                         }
 
                     }
@@ -100,7 +103,7 @@ namespace RvtFloorImport.Creation
                         error = ex.Message;    
                     }
 
-                    t.Commit();
+                    if (nog != null) t.Commit(); else t.RollBack();
 
                     t.Start("Add Local Parameters to Nogging");
 
@@ -208,8 +211,8 @@ namespace RvtFloorImport.Creation
                 XYZ endpoint = new XYZ((double)joist.Point2_x / (double)scaledown, (double)joist.Point2_y / (double)scaledown, (double)heightelevationvalue);
 
                 // Absolute spans in x and y decide whether the member runs mainly along y
-                // (measure1 < measure2) or along x. When the spans are equal, no face offset is
-                // applied.
+                // (measure1 < measure2) or along x. When the spans are equal, it is treated as
+                // along x.
                 decimal measure1 = joist.Point1_x - joist.Point2_x;
                 if (measure1 < 0) measure1 = 0 - measure1;
 
@@ -244,7 +247,7 @@ namespace RvtFloorImport.Creation
                             endpoint = new XYZ((double)joist.Point2_x / (double)scaledown + adjustPosition, (double)joist.Point2_y / (double)scaledown, (double)heightelevationvalue);
                         }
                     }
-                    else if (measure2 < measure1)
+                    else
                     {
                         if (joist.Point1_x < joist.Point2_x)
                         {

@@ -35,8 +35,7 @@ namespace RvtFloorImport.Creation
             return CreatePipe(pipe, uiapp, out error, ref selectedIds, li, deckingThickness, gap);
         }
         /// <summary>
-        /// Returns true once the geometry step ran without throwing, even when it produced no pipe.
-        /// Callers must check selectedIds or error to tell the cases apart.
+        /// Returns true only when a pipe was created. Otherwise error says why.
         /// </summary>
         public static bool CreatePipe(iProXMLDataEntitiesPipesPipe pipe, Autodesk.Revit.UI.UIApplication uiapp, out string error, ref List<ElementId> selectedIds, ListItem li, double deckingThickness, double gap)
         {
@@ -45,11 +44,9 @@ namespace RvtFloorImport.Creation
             Autodesk.Revit.ApplicationServices.Application app = uiapp.Application;
             Document doc = uidoc.Document;
             bool pipestatus = false;
-            // String.Remove returns a new string and the result is discarded here, so LevelTitle
-            // is never shortened.
             if (pipe.LevelTitle.Length > 5)
             {
-                pipe.LevelTitle.Remove(0, 5);
+                pipe.LevelTitle = pipe.LevelTitle.Remove(0, 5);
             }
             string levelnumber = "";
             bool overrideLevelElevation = false;
@@ -84,10 +81,14 @@ namespace RvtFloorImport.Creation
                 // The overload below swallows its own exceptions and returns null, so this catch
                 // only sees failures raised outside it.
                 newPipe = CreatePipe(doc, theLevel, pipe, overrideLevelElevation, floorLevel, gap);
-                pipestatus = true;
+                pipestatus = newPipe != null;
                 if (newPipe != null)
                 {
                     selectedIds.Add(newPipe.Id);
+                }
+                else
+                {
+                    error = "Could not create pipe.";
                 }
             }
             catch (Exception ex)

@@ -42,7 +42,7 @@ namespace RvtFloorImport.Creation
 
         /// <summary>
         /// Places one strap in its own transaction, then assigns its phase in a second one. Returns
-        /// true once placement has been attempted without an exception, and sets error otherwise.
+        /// true only when a strap was placed, and sets error otherwise.
         /// </summary>
         public static bool CreateAStrap(iProXMLDataEntitiesStrapsStrap strap, UIApplication uiapp, out string error, ref List<ElementId> selectedIds, ProductIDDataStrap StrapName, ListItem li, double deckingThickness)
         {
@@ -55,7 +55,7 @@ namespace RvtFloorImport.Creation
             bool Result = false;
 
             if (strap.LevelTitle.Length > 5)
-                strap.LevelTitle.Remove(0, 5);
+                strap.LevelTitle = strap.LevelTitle.Remove(0, 5);
 
             string level = "";
 
@@ -103,11 +103,13 @@ namespace RvtFloorImport.Creation
                     try
                     {
                         fi = CreateAStrap(doc, llevel, strap, Familytype, strapSeriesHeight / scalingFactor, custom, z);
-                        // This is set even when the placement method returns null, because that
-                        // method catches its own exceptions and returns null.
-                        Result = true;
+                        // The placement method catches its own exceptions and returns null, so a
+                        // null instance is a failure.
+                        Result = fi != null;
                         if (fi != null)
                             selectedIds.Add(fi.Id);
+                        else
+                            error = "Could not create strap.";
                     }
                     catch (Exception ex)
                     {
@@ -265,11 +267,10 @@ namespace RvtFloorImport.Creation
 
                 var Point2 = new XYZ((double)strap.Point2_x / ConvertHeight, (double)strap.Point2_y / ConvertHeight, Height);
 
-                // The line is built only when one axis difference is strictly larger than the
-                // other, so its direction follows the strap from Point1 to Point2.
+                // The line runs from Point1 to Point2, so its direction follows the strap.
                 if (ydif < xdif)
                     lineY = Autodesk.Revit.DB.Line.CreateBound(Point1, Point2);
-                else if (xdif < ydif)
+                else
                     lineY = Autodesk.Revit.DB.Line.CreateBound(Point1, Point2);
 
                 // A vertical axis through the insertion point, so the rotation stays in plan.

@@ -53,7 +53,7 @@ namespace RvtFloorImport.Creation
             bool Result = false;
 
             if (zclip.LevelTitle.Length > 5)
-                zclip.LevelTitle.Remove(0, 5);
+                zclip.LevelTitle = zclip.LevelTitle.Remove(0, 5);
 
             string level = "";
 
