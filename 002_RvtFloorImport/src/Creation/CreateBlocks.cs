@@ -125,12 +125,16 @@ namespace RvtFloorImport.Creation
                 // Check the elements that has been created are being added to list to be selected afterwards
                 try
                 {
-                    // success becomes true once creation returns, even when joist is null. Only a
-                    // non-null member is added to the selection list.
-                    success = true;
+                    // success is true only when creation returned a member, which is then added to
+                    // the selection list.
+                    success = joist != null;
                     if (joist != null)
                     {
                         selectedIds.Add(joist.Id);
+                    }
+                    else
+                    {
+                        error = "Could not create block.";
                     }
                 }
                 catch (Exception ex)
@@ -482,8 +486,8 @@ namespace RvtFloorImport.Creation
 
                     // Create the original line of the structural native structural members
                     xline = Autodesk.Revit.DB.Line.CreateBound(End, Start);
-                    // This is the rotation axis: a 1 ft line through Start parallel to X.
-                    geomLine2 = Autodesk.Revit.DB.Line.CreateBound(Start, new XYZ(Start.X - 1, Start.Y, Start.Z));
+                    // This is the rotation axis: a 1 ft vertical line through Start.
+                    geomLine2 = Autodesk.Revit.DB.Line.CreateBound(Start, new XYZ(Start.X, Start.Y, Start.Z + 1));
 
                     // Rotate the structural blocks based on the orientation of the line
                     if (BlockOrJoist)

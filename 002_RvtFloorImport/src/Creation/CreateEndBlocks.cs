@@ -72,14 +72,15 @@ namespace RvtFloorImport.Creation
                 {
                     FamilyType.Activate();
                   
-                    // success is set once the family type is found, even when
-                    // CreateJoistUsingProfile returns null, so a true result does not guarantee
-                    // that an instance exists.
+                    // CreateJoistUsingProfile returns null when placement failed, so success is
+                    // only set when an instance exists.
                     instance = CreateJoistUsingProfile(document, level, joist, FamilyType, Direction, overridefloorlevel, floorelevation);
-                    success = true;
+                    success = instance != null;
 
                     if(instance!=null)
                     selectedIds.Add(instance.Id);
+                    else
+                    error = "Could not create end block.";
 
                 }
                 else
@@ -218,7 +219,7 @@ namespace RvtFloorImport.Creation
                 }
                 // The longer axis decides which coordinate gets the side offset. A run mostly
                 // along Y is offset in X, and one mostly along X is offset in Y. When both
-                // differences are equal, neither branch runs and the points stay unshifted.
+                // differences are equal, the run is treated as along X.
                 if (differencex < differencey)
                 {
                     //long point
@@ -245,7 +246,7 @@ namespace RvtFloorImport.Creation
 
 
                 }
-                else if(differencey < differencex)
+                else
                 {
                     //long line
 

@@ -119,7 +119,7 @@ namespace RvtFloorImport.Creation
                new XYZ(RevitUtils.MmToFeet( (double)gridline.Start_X), RevitUtils.MmToFeet((double)gridline.Start_Y), height),
                new XYZ(RevitUtils.MmToFeet( (double)gridline.End_X), RevitUtils.MmToFeet((double)gridline.End_Y), height));
 
-                var sketchPlane = GetOrCreateSketchPlaneForLevel(uiapp, level1);
+                var sketchPlane = level1 != null ? GetOrCreateSketchPlaneForLevel(uiapp, level1) : SketchPlane.Create(document, Plane.CreateByNormalAndOrigin(XYZ.BasisZ, new XYZ(0, 0, height)));
                 var modelCurve = document.Create.NewModelCurve(line, sketchPlane);
                 SetLineStyle(document, modelCurve);
                 selectedIds.Add(modelCurve.Id);
