@@ -32,9 +32,8 @@ namespace RvtFloorImport.Creation
         }
 
         /// <summary>
-        /// Returns true once placement has been attempted inside the first transaction. error is
-        /// empty on success. It holds a message when the family type is missing or placement
-        /// throws.
+        /// Returns true when a block was placed. error is empty on success. It holds a message
+        /// when the family type is missing or no block could be placed.
         /// </summary>
         public static bool CreateWebStifBlock(iProXMLDataEntitiesWebBlocksWebBlock Block, Autodesk.Revit.UI.UIApplication uiapp, out string error, ref List<ElementId> selectedIds,
                                     ProductIDDataWebBlock WebBlockName, ListItem li, double deckingwidth)
@@ -49,7 +48,7 @@ namespace RvtFloorImport.Creation
 
             if (Block.LevelTitle.Length > 5)
             {
-                Block.LevelTitle.Remove(0, 5);
+                Block.LevelTitle = Block.LevelTitle.Remove(0, 5);
             }
 
             string levelname = "";
@@ -101,10 +100,14 @@ namespace RvtFloorImport.Creation
                     // Returns null rather than throwing when placement fails, so jnew can still be
                     // null after this line.
                     jnew = CreateJoistUsingProfile1(doc, level, Block, beamToPlace, overridefloorlevel, floorelevation);
-                    blockcreated = true;
+                    blockcreated = jnew != null;
                     if (jnew != null)
                     {
                         selectedIds.Add(jnew.Id);
+                    }
+                    else
+                    {
+                        error = "Could not create block.";
                     }
 
 
@@ -260,9 +263,8 @@ namespace RvtFloorImport.Creation
                             XYZ vertice3 = new XYZ((double)((double)(joist.Point1_x + joist.Width) / dFeetToMillimetres), (double)((double)joist.Point1_y / dFeetToMillimetres), (double)((double)(joist.Point2_z / dFeetToMillimetres)));
 
                             bottomLine = Line.CreateBound(vertice4, vertice3);
-                            // The rotation axis runs from vertice3 up to one foot above vertice4.
-                            // It is vertical only when both points share X and Y.
-                            skewax = Line.CreateBound(vertice3, new XYZ(vertice4.X, vertice4.Y, vertice4.Z + 1));
+                            // The rotation axis runs from vertice3 up to one foot above it.
+                            skewax = Line.CreateBound(vertice3, new XYZ(vertice3.X, vertice3.Y, vertice3.Z + 1));
 
                             // If Alignment is neither "Left" nor "Right", Rectangle2 stays at the
                             // origin and the block is placed there.

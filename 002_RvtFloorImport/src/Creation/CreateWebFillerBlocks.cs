@@ -31,8 +31,8 @@ namespace RvtFloorImport.Creation
             return CreateWebStifBlock(Block, uiapp, out error, ref selectedIds, WebBlockName, li, deckingwidth);
         }
         /// <summary>
-        /// Returns true when placement ran without throwing, even if no instance came back. It
-        /// returns false with an error message when no family type matches.
+        /// Returns true when an instance was placed. It returns false with an error message when
+        /// no family type matches or no instance could be placed.
         /// </summary>
         public static bool CreateWebStifBlock(iProXMLDataEntitiesWebBlocksWebBlock Block, Autodesk.Revit.UI.UIApplication uiapp, out string error, ref List<ElementId> selectedIds
             , ProductIDDataWebBlock WebBlockName, ListItem li, double deckingwidth)
@@ -46,8 +46,7 @@ namespace RvtFloorImport.Creation
 
             if (Block.LevelTitle.Length > 5)
             {
-                // The result of Remove is discarded, so LevelTitle stays unchanged.
-                Block.LevelTitle.Remove(0, 5);
+                Block.LevelTitle = Block.LevelTitle.Remove(0, 5);
             }
             string levelnumber = "";
             bool overrideLevelElevation = false;
@@ -90,10 +89,14 @@ namespace RvtFloorImport.Creation
 
                     newBlock = CreateJoistUsingProfile1(doc, theLevel, Block, beamType, overrideLevelElevation, deckingBasedLevelElevation);
 
-                    ok = true;
+                    ok = newBlock != null;
                     if (newBlock != null)
                     {
                         selectedIds.Add(newBlock.Id);
+                    }
+                    else
+                    {
+                        error = "Could not create block.";
                     }
                 }
                 catch (Exception ex)
@@ -234,7 +237,7 @@ namespace RvtFloorImport.Creation
                 XYZ p3 = new XYZ(((double)joist.Point2_x + (double)joist.Width) / scaleFactor, (double)joist.Point2_y / scaleFactor, (double)joist.Point2_z / scaleFactor);
                 XYZ p4 = new XYZ(((double)joist.Point1_x + (double)joist.Width) / scaleFactor, (double)joist.Point1_y / scaleFactor, (double)joist.Point2_z / scaleFactor);
                 Autodesk.Revit.DB.Line LineHGuide1 = Autodesk.Revit.DB.Line.CreateBound(p1, p4);
-                Autodesk.Revit.DB.Line LineVGuide1 = Autodesk.Revit.DB.Line.CreateBound(p4, new XYZ(p1.X, p1.Y, p1.Z + 1));
+                Autodesk.Revit.DB.Line LineVGuide1 = Autodesk.Revit.DB.Line.CreateBound(p4, new XYZ(p4.X, p4.Y, p4.Z + 1));
 
                 // Alignment values other than "Left" or "Right" leave the location at the origin.
                 if (joist.Alignment == "Left")

@@ -31,8 +31,8 @@ namespace RvtFloorImport.Creation
         }
 
         /// <summary>
-        /// Returns true once placement has been attempted. error is set when no family type matches
-        /// or placement throws.
+        /// Returns true when a stiffener was placed. error is set when no family type matches or no
+        /// stiffener could be placed.
         /// </summary>
         public static bool CreateWebStifBlock(iProXMLDataEntitiesWebBlocksWebBlock Block, Autodesk.Revit.UI.UIApplication uiapp, out string error, ref List<ElementId> selectedIds,
                                     ProductIDDataWebBlock WebBlockName, ListItem li, double deckingwidth)
@@ -47,7 +47,7 @@ namespace RvtFloorImport.Creation
 
             if (Block.LevelTitle.Length > 5)
             {
-                Block.LevelTitle.Remove(0, 5);
+                Block.LevelTitle = Block.LevelTitle.Remove(0, 5);
             }
 
             string levelname = "";
@@ -96,10 +96,14 @@ namespace RvtFloorImport.Creation
                     // Returns null when placement throws, so the steps below must tolerate a null
                     // jnew.
                     jnew = CreateJoistUsingProfile1(doc, level, Block, beamToPlace, overridefloorlevel, floorelevation);
-                    blockcreated = true;
+                    blockcreated = jnew != null;
                     if (jnew != null)
                     {
                         selectedIds.Add(jnew.Id);
+                    }
+                    else
+                    {
+                        error = "Could not create block.";
                     }
                     
                    
@@ -250,7 +254,7 @@ public static void CreateJoistUsingProfile(Document document, Level level, iProX
         XYZ vertice3 = new XYZ((double)((double)(joist.Point1_x + joist.Width) / dFeetToMillimetres), (double)((double)joist.Point1_y / dFeetToMillimetres), (double)((double)(joist.Point2_z / dFeetToMillimetres)));
 
         bottomLine = Line.CreateBound(vertice4, vertice3);
-        skewax = Line.CreateBound(vertice3, new XYZ(vertice4.X, vertice4.Y, vertice4.Z + 1));
+        skewax = Line.CreateBound(vertice3, new XYZ(vertice3.X, vertice3.Y, vertice3.Z + 1));
 
         // If Alignment is neither "Left" nor "Right", the placement point stays at the origin.
         if(joist.Alignment == "Left") {
