@@ -46,7 +46,7 @@ namespace RvtFloorImport
             // spans fall to the X-running branch below.
             if (diffx < diffy)
             {
-                if (Point1_y < Point2_x)
+                if (Point1_y < Point2_y)
                 {
                     if (ReferenceFace == "Left")
                     {
@@ -134,12 +134,12 @@ namespace RvtFloorImport
                     else
                     {
                         // Centred case: the outline straddles the reference line by Width / 2 on
-                        // each side in Y. With Width 200, the corners sit 100 mm, or 0.328 ft,
+                        // each side in X. With Width 200, the corners sit 100 mm, or 0.328 ft,
                         // either side. Z is fixed at 0 here rather than taken from the points.
-                        XYZ p1_1 = new XYZ((Point1_x) / conversion, (Point1_y - Width / 2) / conversion, 0);
-                        XYZ p1_2 = new XYZ((Point2_x) / conversion, (Point2_y - Width / 2) / conversion, 0);
-                        XYZ p1_3 = new XYZ((Point2_x) / conversion, (Point2_y + Width / 2) / conversion, 0);
-                        XYZ p1_4 = new XYZ((Point1_x) / conversion, (Point1_y + Width / 2) / conversion, 0);
+                        XYZ p1_1 = new XYZ((Point1_x - Width / 2) / conversion, (Point1_y) / conversion, 0);
+                        XYZ p1_2 = new XYZ((Point2_x - Width / 2) / conversion, (Point2_y) / conversion, 0);
+                        XYZ p1_3 = new XYZ((Point2_x + Width / 2) / conversion, (Point2_y) / conversion, 0);
+                        XYZ p1_4 = new XYZ((Point1_x + Width / 2) / conversion, (Point1_y) / conversion, 0);
 
                         Line pl1 = Line.CreateBound(p1_1, p1_2);
                         Line pl2 = Line.CreateBound(p1_2, p1_3);
@@ -277,10 +277,10 @@ namespace RvtFloorImport
                     {
                         // Centred outline as above, but here the corners keep the points' own Z
                         // values.
-                        XYZ p1_1 = new XYZ((Point1_x) / conversion, (Point1_y - Width / 2) / conversion, Point1_z);
-                        XYZ p1_2 = new XYZ((Point2_x) / conversion, (Point2_y - Width / 2) / conversion, Point2_z);
-                        XYZ p1_3 = new XYZ((Point2_x) / conversion, (Point2_y + Width / 2) / conversion, Point2_z);
-                        XYZ p1_4 = new XYZ((Point1_x) / conversion, (Point1_y + Width / 2) / conversion, Point1_z);
+                        XYZ p1_1 = new XYZ((Point1_x - Width / 2) / conversion, (Point1_y) / conversion, Point1_z);
+                        XYZ p1_2 = new XYZ((Point2_x - Width / 2) / conversion, (Point2_y) / conversion, Point2_z);
+                        XYZ p1_3 = new XYZ((Point2_x + Width / 2) / conversion, (Point2_y) / conversion, Point2_z);
+                        XYZ p1_4 = new XYZ((Point1_x + Width / 2) / conversion, (Point1_y) / conversion, Point1_z);
 
                         Line pl1 = Line.CreateBound(p1_1, p1_2);
                         Line pl2 = Line.CreateBound(p1_2, p1_3);
@@ -410,7 +410,7 @@ namespace RvtFloorImport
                         else
                         {
                             currentDir = Line.CreateBound(p1_2_, p1_3);
-                            upDir = Line.CreateBound(p1_1_, new XYZ(p1_4.X, p1_4.Y, p1_4.Z + 1));
+                            upDir = Line.CreateBound(p1_1_, new XYZ(p1_1_.X, p1_1_.Y, p1_1_.Z + 1));
                             secondProfileTest = new XYZ((Point1_x + Width / 2) / conversion, (Point1_y - Width) / conversion, 0);
                         }
                     }
