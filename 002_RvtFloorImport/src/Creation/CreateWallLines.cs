@@ -15,14 +15,14 @@ namespace RvtFloorImport.Creation
     class CreateWallLines
     {
         private Dictionary<string, SketchPlane> _levelSketchPlanes;
-        private Dictionary<int, SketchPlane> _elevationSketchPlanes;
+        private Dictionary<double, SketchPlane> _elevationSketchPlanes;
         private Dictionary<string, Level> _levels;
         private GraphicsStyle _lineStyle;
 
         public CreateWallLines()
         {
             _levelSketchPlanes = new Dictionary<string, SketchPlane>();
-            _elevationSketchPlanes = new Dictionary<int, SketchPlane>();
+            _elevationSketchPlanes = new Dictionary<double, SketchPlane>();
             _levels = new Dictionary<string, Level>();
             _lineStyle = null;
         }
@@ -49,7 +49,14 @@ namespace RvtFloorImport.Creation
                     try
                     {
                         bResult = CreateLines(document, level, Wall, uiapp, selectedLevel, floorheight, ref selectedIds, out error);
-                        transaction.Commit();
+                        // The failure handler can turn the commit into a roll-back, which takes the
+                        // new line away again.
+                        if (transaction.Commit() != TransactionStatus.Committed && bResult)
+                        {
+                            bResult = false;
+                            error = fw.ErrorMessage;
+                            selectedIds.RemoveAt(selectedIds.Count - 1);
+                        }
                     }
                     catch (Exception ex)
                     {
@@ -111,15 +118,15 @@ namespace RvtFloorImport.Creation
             var doc = uiapp.ActiveUIDocument.Document;
 
             SketchPlane sketchPlane = null;
-            // Planes are keyed by whole millimetres with the fraction truncated, so elevations
-            // inside the same millimetre share one plane.
+            // Planes are keyed by the exact elevation, since a line must lie in its plane; a plane
+            // that a rolled-back transaction took away is made again.
             int elevationMm = (int)RevitUtils.FeetToMm(elevation);
-            if (!_elevationSketchPlanes.TryGetValue(elevationMm, out sketchPlane))
+            if (!_elevationSketchPlanes.TryGetValue(elevation, out sketchPlane) || !sketchPlane.IsValidObject)
             {
                 Plane plane = Plane.CreateByNormalAndOrigin(XYZ.BasisZ, new XYZ(0.0, 0.0, elevation));
                 sketchPlane = SketchPlane.Create(doc, plane);
                 sketchPlane.Name = "WallLinePlane-" + elevationMm.ToString();
-                _elevationSketchPlanes[elevationMm] = sketchPlane;
+                _elevationSketchPlanes[elevation] = sketchPlane;
             }
             return sketchPlane;
         }
