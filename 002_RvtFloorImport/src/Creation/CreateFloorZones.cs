@@ -20,8 +20,8 @@ namespace RvtFloorImport.Creation
 
 		/// <summary>
 		/// Creates a floor on every level whose name equals the chosen level title, so duplicate
-		/// level names yield duplicate floors. Always returns true; failures are swallowed or shown
-		/// in a message box, and error is only ever set to an empty string.
+		/// level names yield duplicate floors. Returns false with error set when the opening or the
+		/// layer widths could not be applied; other failures are shown in a message box.
 		/// </summary>
 		public static bool CreateRegion( iProXMLDataEntitiesFloorZonesFloorZone Floorzone, iProXMLDataEntitiesFloorZonesFloorZoneCoordinates cords, iProXMLDataEntitiesFloorOpenings FloorOpenings, UIApplication uiapp, out string error, iProXMLDataLevelsLevelVibrationSettings Vibsettings
 			                        , double joistHeight, ref List<ElementId> selectedIds, ListItem li, string floorzoneFloorName )
@@ -81,7 +81,7 @@ namespace RvtFloorImport.Creation
 				foreach( iProXMLDataEntitiesFloorZonesFloorZoneCoordinatesCoordinate cord1 in cords.Coordinate )
 				{
 					//loop through all the coordinates for this floor zone, and only pick one or the max one.
-					if( cord1.Z > levelElev )
+					if( ( double )cord1.Z / coordModifyer > levelElev )
 					{
 						levelElev = ( double )cord1.Z / coordModifyer;
 					}
@@ -123,27 +123,27 @@ namespace RvtFloorImport.Creation
 					if( FloorOpenings.FloorOpening.Count( ) > 0 )
 					{
 						hasOpenings = false;
-						double MaxX = 0;
-						double MinX = 0;
-						double MaxY = 0;
-						double MinY = 0;
-						// Bounding box of the zone in raw millimetres. Zero doubles as "unset", so
-						// a real coordinate of 0 lets the next point overwrite that bound.
+						double MaxX = double.NaN;
+						double MinX = double.NaN;
+						double MaxY = double.NaN;
+						double MinY = double.NaN;
+						// Bounding box of the zone in raw millimetres. NaN stands for "unset", so
+						// the first point sets every bound.
 						foreach( iProXMLDataEntitiesFloorZonesFloorZoneCoordinatesCoordinate i1 in cords.Coordinate )
 						{
-							if( MaxX == 0 )
+							if( double.IsNaN( MaxX ) )
 							{
 								MaxX = ( double )i1.X;
 							}
-							if( MinX == 0 )
+							if( double.IsNaN( MinX ) )
 							{
 								MinX = ( double )i1.X;
 							}
-							if( MaxY == 0 )
+							if( double.IsNaN( MaxY ) )
 							{
 								MaxY = ( double )i1.Y;
 							}
-							if( MinY == 0 )
+							if( double.IsNaN( MinY ) )
 							{
 								MinY = ( double )i1.Y;
 							}
@@ -167,7 +167,8 @@ namespace RvtFloorImport.Creation
 
 						// An opening counts if any of its vertices falls inside the zone's box;
 						// the break only exits the inner loop, so scanning goes on through the
-						// remaining openings.
+						// remaining openings. The first opening found is the one cut.
+						iProXMLDataEntitiesFloorOpeningsFloorOpening zoneOpening = null;
 						foreach( iProXMLDataEntitiesFloorOpeningsFloorOpening item in FloorOpenings.FloorOpening )
 						{
 							foreach( iProXMLDataEntitiesFloorOpeningsFloorOpeningCoordinatesCoordinate item1 in item.Coordinates.Coordinate )
@@ -177,6 +178,7 @@ namespace RvtFloorImport.Creation
 									if( item1.Y >= MinY && item1.Y <= MaxY )
 									{
 										hasOpenings = true;
+										zoneOpening = zoneOpening ?? item;
 										break;
 									}
 								}
@@ -185,10 +187,14 @@ namespace RvtFloorImport.Creation
 
 						XYZ[] OPpoints = null;
 						int opIndex = 0;
-						// Only the first opening's points are built; the break after the first
-						// pass means later openings are never cut.
+						// Only the points of the opening found inside the zone are built; the
+						// break after that pass means other openings are never cut.
 						foreach( iProXMLDataEntitiesFloorOpeningsFloorOpening item1 in FloorOpenings.FloorOpening )
 						{
+							if( item1 != zoneOpening )
+							{
+								continue;
+							}
 							OPpoints = new XYZ[item1.Coordinates.Coordinate.Count()];
 							//loop through all the coordinates
 							foreach( iProXMLDataEntitiesFloorOpeningsFloorOpeningCoordinatesCoordinate item2 in item1.Coordinates.Coordinate )
@@ -248,8 +254,18 @@ namespace RvtFloorImport.Creation
 					t1.Start("Create Floors");
 
 					// NewFloor creates the floor, and floor may be null here; the later null
-					// dereferences are caught by the surrounding try blocks.
-					Floor floor = doc.Create.NewFloor(curveArray, floorType, x, false, norm);
+					// dereferences are caught by the surrounding try blocks. If NewFloor throws,
+					// the transaction is rolled back before the failure is passed on.
+					Floor floor = null;
+					try
+					{
+						floor = doc.Create.NewFloor(curveArray, floorType, x, false, norm);
+					}
+					catch
+					{
+						t1.RollBack();
+						throw;
+					}
 					if( floor!=null )
 					{
 						selectedIds.Add( floor.Id );
@@ -271,9 +287,9 @@ namespace RvtFloorImport.Creation
 									floor.Document.Create.NewOpening( floor2, openingCurveArray, true );
 								}
 							}
-							catch
+							catch( Exception ex )
 							{
-
+								error = ex.Message;
 							}
 						}
 					}
@@ -321,9 +337,9 @@ namespace RvtFloorImport.Creation
 						}
 						floor.FloorType.SetCompoundStructure( cs );
 					}
-					catch
+					catch( Exception ex )
 					{
-
+						error = ex.Message;
 					}
 
 					t1.Commit();
@@ -390,7 +406,7 @@ namespace RvtFloorImport.Creation
 
 			}
 
-			return true;
+			return error == "";
 		}
 
 		/// <summary>
