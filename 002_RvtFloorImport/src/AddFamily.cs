@@ -69,6 +69,7 @@ namespace RvtFloorImport
         //Create Wall
         public static bool CreateWall(ref string message, UIApplication uiapp, string _wall_type_name, string _source_project_path)
         {            
+            Document sourceDoc = null;
             try
             {
                 // The argument is a file name relative to the bundled resources, not a full path.
@@ -78,7 +79,7 @@ namespace RvtFloorImport
                 Document doc = uidoc.Document;
 
                 //Get Source Document
-                Document sourceDoc = app.OpenDocumentFile(_source_project_path);    //Open source file without UI
+                sourceDoc = app.OpenDocumentFile(_source_project_path);    //Open source file without UI
                 WallType sourceWallType = null;
                 //Find source wall type by name
                 foreach (WallType wt in new FilteredElementCollector(sourceDoc).OfClass(typeof(WallType)))
@@ -131,6 +132,11 @@ namespace RvtFloorImport
                 // unchanged unless the type lookup failed earlier.
                 return false;
             }
+            finally
+            {
+                // The source document is closed unsaved on every path.
+                sourceDoc?.Close(false);
+            }
         }
 
         /// <summary>
@@ -139,6 +145,7 @@ namespace RvtFloorImport
         /// </summary>
         public static bool CreateFloor(ref string message, UIApplication uiapp, string _wall_type_name, string _source_project_path)
         {
+            Document sourceDoc = null;
             try
             {
 
@@ -148,7 +155,7 @@ namespace RvtFloorImport
                 Document doc = uidoc.Document;
 
                 //Get Source Document
-                Document sourceDoc = app.OpenDocumentFile(_source_project_path);    //Open source file without UI
+                sourceDoc = app.OpenDocumentFile(_source_project_path);    //Open source file without UI
                 FloorType sourceFloorType = null;
 
                 //Find source floor type by name
@@ -206,6 +213,10 @@ namespace RvtFloorImport
             catch
             {
                 return false;
+            }
+            finally
+            {
+                sourceDoc?.Close(false);
             }
         }
     }

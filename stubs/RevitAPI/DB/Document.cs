@@ -98,6 +98,7 @@ namespace Autodesk.Revit.DB
             || (x is Opening o && o.Host == e) || (x is Group g && g.GroupType == e);
 
         public void Regenerate() { }
+        public bool Close(bool saveModified) => true;
 
         #region Model bookkeeping
         internal int NextId() => _nextId++;
