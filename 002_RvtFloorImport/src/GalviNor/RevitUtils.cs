@@ -365,11 +365,11 @@ namespace GalviNor
             XYZ x = null;
             // t is the parameter along the first line in plan, with Z ignored, and the denominator
             // is the 2D cross product of the two directions. Parallel lines on distinct supports
-            // give an infinite t and a null result. Example: p1=(0,0), q1=(2,0), p2=(1,-1),
-            // q2=(1,1) give t = -2 / -4 = 0.5 and the point (1,0,0).
+            // give an infinite t, collinear lines a NaN t, and both a null result. Example:
+            // p1=(0,0), q1=(2,0), p2=(1,-1), q2=(1,1) give t = -2 / -4 = 0.5 and the point (1,0,0).
             double t = (d.X * c.Y - d.Y * c.X) / (d.X * b.Y - d.Y * b.X);
 
-            if (!double.IsInfinity(t))
+            if (!double.IsInfinity(t) && !double.IsNaN(t))
             {
                 double x1 = p1.X + t * b.X;
                 double y1 = p1.Y + t * b.Y;
@@ -480,7 +480,7 @@ namespace GalviNor
             {
                 return angle - _2Pi;
             }
-            else if (angle < (-_2Pi))
+            else if (angle < 0)
             {
                 return angle + _2Pi;
             }
