@@ -314,7 +314,7 @@ namespace RvtFloorImport
 
                             // Only floors whose structural flag is zero are used. Floors that lack
                             // the parameter are excluded as well.
-                            if (structuralParam != null && structuralParam.HasValue && RevitUtils.IsZero(structuralParam.AsDouble())) // Omit structurally significant floors
+                            if (structuralParam != null && structuralParam.HasValue && structuralParam.AsInteger() == 0) // Omit structurally significant floors
                             {
                                 IList<Reference> topRefs = HostObjectUtils.GetTopFaces(floor);
 
@@ -476,7 +476,7 @@ namespace RvtFloorImport
                             {
                                 Parameter structuralParam = floor.get_Parameter(BuiltInParameter.FLOOR_PARAM_IS_STRUCTURAL);
 
-                                if (structuralParam != null && structuralParam.HasValue && RevitUtils.IsZero(structuralParam.AsDouble())) // Omit structurally significant floors
+                                if (structuralParam != null && structuralParam.HasValue && structuralParam.AsInteger() == 0) // Omit structurally significant floors
                                 {
                                     bAdd = true;
                                     openingType = 1;     // Floor opening

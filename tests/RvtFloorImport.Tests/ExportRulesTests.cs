@@ -93,7 +93,8 @@ namespace RvtFloorImport.Tests
     /// <summary>
     /// One export of a small house: 6 m x 4 m of rendered timber-frame walls, a flipped stud partition
     /// (x 3 m, y 0-2 m),
-    /// and two floors on First Floor that leave a 1 m gap between y 2.5 and 3.5 m (no opening elements).
+    /// and two floors on First Floor that leave a 1 m gap between y 2.5 and 3.5 m, covered only by a structural
+    /// floor with an opening (x 1-1.5 m, y 2.8-3.2 m).
     /// </summary>
     public class GapHouseExport
     {
@@ -119,6 +120,8 @@ namespace RvtFloorImport.Tests
   <Wall Type='Stud Partition' Level='Ground Floor' Start='9.842519685,0,0' End='9.842519685,6.561679790,0' Height='9.186351706' Flipped='true' />
   <Floor Type='Deck' Thickness='0.86' Level='First Floor' Structural='false' Outline='0,0 0,8.202099738 19.685039370,8.202099738 19.685039370,0' />
   <Floor Type='Deck' Thickness='0.86' Level='First Floor' Structural='false' Outline='0,11.482939633 0,13.123359580 19.685039370,13.123359580 19.685039370,11.482939633' />
+  <Floor Type='Deck' Thickness='0.86' Level='First Floor' Structural='true' Outline='0,8.202099738 0,11.482939633 19.685039370,11.482939633 19.685039370,8.202099738'>
+    <Opening Outline='3.280839895,9.186351706 4.921259843,9.186351706 4.921259843,10.498687664 3.280839895,10.498687664' /> </Floor>
 </Model>";
 
         public XElement Root { get; }
@@ -155,6 +158,7 @@ namespace RvtFloorImport.Tests
         [Fact]
         public void AGapBetweenFloorsAndWallsBecomesAnOpening()
         {
+            // The structural floor over the gap and its opening are left out.
             XElement opening = _entities.Element("FloorOpenings").Elements("FloorOpening").Single();
             Assert.Equal("2 0 2 ", Attributes(opening, "LevelNumber", "Type", "adf_RevitType", "adf_RevitUniqueId"));
             // Between the floors' edges and the exterior walls' inner faces (133.25 mm in from the centre lines).
