@@ -157,7 +157,7 @@ namespace RvtFloorImport
 
                 if (XMLErrorListBackup.Count > 0)
                 {
-                    clipboardString = clipboardString + "ProductCodes.xml ISSUE" + Environment.NewLine;
+                    clipboardString = clipboardString + "PRODUCTCODES XML ISSUE" + Environment.NewLine;
                     clipboardString = clipboardString + "The Following Components are missing and could not be added to the project" + Environment.NewLine;
                     clipboardString = clipboardString + "Due to a lack of information in ProductCodes.xml" + Environment.NewLine;
                     clipboardString = clipboardString + "--------" + Environment.NewLine;
@@ -179,7 +179,7 @@ namespace RvtFloorImport
                 }
                 foreach (ListItem e1 in OtherErrorListBackup)
                 {
-                    clipboardString = clipboardString + e1.Value + " | " + e1.Name + Environment.NewLine;
+                    clipboardString = clipboardString + (e1.Value == 0 ? "_" : e1.Value.ToString()) + " | " + e1.Name + Environment.NewLine;
                 }
                 if (OtherErrorListBackup.Count > 0)
                 {

@@ -104,7 +104,7 @@ namespace RvtFloorImport
                     edOptions.GUID = guidStaff;
                     // Read-only in the Revit UI; values can still be set through the API.
                     edOptions.UserModifiable = false;
-                    edOptions.Visible = true;
+                    edOptions.Visible = bVisible;
                     paramDef = defGroup.Definitions.Create(edOptions);
                     guidStaff = edOptions.GUID;
                 }

@@ -248,6 +248,10 @@ namespace RvtFloorImport.DaisySettings
         rc = true;
       }
 
+      // A step that failed leaves its workbook loaded.
+      _workbook?.Dispose();
+      _workbook = null;
+
       return rc;
     }
 
@@ -361,9 +365,9 @@ namespace RvtFloorImport.DaisySettings
             row = row.RowBelow();
           }
 
-          // An empty result returns false. Once headings were found, error is left as set by
-          // FindColumnHeaders.
+          // An empty result returns false with an error naming the sheet.
           rc = ( _ceilingFixings.Count > 0 );
+          if( !rc ) error = string.Format( "Could not find any rows in {0} sheet in {1}", _sheetNameCeilingFixings, _optionsFileName );
         }
       }
       else
@@ -418,6 +422,7 @@ namespace RvtFloorImport.DaisySettings
           }
 
           rc = ( _deckFixings.Count > 0 );
+          if( !rc ) error = string.Format( "Could not find any rows in {0} sheet in {1}", _sheetNameDeckFixings, _optionsFileName );
         }
       }
       else
@@ -588,6 +593,7 @@ namespace RvtFloorImport.DaisySettings
           }
 
           rc = ( _deckingTypes.Count > 0 );
+          if( !rc ) error = string.Format( "Could not find any rows in {0} sheet in {1}", _sheetNameDeckingTypes, _optionsFileName );
         }
       }
       else
@@ -656,6 +662,7 @@ namespace RvtFloorImport.DaisySettings
           }
 
           rc = ( _designApplications.Count > 0 );
+          if( !rc ) error = string.Format( "Could not find any rows in {0} sheet in {1}", _sheetNameDesignApplications, _optionsFileName );
         }
       }
       else
@@ -715,6 +722,7 @@ namespace RvtFloorImport.DaisySettings
           }
 
           rc = ( _designCodes.Count > 0 );
+          if( !rc ) error = string.Format( "Could not find any rows in {0} sheet in {1}", _sheetNameDesignCodes, _optionsFileName );
         }
       }
       else
@@ -861,6 +869,7 @@ namespace RvtFloorImport.DaisySettings
           }
 
           rc = ( _joistSpacings.Count > 0 );
+          if( !rc ) error = string.Format( "Could not find any rows in {0} sheet in {1}", _sheetNameJoistSpacings, _optionsFileName );
         }
       }
       else
@@ -915,6 +924,7 @@ namespace RvtFloorImport.DaisySettings
           }
 
           rc = ( _joistSupports.Count > 0 );
+          if( !rc ) error = string.Format( "Could not find any rows in {0} sheet in {1}", _sheetNameJoistSupports, _optionsFileName );
         }
       }
       else
@@ -969,6 +979,7 @@ namespace RvtFloorImport.DaisySettings
           }
 
           rc = ( _languages.Count > 0 );
+          if( !rc ) error = string.Format( "Could not find any rows in {0} sheet in {1}", _sheetNameLanguages, _optionsFileName );
         }
       }
       else
@@ -1153,6 +1164,7 @@ namespace RvtFloorImport.DaisySettings
           }
 
           rc = ( _memberTypes.Count > 0 );
+          if( !rc ) error = string.Format( "Could not find any rows in {0} sheet in {1}", _sheetNameMemberTypes, _optionsFileName );
         }
       }
       else
@@ -1274,6 +1286,7 @@ namespace RvtFloorImport.DaisySettings
           }
 
           rc = ( _stairwellTypes.Count > 0 );
+          if( !rc ) error = string.Format( "Could not find any rows in {0} sheet in {1}", _sheetNameStairwellTypes, _optionsFileName );
         }
       }
       else
@@ -1331,6 +1344,7 @@ namespace RvtFloorImport.DaisySettings
           }
 
           rc = ( _tgOrientations.Count > 0 );
+          if( !rc ) error = string.Format( "Could not find any rows in {0} sheet in {1}", _sheetNameTGOrientations, _optionsFileName );
         }
       }
       else
@@ -1384,6 +1398,7 @@ namespace RvtFloorImport.DaisySettings
           }
 
           rc = ( _units.Count > 0 );
+          if( !rc ) error = string.Format( "Could not find any rows in {0} sheet in {1}", _sheetNameUnits, _optionsFileName );
         }
       }
       else
@@ -1457,6 +1472,7 @@ namespace RvtFloorImport.DaisySettings
         && GetCeilingFixings( out error )
         && GetStairwellTypes( out error ) )
       {
+        _workbook.Dispose();
         _workbook = null;
         rc = true;
       }
@@ -1483,6 +1499,7 @@ namespace RvtFloorImport.DaisySettings
         // Drops the workbook once every sheet has been copied into the lists, so the next
         // LoadWorkbook call starts from the options file. The lists hold plain values and do not
         // depend on the workbook staying loaded.
+        _workbook.Dispose();
         _workbook = null;
         rc = true;
       }

@@ -126,8 +126,8 @@ namespace RvtFloorImport.DaisySettings
 
         private void button_deck_jnt_type_help_Click(object sender, EventArgs e)
         {
-            TGJointTypeForm form = new TGJointTypeForm();
-            form.ShowDialog();
+            using (TGJointTypeForm form = new TGJointTypeForm())
+                form.ShowDialog();
         }
 
         /// <summary>
