@@ -514,11 +514,10 @@ namespace RvtFloorImport
                             {
                                 int openingCrvCount = opening.BoundaryCurves.Size;
 
-                                // Curves are walked in reverse order. The first point is taken
-                                // only from the first curve visited, and later curves skip their
-                                // start point so that shared endpoints are not added twice. Curve
-                                // direction within each curve is not reversed.
-                                for (int crv = (openingCrvCount - 1); crv >= 0; crv--) 
+                                // Curves are walked in order. The first point is taken only from
+                                // the first curve, and later curves skip their start point so
+                                // that shared endpoints are not added twice.
+                                for (int crv = 0; crv < openingCrvCount; crv++) 
                                 {
                                     Curve openingCrv = opening.BoundaryCurves[crv];
 
@@ -526,7 +525,7 @@ namespace RvtFloorImport
                                     {
                                         IList<XYZ> openingPts = openingCrv.Tessellate();
 
-                                        if (crv == (openingCrvCount - 1))
+                                        if (crv == 0)
                                         {
                                             openingVertices.Add(openingPts[0]);
                                         }

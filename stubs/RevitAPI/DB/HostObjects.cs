@@ -221,8 +221,7 @@ namespace Autodesk.Revit.DB
                 double z = BottomZ;
                 for (int i = 0; i < Outline.Count; i++)
                 {
-                    // Each curve starts where the next one ends: the loop chains when walked last to first.
-                    XYZ a = Outline[(i + 1) % Outline.Count], b = Outline[i];
+                    XYZ a = Outline[i], b = Outline[(i + 1) % Outline.Count];
                     array.Append(Line.CreateBound(new XYZ(a.X, a.Y, z), new XYZ(b.X, b.Y, z)));
                 }
                 return array;
