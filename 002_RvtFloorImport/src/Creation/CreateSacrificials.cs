@@ -166,8 +166,8 @@ namespace RvtFloorImport.Creation
                         }
                     }
                     created = true;
-                    // Recording happens after every ply and whether or not any beam was made; a
-                    // duplicate ID writes to error but created stays true.
+                    // Recording happens once every ply has its beam; a duplicate ID writes to
+                    // error but created stays true.
                     InsertedJoists.Add(joist.DesignID, liJoistPoints, joist.LevelNumber, Plies, (double)joist.Width, (double)joist.Depth, joist.Justification, out error);
                 }
                 catch (Exception ex)
