@@ -122,13 +122,13 @@ namespace RvtFloorImport.XMLXObjects
 
         internal static int StringAsInt(string value)
         {
-            int r;
+            int result;
             if (String.IsNullOrWhiteSpace(value))
-                r = -1;
-            else if (!Int32.TryParse(value, out r))
-                r = -1;
+                result = -1;
+            else if (!Int32.TryParse(value, out result))
+                result = -1;
 
-            return r;
+            return result;
         }
         #endregion
 
