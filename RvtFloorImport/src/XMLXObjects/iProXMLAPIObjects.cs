@@ -1031,7 +1031,7 @@ namespace RvtFloorImport.XMLXObjects
         {
             // The base height, height and deck void all start at 0, so the caller must set real
             // values before the level is usable in a model.
-            iProXMLDataLevelsLevel result = new iProXMLDataLevelsLevel
+            return new iProXMLDataLevelsLevel
             {
                 generalSettingsField = iProXMLDataLevelsLevelGeneralSettings.CreateDefault(),
                 designLoadsField = iProXMLDataLevelsLevelDesignLoads.CreateDefault(),
@@ -1042,8 +1042,6 @@ namespace RvtFloorImport.XMLXObjects
                 heightField = 0,
                 deckVoidField = 0
             };
-
-            return result;
         }
     }
     
@@ -1437,7 +1435,7 @@ namespace RvtFloorImport.XMLXObjects
             // The second set repeats the first except for DesignDefAmountLiveLoad2, which starts
             // at 0 where DesignDefAmountLiveLoad starts at 10. Check both sets when changing
             // either one.
-            var result = new iProXMLDataLevelsLevelDesignDeflections
+            return new iProXMLDataLevelsLevelDesignDeflections
             {
                 designUseDefDefaultsField = 0,
                 designDefFactorLongTermField = 250,
@@ -1464,8 +1462,6 @@ namespace RvtFloorImport.XMLXObjects
                 designDefSetColumnField = 1,
                 designDefSetLintelField = 1
             };
-
-            return result;
         }
     }
 }
