@@ -872,7 +872,7 @@ public class iProXMLDataDesignSettingsDesignCode {
     
     /// <summary>
     /// The default ID of 13 is the same value as the default DesignCodeID in
-    /// iProXMLDataDesignDataDesignData. Keep the two defaults in step.
+    /// iProXMLDataDesignData. Keep the two defaults in step.
     /// </summary>
     private int idField;
 
