@@ -338,9 +338,8 @@ namespace RvtFloorImport.XMLObjects
     }
 
     /// <summary>
-    /// One level of the old layout. It reuses the design loads and vibration settings types from
-    /// the newer namespace only if that namespace is imported by the unshown part of this file.
-    /// GeneralSettings is the older version declared below.
+    /// One level of the old layout. Its design loads, deflections and vibration settings types
+    /// are declared in iProXMLDataDesign.cs. GeneralSettings is the older version declared below.
     /// </summary>
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true)]
     public class iProXMLDataLevelsLevel
