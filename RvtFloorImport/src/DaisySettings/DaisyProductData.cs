@@ -578,7 +578,7 @@ namespace RvtFloorImport.DaisySettings
           while( !row.Cell( colIndexes[0] ).IsEmpty() )
           {
             if( row.Cell( colIndexes[0] )
-              .TryGetValue<int>( out int id )
+              .TryGetValue<int>( out int type )
               && row.Cell( colIndexes[1] )
               .TryGetValue<string>( out string desc )
               && row.Cell( colIndexes[2] )
@@ -586,7 +586,7 @@ namespace RvtFloorImport.DaisySettings
             {
               _deckingTypes.Add(
                 new DeckingType(
-                  id, desc, subType ) );
+                  type, desc, subType ) );
             }
 
             row = row.RowBelow();
@@ -857,12 +857,12 @@ namespace RvtFloorImport.DaisySettings
               && row.Cell( colIndexes[3] )
               .TryGetValue<string>( out string in1 )
               && row.Cell( colIndexes[4] )
-              .TryGetValue<decimal>( out decimal val0 )
+              .TryGetValue<decimal>( out decimal output0 )
               && row.Cell( colIndexes[5] )
-              .TryGetValue<decimal>( out decimal val1 ) )
+              .TryGetValue<decimal>( out decimal output1 ) )
             {
               _joistSpacings.Add( new JoistSpacing(
-                mm0, in0, mm1, in1, val0, val1 ) );
+                mm0, in0, mm1, in1, output0, output1 ) );
             }
 
             row = row.RowBelow();
@@ -968,11 +968,11 @@ namespace RvtFloorImport.DaisySettings
             if( row.Cell( colIndexes[0] )
               .TryGetValue<string>( out string desc )
               && row.Cell( colIndexes[1] )
-              .TryGetValue<string>( out string lang ) )
+              .TryGetValue<string>( out string code ) )
             {
               // The constructor takes the code first and the description second, the reverse of
               // the column order.
-              _languages.Add( new Language( lang, desc ) );
+              _languages.Add( new Language( code, desc ) );
             }
 
             row = row.RowBelow();
@@ -1056,7 +1056,7 @@ namespace RvtFloorImport.DaisySettings
               && TryGetCellBool(
                 row.Cell( colIndexes[10] ), out bool stud )
               && TryGetCellBool(
-                row.Cell( colIndexes[11] ), out bool blok )
+                row.Cell( colIndexes[11] ), out bool blocking )
               && row.Cell( colIndexes[12] )
               .TryGetValue<int>( out int type )
               && row.Cell( colIndexes[13] )
@@ -1086,7 +1086,7 @@ namespace RvtFloorImport.DaisySettings
               _members.Add( new Member(
                 mfr, code, desc,
                 reg0, reg1, reg2, reg3, beam, rim,
-                col, stud, blok,
+                col, stud, blocking,
                 type, subType, depth, width, flange, web,
                 maxLen, weight, mom, memStrM, memStrI ) );
             }
@@ -1125,8 +1125,8 @@ namespace RvtFloorImport.DaisySettings
 
       IXLWorksheet worksheet = null;
 
-      // "Type" is the integer key that ends the list. "TypeDescription" is text passed as the type
-      // argument.
+      // "Type" is the integer key that ends the list. "TypeDescription" is text passed as the
+      // typeDescription argument.
       string[] colHeadings = new string[]
         { "Type", "TypeDescription", 
           "Description", "SubType" };
@@ -1148,16 +1148,16 @@ namespace RvtFloorImport.DaisySettings
           while( !row.Cell( colIndexes[0] ).IsEmpty() )
           {
             if( row.Cell( colIndexes[0] )
-              .TryGetValue<int>( out int id )
+              .TryGetValue<int>( out int type )
               && row.Cell( colIndexes[1] )
-              .TryGetValue<string>( out string type )
+              .TryGetValue<string>( out string typeDesc )
               && row.Cell( colIndexes[2] )
               .TryGetValue<string>( out string desc )
               && row.Cell( colIndexes[3] )
               .TryGetValue<int>( out int subType ) )
             {
               _memberTypes.Add( new MemberType(
-                id, type, desc, subType ) );
+                type, typeDesc, desc, subType ) );
             }
 
             row = row.RowBelow();
@@ -1203,18 +1203,18 @@ namespace RvtFloorImport.DaisySettings
           IXLRow row = worksheet.FirstRowUsed()
             .RowBelow();
 
-          // The loop ends when the "Region" cell is empty, but the id is read from the "Code"
-          // column as an integer, and the code string comes from the "Region" column.
+          // The loop ends when the "Region" cell is empty, but the code is read from the "Code"
+          // column as an integer, and the name string comes from the "Region" column.
           while( !row.Cell( colIndexes[0] ).IsEmpty() )
           {
             // A row whose "Code" cell is not an integer is skipped, even when its "Region" cell is
             // filled.
             if( row.Cell( colIndexes[1] )
-              .TryGetValue<int>( out int id )
+              .TryGetValue<int>( out int code )
               && row.Cell( colIndexes[0] )
-              .TryGetValue<string>( out string code ) )
+              .TryGetValue<string>( out string name ) )
             {
-              _regions.Add( new Region( id, code ) );
+              _regions.Add( new Region( code, name ) );
             }
 
             row = row.RowBelow();
@@ -1388,10 +1388,10 @@ namespace RvtFloorImport.DaisySettings
             if( row.Cell( colIndexes[0] )
               .TryGetValue<string>( out string desc )
               && row.Cell( colIndexes[1] )
-              .TryGetValue<int>( out int unit ) )
+              .TryGetValue<int>( out int id ) )
             {
               // The constructor takes the integer ID first and the text second.
-              _units.Add( new Unit( unit, desc ) );
+              _units.Add( new Unit( id, desc ) );
             }
 
             row = row.RowBelow();
@@ -1422,25 +1422,25 @@ namespace RvtFloorImport.DaisySettings
       bool rc = false;
       error = null;
 
-      string folder = Environment
+      string path = Environment
         .GetFolderPath(
           Environment.SpecialFolder
             .CommonApplicationData );
 
       // The path is built by string concatenation, so fileName must be a bare file name with no
       // leading separator.
-      folder += ( @"\Graitec Ltd\Daisy\" + fileName );
+      path += ( @"\Graitec Ltd\Daisy\" + fileName );
 
       try
       {
-        _workbook = new XLWorkbook( folder );
+        _workbook = new XLWorkbook( path );
         rc = true;
       }
       catch( Exception ex )
       {
         error = string.Format( 
           "Failed to load {0}\n{1}", 
-          folder, ex.Message );
+          path, ex.Message );
       }
 
       return rc;
