@@ -25,22 +25,22 @@ namespace RvtFloorImport.DaisySettings
             // The read path is built here with Path.Combine, while the write path below is built
             // by string concatenation. Both must end up at the same file, so renaming the folder
             // or file means changing both methods.
-            string path2 = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData),
+            string settingsFilePath = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData),
                 @"Welvidex Ltd\Daisy\", _settingsFileName);
 
             // A missing file is not an error: it falls back to defaults and reports success. Only
             // a file that exists but cannot be opened or deserialized returns false.
-            if (File.Exists(path2))
+            if (File.Exists(settingsFilePath))
             {
                 try
                 {
-                    using (FileStream rd = new FileStream(path2, FileMode.Open, FileAccess.Read))
+                    using (FileStream rd = new FileStream(settingsFilePath, FileMode.Open, FileAccess.Read))
                     {
                         // XmlSerializer needs DaisySettings to be public with a parameterless
                         // constructor and public read/write members. Properties with private
                         // setters are skipped without any error.
-                        XmlSerializer typer = new XmlSerializer(typeof(DaisySettings));
-                        _settings = (DaisySettings)typer.Deserialize(rd);
+                        XmlSerializer serializer = new XmlSerializer(typeof(DaisySettings));
+                        _settings = (DaisySettings)serializer.Deserialize(rd);
                         readOk = true;
                     }
                 }
@@ -48,7 +48,7 @@ namespace RvtFloorImport.DaisySettings
                 {
                     // When the read fails, _settings keeps whatever it held before, so a second
                     // failed read leaves the last good settings in place.
-                    error = string.Format("Error: Could not read settings file!\n{0}\n{1}", path2, ex.Message);
+                    error = string.Format("Error: Could not read settings file!\n{0}\n{1}", settingsFilePath, ex.Message);
                     // XmlSerializer usually puts the real cause, such as a bad element and its
                     // position, in the inner exception. The message adds it so the user sees more
                     // than the generic wrapper text.
@@ -103,7 +103,7 @@ namespace RvtFloorImport.DaisySettings
             {
                 //file path
                 string filePath = settingsFolderPath + @"\RevitDaisySettings.xml";
-                XmlSerializer typer = new XmlSerializer(typeof(DaisySettings));
+                XmlSerializer serializer = new XmlSerializer(typeof(DaisySettings));
 
                 try
                 {
@@ -114,7 +114,7 @@ namespace RvtFloorImport.DaisySettings
                     {
                         // If _settings is still null because no read ever succeeded, this writes a
                         // document that has no settings content.
-                        typer.Serialize(stream, _settings);
+                        serializer.Serialize(stream, _settings);
                     }
                 }
                 catch (Exception ex)
