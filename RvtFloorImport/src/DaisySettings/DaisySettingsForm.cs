@@ -368,12 +368,12 @@ namespace RvtFloorImport.DaisySettings
         /// </summary>
         private decimal CorrectRoundingError(decimal inches, int fracBase = 16)
         {
-            int[] imparr = GalviNor.ImperialHelpers.GetImperialFractions(inches, fracBase);
-            inches = imparr[0];
+            int[] imperialParts = GalviNor.ImperialHelpers.GetImperialFractions(inches, fracBase);
+            inches = imperialParts[0];
             // Both parts must be positive. A zero numerator means no fraction, and a zero
             // denominator would otherwise divide by zero.
-            if (imparr[1] > 0 && imparr[2] > 0)
-                inches += (decimal)imparr[1] / (decimal)imparr[2];
+            if (imperialParts[1] > 0 && imperialParts[2] > 0)
+                inches += (decimal)imperialParts[1] / (decimal)imperialParts[2];
             return inches;
         }
 
@@ -704,14 +704,14 @@ namespace RvtFloorImport.DaisySettings
         /// </summary>
         private void PopulateLevels(bool unitsChanged = false)
         {
-            int chkFillLvlIdx = 0; // stored/previously selected level index
-            int chkFillLvlIdx2 = 0; // closest elevation to storey ht
-            bool chkFillLvlFound = false;
+            int storedLvlIdx = 0; // stored/previously selected level index
+            int closestLvlIdx = 0; // closest elevation to storey ht
+            bool storedLvlFound = false;
             // if units changed and a level was selected, store index for later
             if (unitsChanged && lv_levels.SelectedIndices.Count > 0)
             {
-                chkFillLvlIdx = lv_levels.SelectedIndices[0];
-                chkFillLvlFound = true;
+                storedLvlIdx = lv_levels.SelectedIndices[0];
+                storedLvlFound = true;
             }
 
             lv_levels.Items.Clear();
@@ -735,7 +735,7 @@ namespace RvtFloorImport.DaisySettings
             colHdrLevelElevation.Text = String.Format("Elevation ({0})", units);
 
             // set closest-elevation to storey-height, to max potential initial difference
-            double closestEle = Double.MaxValue;
+            double closestEleDiff = Double.MaxValue;
 
             // Reverse loop: row position is Count − i − 1. With four levels, index 3 is row 0 and
             // index 0 is row 3. Tag keeps the original index i for StoreSettings.
@@ -760,26 +760,26 @@ namespace RvtFloorImport.DaisySettings
                     {
                         if (_settings.LevelUniqueId == li.sUniqueId)
                         {
-                            chkFillLvlIdx = _levelFinder.Levels.Count - i - 1; // i-loop is descending, but chkFillLvlIdx needs to be ascending
-                            chkFillLvlFound = true;
+                            storedLvlIdx = _levelFinder.Levels.Count - i - 1; // i-loop is descending, but storedLvlIdx needs to be ascending
+                            storedLvlFound = true;
                         }
                     }
                     // no valid stored level by unique ID?
-                    if (chkFillLvlFound == false)
+                    if (storedLvlFound == false)
                     {
                         // look for level closest in elevation to storey height 
                         double eleDiff = Math.Abs(_storeyHt - li.dElevation);
-                        if (eleDiff < closestEle)
+                        if (eleDiff < closestEleDiff)
                         {
-                            closestEle = eleDiff;
-                            chkFillLvlIdx2 = _levelFinder.Levels.Count - i - 1; // i-loop is descending, but chkFillLvlIdx2 needs to be ascending
+                            closestEleDiff = eleDiff;
+                            closestLvlIdx = _levelFinder.Levels.Count - i - 1; // i-loop is descending, but closestLvlIdx needs to be ascending
                         }
                     }
                 }
             }
 
             // select the stored level, otherwise the level closest in elevation to storey height
-            lv_levels.Items[(chkFillLvlFound ? chkFillLvlIdx : chkFillLvlIdx2)].Selected = true;
+            lv_levels.Items[(storedLvlFound ? storedLvlIdx : closestLvlIdx)].Selected = true;
         }
 
         /// <summary>
@@ -1039,12 +1039,12 @@ namespace RvtFloorImport.DaisySettings
         {
             if (cb_region.SelectedValue != null && cb_decking_type_thk.SelectedItem != null && cb_decking_sht_sz.SelectedItem != null && cb_decking_jnt_type != null)
             {
-                bool caseFound = regionChanged | typeThkChanged | sheetSzChanged | tgOrientChanged; // any changes
+                bool anyChanged = regionChanged | typeThkChanged | sheetSzChanged | tgOrientChanged; // any changes
                 // After an on-form change the match is by manufacturer name. Otherwise it is by
                 // saved ID, and prefVal −1 makes the ID test fail after a change.
-                string curVal = caseFound && cb_decking_manuf.SelectedItem != null ? ((DeckBoard)cb_decking_manuf.SelectedItem).Manufacturer : null;
+                string curVal = anyChanged && cb_decking_manuf.SelectedItem != null ? ((DeckBoard)cb_decking_manuf.SelectedItem).Manufacturer : null;
 
-                int prefVal = caseFound ? -1 : _settings.DeckingManufacturer;
+                int prefVal = anyChanged ? -1 : _settings.DeckingManufacturer;
 
                 int region = (int)cb_region.SelectedValue;
                 DeckingTypeThk deckingTypeThk = (DeckingTypeThk)cb_decking_type_thk.SelectedItem;
@@ -1162,7 +1162,7 @@ namespace RvtFloorImport.DaisySettings
         {
             if (cb_country.SelectedValue != null && cb_design_std.SelectedValue != null)
             {
-                bool caseFound = countryChanged | codeChanged; // any changes
+                bool anyChanged = countryChanged | codeChanged; // any changes
 
                 string country = (string)cb_country.SelectedValue;
                 string code = ((DesignCode)cb_design_std.SelectedItem).CodeName;
@@ -1170,11 +1170,11 @@ namespace RvtFloorImport.DaisySettings
 
                 // After an on-form change the saved value is dropped (−1), so only the previous
                 // title can carry across. If neither matches, the country default is used.
-                int prefVal = caseFound ? -1 : _settings.BuildingApplication;
-                int defFct = -1;
+                int prefVal = anyChanged ? -1 : _settings.BuildingApplication;
+                int defaultIdx = -1;
                 // Default building-use value when no preference matches: 6 for the USA, otherwise
                 // 0.
-                int defFctRes = country == "USA" ? 6 : 0; // default: US => residential use, UK => construction
+                int defaultValue = country == "USA" ? 6 : 0; // default: US => residential use, UK => construction
 
                 List<DesignApplication> ds = _productData.DesignApplications.Where(da => (((da.CodeInc == "*" && da.CountryInc == "*") || (da.CountryInc == "" && da.CountryExc != country)) || (da.CodeInc.Contains(code) && da.CountryInc == country))).OrderBy(da => da.Title).ToList();
                 cb_building_app.DataSource = ds;
@@ -1193,15 +1193,15 @@ namespace RvtFloorImport.DaisySettings
                         break;
                     }
                     // Only recorded while no preference has matched. The loop breaks on a match,
-                    // so defFct is used only after a full scan.
-                    if (ds[i].Value == defFctRes)
+                    // so defaultIdx is used only after a full scan.
+                    if (ds[i].Value == defaultValue)
                     {
-                        defFct = i;
+                        defaultIdx = i;
                     }
                 }
-                if (!prefFound && defFct > -1)
+                if (!prefFound && defaultIdx > -1)
                 {
-                    cb_building_app.SelectedIndex = defFct;
+                    cb_building_app.SelectedIndex = defaultIdx;
                 }
             }
         }
@@ -1214,11 +1214,11 @@ namespace RvtFloorImport.DaisySettings
         {
             if (cb_region.SelectedValue != null && cb_country.SelectedValue != null)
             {
-                bool caseFound = regionChanged | countryChanged; // any changes
+                bool anyChanged = regionChanged | countryChanged; // any changes
 
                 string curVal = cb_design_std.SelectedItem != null ? ((DesignCode)cb_design_std.SelectedItem).CodeName : null;
 
-                int prefVal = caseFound ? -1 : _settings.DesignStandard;
+                int prefVal = anyChanged ? -1 : _settings.DesignStandard;
 
                 List<DesignCode> ds = _productData.DesignCodes.Where((DesignCode dc) => dc.RegionId == (int)cb_region.SelectedValue && dc.Country == (string)cb_country.SelectedValue).OrderBy((DesignCode dc) => dc.CodeName).ToList();
                 cb_design_std.DataSource = ds;
@@ -1250,10 +1250,10 @@ namespace RvtFloorImport.DaisySettings
             ds.Add(new KeyValuePair<string, int>("Ground floor", 0));
             ds.Add(new KeyValuePair<string, int>("Upper floor", 1));
             // get last level, which is expected to be roof or top floor
-            int q = (int)Math.Round(_levelFinder.Levels.Last().dElevation / _storeyHt, MidpointRounding.AwayFromZero) + 1;
+            int storeyCount = (int)Math.Round(_levelFinder.Levels.Last().dElevation / _storeyHt, MidpointRounding.AwayFromZero) + 1;
 
             cb_floor_level.DataSource = ds;
-            cb_floor_level.SelectedIndex = q > 1 ? 1 : 0;
+            cb_floor_level.SelectedIndex = storeyCount > 1 ? 1 : 0;
         }
 
         /// <summary>
@@ -1479,7 +1479,7 @@ namespace RvtFloorImport.DaisySettings
                     ds.Add(Member.None());
                 }
 
-                int leastDiffIdx = 0;
+                int prefIdx = 0;
                 List<KeyValuePair<string, int>> itemListRbThk = new List<KeyValuePair<string, int>>();
                 for (int i = 0; i < ds.Count; i++)
                 {
@@ -1487,10 +1487,10 @@ namespace RvtFloorImport.DaisySettings
                     // Exact match only, unlike joist depth. A saved thickness missing from the new
                     // list leaves index 0.
                     if (ds[i].Width == prefVal)
-                        leastDiffIdx = i;
+                        prefIdx = i;
                 }
                 cb_rimboard_thk.DataSource = itemListRbThk;
-                cb_rimboard_thk.SelectedIndex = leastDiffIdx;
+                cb_rimboard_thk.SelectedIndex = prefIdx;
             }
         }
 
@@ -1498,12 +1498,12 @@ namespace RvtFloorImport.DaisySettings
         {
             if (cb_region.SelectedValue != null && cb_joist_depth.SelectedValue != null)
             {
-                bool caseFound = regionChanged | joistDepthChanged;
+                bool anyChanged = regionChanged | joistDepthChanged;
 
                 // Type and subtype are matched together, because the same subtype number may
                 // appear under different member types.
-                int prefValA = regionChanged | joistDepthChanged && cb_rimboard_type.SelectedItem != null ? ((MemberType)cb_rimboard_type.SelectedItem).Type : _settings.RimboardType;
-                int prefValB = caseFound && cb_rimboard_type.SelectedItem != null ? ((MemberType)cb_rimboard_type.SelectedItem).SubType : _settings.RimboardSubtype;
+                int prefType = regionChanged | joistDepthChanged && cb_rimboard_type.SelectedItem != null ? ((MemberType)cb_rimboard_type.SelectedItem).Type : _settings.RimboardType;
+                int prefSubType = anyChanged && cb_rimboard_type.SelectedItem != null ? ((MemberType)cb_rimboard_type.SelectedItem).SubType : _settings.RimboardSubtype;
 
                 int region = (int)cb_region.SelectedValue;
                 int minDepth = (int)cb_joist_depth.SelectedValue - 5;
@@ -1521,7 +1521,7 @@ namespace RvtFloorImport.DaisySettings
                 // 2. pref type after region or joist depth changed on form
                 for (int i = 0; i < ds.Count; i++)
                 {
-                    if (ds[i].Type == prefValA && ds[i].SubType == prefValB)
+                    if (ds[i].Type == prefType && ds[i].SubType == prefSubType)
                     {
                         cb_rimboard_type.SelectedIndex = i;
                         break;
@@ -1590,18 +1590,18 @@ namespace RvtFloorImport.DaisySettings
 
         private void StoreFormPosSize()
         {
-            Rectangle r;
+            Rectangle bounds;
             // A maximised or minimised window reports its normal bounds through RestoreBounds, so
             // the normal size is always saved.
             if (this.WindowState == FormWindowState.Normal)
-                r = this.DesktopBounds;
+                bounds = this.DesktopBounds;
             else
-                r = this.RestoreBounds;
+                bounds = this.RestoreBounds;
 
-            this._settings.DaisySettingsForm.LocationX = r.Location.X;
-            this._settings.DaisySettingsForm.LocationY = r.Location.Y;
-            this._settings.DaisySettingsForm.Height = r.Height;
-            this._settings.DaisySettingsForm.Width = r.Width;
+            this._settings.DaisySettingsForm.LocationX = bounds.Location.X;
+            this._settings.DaisySettingsForm.LocationY = bounds.Location.Y;
+            this._settings.DaisySettingsForm.Height = bounds.Height;
+            this._settings.DaisySettingsForm.Width = bounds.Width;
         }
 
         /// <summary>
@@ -1621,17 +1621,17 @@ namespace RvtFloorImport.DaisySettings
             // mm.
             _settings.VoluntaryDefLimit = this._currUnits == 0 ? nud_vol_def_lim.Value : nud_vol_def_lim.Value * _mmPerInch; // ALWAYS mm
 
-            decimal[] jcs = new decimal[ccb_joist_centres.CheckedItems.Count];
-            int jcsidx = 0;
+            decimal[] joistCentres = new decimal[ccb_joist_centres.CheckedItems.Count];
+            int joistCentreIdx = 0;
             foreach (JoistSpacing js in ccb_joist_centres.CheckedItems)
             {
                 if (_settings.Region == 0 || _settings.Region == 1) // UK or Europe region
-                    jcs[jcsidx] = js.Output_0;
+                    joistCentres[joistCentreIdx] = js.Output_0;
                 else // North America or Pacific Rim region
-                    jcs[jcsidx] = js.Output_1;
-                jcsidx += 1;
+                    joistCentres[joistCentreIdx] = js.Output_1;
+                joistCentreIdx += 1;
             }
-            _settings.JoistCentres = jcs; // ALWAYS mm
+            _settings.JoistCentres = joistCentres; // ALWAYS mm
 
             _settings.JoistDepth = (int)cb_joist_depth.SelectedValue;
             _settings.JoistSupport = (int)cb_joist_support.SelectedValue;
@@ -1664,7 +1664,7 @@ namespace RvtFloorImport.DaisySettings
             _settings.LevelIdx = (int)lv_levels.SelectedItems[0].Tag;
             // Tag holds the index into _levelFinder.Levels, not the row position. The unique ID
             // lets the next load find the level even if indices shift.
-            _settings.LevelUniqueId = _levelFinder.Levels[(int)_settings.LevelIdx].sUniqueId;
+            _settings.LevelUniqueId = _levelFinder.Levels[_settings.LevelIdx].sUniqueId;
             _settings.FloorLevel = (int)cb_floor_level.SelectedValue;
 
             this.StoreFormPosSize(); // store form position and size in config file
