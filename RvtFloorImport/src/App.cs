@@ -24,13 +24,13 @@ namespace RvtFloorImport
         /// </summary>
         private bool GetDaisyMelnoniaMode(string addInPath)
         {
-            bool _inDasiy = false;
+            bool inDaisy = false;
             String filePath = addInPath + "Daisy.xml";
             if (File.Exists(filePath))
             {
-                _inDasiy = true;
+                inDaisy = true;
             }
-            return _inDasiy;
+            return inDaisy;
         }
     }
 }
