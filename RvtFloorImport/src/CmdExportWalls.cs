@@ -18,12 +18,11 @@ namespace RvtFloorImport
         {
             UIApplication uiapp = commandData.Application;
             UIDocument uidoc = uiapp.ActiveUIDocument;
-            Autodesk.Revit.ApplicationServices.Application app = uiapp.Application;
             Document doc = uidoc.Document;
-            ExporterXmlx ea = new ExporterXmlx(uiapp, doc);
+            ExporterXmlx exporter = new ExporterXmlx(uiapp, doc);
             // The command returns Succeeded regardless of the export's outcome. Exceptions from
             // the exporter propagate to Revit.
-            ea.StartProcess();
+            exporter.StartProcess();
             return Result.Succeeded;
         }
     }

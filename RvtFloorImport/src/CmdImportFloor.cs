@@ -18,7 +18,6 @@ namespace RvtFloorImport
         {
             UIApplication uiapp = commandData.Application;
             UIDocument uidoc = uiapp.ActiveUIDocument; 
-            Autodesk.Revit.ApplicationServices.Application app = uiapp.Application;
             Document doc = uidoc.Document;
             // The importer reads the active document from uiapp itself. The command always reports
             // success, whatever the import does.
