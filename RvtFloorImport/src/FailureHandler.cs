@@ -19,12 +19,11 @@ namespace RvtFloorImport
         public FailureProcessingResult PreprocessFailures(FailuresAccessor failuresAccessor)
         {
             var messages = failuresAccessor.GetFailureMessages();
-            foreach (FailureMessageAccessor item in messages)
+            foreach (FailureMessageAccessor failure in messages)
             {
-                var id = item.GetFailureDefinitionId();
                 try {
                     // Overwritten per message, so only the last one read is kept.
-                    ErrorMessage = item.GetDescriptionText();
+                    ErrorMessage = failure.GetDescriptionText();
                 }
                 catch
                 {
@@ -33,11 +32,11 @@ namespace RvtFloorImport
                 }
                 try
                 {
-                    var level = item.GetSeverity();
-                    ErrorSeverity = level.ToString();
-                    if (level == FailureSeverity.Warning)
+                    var severity = failure.GetSeverity();
+                    ErrorSeverity = severity.ToString();
+                    if (severity == FailureSeverity.Warning)
                     {
-                        failuresAccessor.DeleteWarning(item);
+                        failuresAccessor.DeleteWarning(failure);
                     }
                     else
                     {
