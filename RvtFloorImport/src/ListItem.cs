@@ -7,7 +7,7 @@ namespace RvtFloorImport
     public class ListItem
     {
         private string name;
-        private int values;
+        private int intvalue;
         private string stringvalue;
         private string height;
 
@@ -17,7 +17,7 @@ namespace RvtFloorImport
         public ListItem(string tempname, int tempvalue)
         {
             name = tempname;
-            values = tempvalue;
+            intvalue = tempvalue;
         }
 
         /// <summary>
@@ -44,11 +44,11 @@ namespace RvtFloorImport
         {
             get
             {
-                return values;
+                return intvalue;
             }
             set
             {
-                values = value;
+                intvalue = value;
             }
         }
 
