@@ -43,7 +43,7 @@ namespace RvtFloorImport
                     .FirstOrDefault(e => e.Name.Equals(FamilyName)) as Family;
                 if (fam == null)
                 {
-                    bool IFamExistAtPath = File.Exists(FamilyPath);
+                    bool famExistsAtPath = File.Exists(FamilyPath);
                     // LoadFamily changes the model, so it must run inside an open transaction.
                     using (Transaction tx = new Transaction(doc))
                     {
@@ -51,7 +51,7 @@ namespace RvtFloorImport
                         doc.LoadFamily(@FamilyPath, out fam);
                         tx.Commit();
                     }
-                    return IFamExistAtPath;
+                    return famExistsAtPath;
                 }
                 else
                 {
@@ -143,7 +143,7 @@ namespace RvtFloorImport
         /// Follows the same steps as CreateWall, but for floor types. The name parameter is matched
         /// against floor type names.
         /// </summary>
-        public static bool CreateFloor(ref string message, UIApplication uiapp, string _wall_type_name, string _source_project_path)
+        public static bool CreateFloor(ref string message, UIApplication uiapp, string _floor_type_name, string _source_project_path)
         {
             Document sourceDoc = null;
             try
@@ -161,7 +161,7 @@ namespace RvtFloorImport
                 //Find source floor type by name
                 foreach (FloorType ft in new FilteredElementCollector(sourceDoc).OfClass(typeof(FloorType)))
                 {
-                    if (ft.Name.Equals(_wall_type_name))
+                    if (ft.Name.Equals(_floor_type_name))
                     {
                         sourceFloorType = ft;
                         break;
@@ -174,7 +174,7 @@ namespace RvtFloorImport
                 {
                     message = string.Format(
                         "Cannot find source wall type '{0}' in source document '{1}'. ",
-                          _wall_type_name, _source_project_path);
+                          _floor_type_name, _source_project_path);
                     return false;
                 }
 
