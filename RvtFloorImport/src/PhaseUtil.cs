@@ -42,19 +42,19 @@ namespace RvtFloorImport
         internal bool AssignToFloorPhase(Element elem, bool bDemolish = false)
         {
             bool bRetVal = false;
-            Parameter phaseCreated = elem.get_Parameter(BuiltInParameter.PHASE_CREATED);
-            if ((phaseCreated != null) && (_idxFloorPhase != -1))
+            Parameter phaseParam = elem.get_Parameter(BuiltInParameter.PHASE_CREATED);
+            if ((phaseParam != null) && (_idxFloorPhase != -1))
             {
-                bRetVal = phaseCreated.Set(_phaseList[_idxFloorPhase].Id);
+                bRetVal = phaseParam.Set(_phaseList[_idxFloorPhase].Id);
             }
             if (bDemolish)
             {
-                phaseCreated = elem.get_Parameter(BuiltInParameter.PHASE_DEMOLISHED);
+                phaseParam = elem.get_Parameter(BuiltInParameter.PHASE_DEMOLISHED);
                 // The demolished phase is the stair installation phase, so the element shows from
                 // floor installation until stairs go in.
-                if ((phaseCreated != null) && (_idxStairPhase != -1))
+                if ((phaseParam != null) && (_idxStairPhase != -1))
                 {
-                    bRetVal = phaseCreated.Set(_phaseList[_idxStairPhase].Id);
+                    bRetVal = phaseParam.Set(_phaseList[_idxStairPhase].Id);
                 }
             }
             return bRetVal;
