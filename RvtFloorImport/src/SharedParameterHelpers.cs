@@ -23,7 +23,6 @@ namespace RvtFloorImport
             {
                 // save old path to restore later
                 existingPath = app.SharedParametersFilename;
-                fileName = app.SharedParametersFilename;
 
                 if (!skipLibPath)
                 {
@@ -51,7 +50,6 @@ namespace RvtFloorImport
                         new System.IO.StreamWriter(fileName).Close();
 
                     app.SharedParametersFilename = fileName;
-                    fileName = app.SharedParametersFilename;
                     defFile = app.OpenSharedParameterFile();
                 }
                 catch ( System.Exception ex )
@@ -99,14 +97,13 @@ namespace RvtFloorImport
             {
                 try
                 {
-                    Guid guidStaff = new Guid(sDefGuid);
+                    Guid guid = new Guid(sDefGuid);
                     ExternalDefinitionCreationOptions edOptions = new ExternalDefinitionCreationOptions(sDefName, defType);
-                    edOptions.GUID = guidStaff;
+                    edOptions.GUID = guid;
                     // Read-only in the Revit UI; values can still be set through the API.
                     edOptions.UserModifiable = false;
                     edOptions.Visible = bVisible;
                     paramDef = defGroup.Definitions.Create(edOptions);
-                    guidStaff = edOptions.GUID;
                 }
                 catch (System.Exception )
                 { paramDef = null; bRes = false; }
@@ -139,8 +136,8 @@ namespace RvtFloorImport
             {
                 try
                 {
-                    InstanceBinding instBindingStaff = app.Create.NewInstanceBinding(catSetSharedParams);
-                    doc.ParameterBindings.Insert(paramDef, instBindingStaff, BuiltInParameterGroup.PG_DATA);
+                    InstanceBinding instBinding = app.Create.NewInstanceBinding(catSetSharedParams);
+                    doc.ParameterBindings.Insert(paramDef, instBinding, BuiltInParameterGroup.PG_DATA);
                 }
                 catch (System.Exception )
                 { bRes = false; }
