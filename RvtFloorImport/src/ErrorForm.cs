@@ -37,11 +37,11 @@ namespace RvtFloorImport
                 lbxError.Items.Add("Due to the family rfa does not exist");
                 lbxError.Items.Add("--------");
             }
-            foreach (ListItem e in ErrorListnotFound)
+            foreach (ListItem item in ErrorListnotFound)
             {
                 // Each entry shows as Value, a bar, then Name. For example, Value 12 and Name
                 // "Door" give "12 | Door".
-                lbxError.Items.Add(e.Value + " | " + e.Name);
+                lbxError.Items.Add(item.Value + " | " + item.Name);
             }
 
             // The closing rule and blank line are added only after a section that was printed,
@@ -58,9 +58,9 @@ namespace RvtFloorImport
                 lbxError.Items.Add("Due to missing family types");
                 lbxError.Items.Add("--------");
             }
-            foreach (ListItem e in ErrorListNotAdded)
+            foreach (ListItem item in ErrorListNotAdded)
             {
-                lbxError.Items.Add(e.Value + " | " + e.Name);
+                lbxError.Items.Add(item.Value + " | " + item.Name);
             }
 
             if (ErrorListNotAdded.Count > 0)
@@ -75,9 +75,9 @@ namespace RvtFloorImport
                 lbxError.Items.Add("Due to a lack of information in ProductCodes.xml");
                 lbxError.Items.Add("--------");
             }
-            foreach (ListItem e in XMLErrorList)
+            foreach (ListItem item in XMLErrorList)
             {
-                lbxError.Items.Add(e.Value + " | " + e.Name);
+                lbxError.Items.Add(item.Value + " | " + item.Name);
             }
 
             if (XMLErrorList.Count > 0)
@@ -90,13 +90,13 @@ namespace RvtFloorImport
                 lbxError.Items.Add("OTHER ISSUE");
                 lbxError.Items.Add("--------");
             }
-            foreach (ListItem e in OtherErrorList)
+            foreach (ListItem item in OtherErrorList)
             {
                 // A Value of 0 is shown as an underscore in the list instead of the number.
-                if (e.Value == 0)
-                { lbxError.Items.Add("_" + " | " + e.Name); }
+                if (item.Value == 0)
+                { lbxError.Items.Add("_" + " | " + item.Name); }
                 else
-                { lbxError.Items.Add(e.Value + " | " + e.Name); }
+                { lbxError.Items.Add(item.Value + " | " + item.Name); }
             }
             if (OtherErrorList.Count > 0)
             {
@@ -128,9 +128,9 @@ namespace RvtFloorImport
                     clipboardString = clipboardString + "Due to the family rfa does not exist" + Environment.NewLine;
                     clipboardString = clipboardString + "--------" + Environment.NewLine;
                 }
-                foreach (ListItem e1 in ErrorListnotFoundBackup)
+                foreach (ListItem item in ErrorListnotFoundBackup)
                 {
-                    clipboardString = clipboardString + e1.Value + " | " + e1.Name + Environment.NewLine;
+                    clipboardString = clipboardString + item.Value + " | " + item.Name + Environment.NewLine;
                 }
                 if (ErrorListnotFoundBackup.Count > 0)
                 {
@@ -145,9 +145,9 @@ namespace RvtFloorImport
                     clipboardString = clipboardString + "Due to missing family types" + Environment.NewLine;
                     clipboardString = clipboardString + "--------" + Environment.NewLine;
                 }
-                foreach (ListItem e1 in ErrorListNotAddedBackup)
+                foreach (ListItem item in ErrorListNotAddedBackup)
                 {
-                    clipboardString = clipboardString + e1.Value + " | " + e1.Name + Environment.NewLine;
+                    clipboardString = clipboardString + item.Value + " | " + item.Name + Environment.NewLine;
                 }
                 if (ErrorListNotAddedBackup.Count > 0)
                 {
@@ -162,9 +162,9 @@ namespace RvtFloorImport
                     clipboardString = clipboardString + "Due to a lack of information in ProductCodes.xml" + Environment.NewLine;
                     clipboardString = clipboardString + "--------" + Environment.NewLine;
                 }
-                foreach (ListItem e1 in XMLErrorListBackup)
+                foreach (ListItem item in XMLErrorListBackup)
                 {
-                    clipboardString = clipboardString + e1.Value + " | " + e1.Name + Environment.NewLine;
+                    clipboardString = clipboardString + item.Value + " | " + item.Name + Environment.NewLine;
                 }
                 if (XMLErrorListBackup.Count > 0)
                 {
@@ -177,9 +177,9 @@ namespace RvtFloorImport
                     clipboardString = clipboardString + "OTHER ISSUE" + Environment.NewLine;
                     clipboardString = clipboardString + "--------" + Environment.NewLine;
                 }
-                foreach (ListItem e1 in OtherErrorListBackup)
+                foreach (ListItem item in OtherErrorListBackup)
                 {
-                    clipboardString = clipboardString + (e1.Value == 0 ? "_" : e1.Value.ToString()) + " | " + e1.Name + Environment.NewLine;
+                    clipboardString = clipboardString + (item.Value == 0 ? "_" : item.Value.ToString()) + " | " + item.Name + Environment.NewLine;
                 }
                 if (OtherErrorListBackup.Count > 0)
                 {
