@@ -188,7 +188,7 @@ namespace RvtFloorImport
                                     // closing step. Hanger and sacrificial loops advance once per
                                     // joist or sacrificial entry, which is why their totals reuse
                                     // those quantities.
-                                    ProgressForm prgfrom = new ProgressForm("Floor Import Progress", "Creating Levels", progressTotal + 1);
+                                    ProgressForm progressForm = new ProgressForm("Floor Import Progress", "Creating Levels", progressTotal + 1);
                                     try
                                     {
                                         if (addJoists)
@@ -196,41 +196,41 @@ namespace RvtFloorImport
                                             // Existing joists are removed before new ones are
                                             // placed. The zone check therefore only sees beams
                                             // that were in the project before this import.
-                                            DeleteExistingJoists(doc, prgfrom);
-                                            prgfrom.SetFormat("Creating joists");
-                                            AddJoists(uiapp, ref joistIds, ref prgfrom);
+                                            DeleteExistingJoists(doc, progressForm);
+                                            progressForm.SetFormat("Creating joists");
+                                            AddJoists(uiapp, ref joistIds, ref progressForm);
                                         }
 
                                         if (addSacrificial)
                                         {
-                                            prgfrom.SetFormat("Creating sacrificial joists");
-                                            AddSacrificalJoists(uiapp, ref joistIds, ref prgfrom);
+                                            progressForm.SetFormat("Creating sacrificial joists");
+                                            AddSacrificalJoists(uiapp, ref joistIds, ref progressForm);
                                         }
 
                                         if (addHangers)
                                         {
-                                            prgfrom.SetFormat("Creating hangers");
-                                            AddHangers(uiapp, ref joistIds, ref prgfrom);
+                                            progressForm.SetFormat("Creating hangers");
+                                            AddHangers(uiapp, ref joistIds, ref progressForm);
                                         }
 
                                         if (addSacrificial)
                                         {
-                                            prgfrom.SetFormat("Creating sacrificial hangers");
-                                            AddSacrificalHangers(uiapp, ref joistIds, ref prgfrom);
+                                            progressForm.SetFormat("Creating sacrificial hangers");
+                                            AddSacrificalHangers(uiapp, ref joistIds, ref progressForm);
                                         }
 
                                         if (addRimboard)
                                         {
-                                            prgfrom.SetFormat("Creating rimboards");
-                                            AddRimboards(uiapp, ref joistIds, ref prgfrom);
+                                            progressForm.SetFormat("Creating rimboards");
+                                            AddRimboards(uiapp, ref joistIds, ref progressForm);
                                         }
 
                                         // Web blocks run after joists because each one needs its
                                         // joist already recorded in InsertedJoists.
                                         if (addWebBlocks)
                                         {
-                                            prgfrom.SetFormat("Creating Webblocks");
-                                            AddWebBlocks(uiapp, ref joistIds, ref prgfrom);
+                                            progressForm.SetFormat("Creating Webblocks");
+                                            AddWebBlocks(uiapp, ref joistIds, ref progressForm);
                                         }
 
 
@@ -249,8 +249,8 @@ namespace RvtFloorImport
                                     }
                                     // The form is closed on both the success and the exception
                                     // path, because the catch above does not rethrow.
-                                    prgfrom.SetFormat("Closing");
-                                    prgfrom.Close();
+                                    progressForm.SetFormat("Closing");
+                                    progressForm.Close();
                                 }
                                 // This runs even when product data failed to load, so the load
                                 // errors gathered by LoadProdutID are still shown. It also empties
@@ -583,7 +583,7 @@ namespace RvtFloorImport
         }
 
 
-        public static void AddJoists(UIApplication uiapp, ref List<ElementId> selectedIds, ref ProgressForm prgfrom)
+        public static void AddJoists(UIApplication uiapp, ref List<ElementId> selectedIds, ref ProgressForm progressForm)
         {
             Document doc = uiapp.ActiveUIDocument.Document;
             var notFusionFamilies = new List<string>();
@@ -595,7 +595,7 @@ namespace RvtFloorImport
                 CreateJoists createJoists = new CreateJoists(doc);
                 foreach (DaisyXMLDataEntitiesJoistsJoist joist in _daisyData.Entities.Joists.Joist)
                 {
-                    prgfrom.Increment(1);
+                    progressForm.Increment(1);
 
                     string error = "";
 
@@ -676,7 +676,7 @@ namespace RvtFloorImport
             }
         }
 
-        public static void AddSacrificalJoists(UIApplication uiapp, ref List<ElementId> selectedIds, ref ProgressForm prgfrom)
+        public static void AddSacrificalJoists(UIApplication uiapp, ref List<ElementId> selectedIds, ref ProgressForm progressForm)
         {
             Document doc = uiapp.ActiveUIDocument.Document;
             var notFusionFamilies = new List<string>();
@@ -690,7 +690,7 @@ namespace RvtFloorImport
                     CreateSacrificials createSacrifical = new CreateSacrificials(doc);
                     foreach (DaisyXMLDataEntitiesSacrificialsSacrificial sacfrificial in _daisyData.Entities.Sacrificials.Sacrificial)
                     {
-                        prgfrom.Increment(1);
+                        progressForm.Increment(1);
 
                         string error = "";
 
@@ -756,7 +756,7 @@ namespace RvtFloorImport
             }
         }
 
-        public static void AddHangers(UIApplication uiapp, ref List<ElementId> selectedIds, ref ProgressForm prgfrom)
+        public static void AddHangers(UIApplication uiapp, ref List<ElementId> selectedIds, ref ProgressForm progressForm)
         {
             Document doc = uiapp.ActiveUIDocument.Document;
             var notFusionFamilies = new List<string>();
@@ -771,7 +771,7 @@ namespace RvtFloorImport
                 foreach (DaisyXMLDataEntitiesJoistsJoist joist in _daisyData.Entities.Joists.Joist)
                 {
 
-                    prgfrom.Increment(1);
+                    progressForm.Increment(1);
                     string startHanger = "";
                     string endHanger = "";
 
@@ -881,7 +881,7 @@ namespace RvtFloorImport
             NotLoadedMaster.AddRange(AddListToMasterError(notFoundFamilies, NotLoadedMaster));
         }
 
-        public static void AddSacrificalHangers(UIApplication uiapp, ref List<ElementId> selectedIds, ref ProgressForm prgfrom)
+        public static void AddSacrificalHangers(UIApplication uiapp, ref List<ElementId> selectedIds, ref ProgressForm progressForm)
         {
             Document doc = uiapp.ActiveUIDocument.Document;
             var notFusionFamilies = new List<string>();
@@ -896,7 +896,7 @@ namespace RvtFloorImport
                     CreateSacrificialHangers createHanger = new CreateSacrificialHangers(doc);
                     foreach (DaisyXMLDataEntitiesSacrificialsSacrificial sacrificial in _daisyData.Entities.Sacrificials.Sacrificial)
                     {
-                        prgfrom.Increment(1);
+                        progressForm.Increment(1);
                         string startHanger = "";
                         string endHanger = "";
 
@@ -999,7 +999,7 @@ namespace RvtFloorImport
             }
         }
 
-        public static void AddRimboards(UIApplication uiapp, ref List<ElementId> selectedIds, ref ProgressForm prgfrom)
+        public static void AddRimboards(UIApplication uiapp, ref List<ElementId> selectedIds, ref ProgressForm progressForm)
         {
             Document doc = uiapp.ActiveUIDocument.Document;
             if (_daisyData.Entities.Rimboards != null && _daisyData.Entities.Rimboards.Rimboard != null)
@@ -1011,7 +1011,7 @@ namespace RvtFloorImport
                 CreateRimboards createRimboard = new CreateRimboards(doc);
                 foreach (DaisyXMLDataEntitiesRimboardsRimboard rimboard in _daisyData.Entities.Rimboards.Rimboard)
                 {
-                    prgfrom.Increment(1);
+                    progressForm.Increment(1);
 
                     string error = "";
                     ProductIDDataBeam beam = GetJoistName(rimboard.ProductID, false, ref error);
@@ -1076,7 +1076,7 @@ namespace RvtFloorImport
             }
         }
 
-        public static void AddWebBlocks(UIApplication uiapp, ref List<ElementId> selectedIds, ref ProgressForm prgfrom)
+        public static void AddWebBlocks(UIApplication uiapp, ref List<ElementId> selectedIds, ref ProgressForm progressForm)
         {
             Document doc = uiapp.ActiveUIDocument.Document;
             if (_daisyData.Entities.WebBlocks != null && _daisyData.Entities.WebBlocks.WebBlock != null)
@@ -1087,7 +1087,7 @@ namespace RvtFloorImport
                 CreateWebBlocks createWebBlock = new CreateWebBlocks(doc);
                 foreach (DaisyXMLDataEntitiesWebBlocksWebBlock webblock in _daisyData.Entities.WebBlocks.WebBlock)
                 {
-                    prgfrom.Increment(1);
+                    progressForm.Increment(1);
 
                     string error = "";
                     // Every web block uses the GENERIC web block product, whatever the file says.
@@ -1153,7 +1153,7 @@ namespace RvtFloorImport
         }
 
         //delete all joist family instances that are in the Floor Zone.
-        private static void DeleteExistingJoists(Document doc, ProgressForm prgform)
+        private static void DeleteExistingJoists(Document doc, ProgressForm progressForm)
         {
             double top, bot;
             if (GetFloorZone(out top, out bot))
@@ -1197,13 +1197,13 @@ namespace RvtFloorImport
                 {
                     // The progress form is hidden while the question is open so it cannot cover
                     // the dialog. It is shown again afterwards.
-                    prgform.Hide();
+                    progressForm.Hide();
                     bool userDel = Utils.QuestionMsg(string.Format("Found {0} existing joist{1} in the floor zone. Delete {2}?", elementIdsToDel.Count, RevitUtils.PluralSuffix(elementIdsToDel.Count), elementIdsToDel.Count == 1 ? "it" : "them"), TaskDialogResult.Yes) == TaskDialogResult.Yes;
-                    prgform.Show();
+                    progressForm.Show();
 
                     if (userDel)
                     {
-                        prgform.SetFormat("Deleting existing joists");
+                        progressForm.SetFormat("Deleting existing joists");
                         try
                         {
                             // Deletion and commit share one try block. If either throws, the
