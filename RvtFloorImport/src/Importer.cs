@@ -586,9 +586,8 @@ namespace RvtFloorImport
         public static void AddJoists(UIApplication uiapp, ref List<ElementId> selectedIds, ref ProgressForm progressForm)
         {
             Document doc = uiapp.ActiveUIDocument.Document;
-            var notFusionFamilies = new List<string>();
+            var loadedFamilies = new List<string>();
             var notFoundFamilies = new List<string>();
-            List<string> results = new List<string>();
 
             if (_daisyData.Entities.Joists?.Joist != null)
             {
@@ -624,9 +623,9 @@ namespace RvtFloorImport
                             // This tracks the families that have loaded. A family that loads at
                             // least once is removed from the not-found list, even if an earlier
                             // joist failed to load it.
-                            if (!notFusionFamilies.Contains(beam.FamilyPath))
+                            if (!loadedFamilies.Contains(beam.FamilyPath))
                             {
-                                notFusionFamilies.Add(beam.FamilyPath);
+                                loadedFamilies.Add(beam.FamilyPath);
                                 if (notFoundFamilies.Contains(beam.FamilyPath))
                                 {
                                     notFoundFamilies.Remove(beam.FamilyPath);
@@ -679,9 +678,8 @@ namespace RvtFloorImport
         public static void AddSacrificalJoists(UIApplication uiapp, ref List<ElementId> selectedIds, ref ProgressForm progressForm)
         {
             Document doc = uiapp.ActiveUIDocument.Document;
-            var notFusionFamilies = new List<string>();
+            var loadedFamilies = new List<string>();
             var notFoundFamilies = new List<string>();
-            List<string> results = new List<string>();
 
             if (_daisyData.Entities.Sacrificials != null)
             {
@@ -709,9 +707,9 @@ namespace RvtFloorImport
                                     JoistHeight = (double)sacfrificial.Depth / scaledown;
                                 }
 
-                                if (!notFusionFamilies.Contains(beam.FamilyPath))
+                                if (!loadedFamilies.Contains(beam.FamilyPath))
                                 {
-                                    notFusionFamilies.Add(beam.FamilyPath);
+                                    loadedFamilies.Add(beam.FamilyPath);
                                     if (notFoundFamilies.Contains(beam.FamilyPath))
                                     {
                                         notFoundFamilies.Remove(beam.FamilyPath);
@@ -759,9 +757,8 @@ namespace RvtFloorImport
         public static void AddHangers(UIApplication uiapp, ref List<ElementId> selectedIds, ref ProgressForm progressForm)
         {
             Document doc = uiapp.ActiveUIDocument.Document;
-            var notFusionFamilies = new List<string>();
+            var loadedFamilies = new List<string>();
             var notFoundFamilies = new List<string>();
-            List<string> results = new List<string>();
 
             // Hangers are read from the joist entries themselves: each joist may give a start
             // model, an end model, both or neither.
@@ -794,11 +791,11 @@ namespace RvtFloorImport
                             // Here the families are tracked by hanger model string, not by
                             // FamilyPath. Once a model has loaded, it is not loaded again in this
                             // call.
-                            if (!notFusionFamilies.Contains(startHanger))
+                            if (!loadedFamilies.Contains(startHanger))
                             {
                                 if (AddFamily.CreateFamily(uiapp, doc, hanger.FamilyPath, AddFamily.GetLibPath("Hangers\\" + hanger.FamilyPath + ".rfa")))
                                 {
-                                    notFusionFamilies.Add(startHanger);
+                                    loadedFamilies.Add(startHanger);
                                     if (notFoundFamilies.Contains(startHanger))
                                     {
                                         notFoundFamilies.Remove(startHanger);
@@ -840,11 +837,11 @@ namespace RvtFloorImport
                         ProductIDDataHanger hanger = GetHangerName(endHanger, false, ref error);
                         if (hanger != null)
                         {
-                            if (!notFusionFamilies.Contains(endHanger))
+                            if (!loadedFamilies.Contains(endHanger))
                             {
                                 if (AddFamily.CreateFamily(uiapp, doc, hanger.FamilyPath, AddFamily.GetLibPath("Hangers\\" + hanger.FamilyPath + ".rfa")))
                                 {
-                                    notFusionFamilies.Add(endHanger);
+                                    loadedFamilies.Add(endHanger);
                                     if (notFoundFamilies.Contains(endHanger))
                                     {
                                         notFoundFamilies.Remove(endHanger);
@@ -884,9 +881,8 @@ namespace RvtFloorImport
         public static void AddSacrificalHangers(UIApplication uiapp, ref List<ElementId> selectedIds, ref ProgressForm progressForm)
         {
             Document doc = uiapp.ActiveUIDocument.Document;
-            var notFusionFamilies = new List<string>();
+            var loadedFamilies = new List<string>();
             var notFoundFamilies = new List<string>();
-            List<string> results = new List<string>();
 
             if (_daisyData.Entities.Sacrificials != null)
             {
@@ -916,11 +912,11 @@ namespace RvtFloorImport
                             ProductIDDataHanger hanger = GetHangerName(startHanger, true, ref error);
                             if (hanger != null)
                             {
-                                if (!notFusionFamilies.Contains(startHanger))
+                                if (!loadedFamilies.Contains(startHanger))
                                 {
                                     if (AddFamily.CreateFamily(uiapp, doc, hanger.FamilyPath, AddFamily.GetLibPath("Hangers\\" + hanger.FamilyPath + ".rfa")))
                                     {
-                                        notFusionFamilies.Add(startHanger);
+                                        loadedFamilies.Add(startHanger);
                                         if (notFoundFamilies.Contains(startHanger))
                                         {
                                             notFoundFamilies.Remove(startHanger);
@@ -957,11 +953,11 @@ namespace RvtFloorImport
                             ProductIDDataHanger hanger = GetHangerName(endHanger, true, ref error);
                             if (hanger != null)
                             {
-                                if (!notFusionFamilies.Contains(endHanger))
+                                if (!loadedFamilies.Contains(endHanger))
                                 {
                                     if (AddFamily.CreateFamily(uiapp, doc, hanger.FamilyPath, AddFamily.GetLibPath("Hangers\\" + hanger.FamilyPath + ".rfa")))
                                     {
-                                        notFusionFamilies.Add(endHanger);
+                                        loadedFamilies.Add(endHanger);
                                         if (notFoundFamilies.Contains(endHanger))
                                         {
                                             notFoundFamilies.Remove(endHanger);
@@ -1004,9 +1000,8 @@ namespace RvtFloorImport
             Document doc = uiapp.ActiveUIDocument.Document;
             if (_daisyData.Entities.Rimboards != null && _daisyData.Entities.Rimboards.Rimboard != null)
             {
-                var notFusionFamilies = new List<string>();
+                var loadedFamilies = new List<string>();
                 var notFoundFamilies = new List<string>();
-                List<string> results = new List<string>();
 
                 CreateRimboards createRimboard = new CreateRimboards(doc);
                 foreach (DaisyXMLDataEntitiesRimboardsRimboard rimboard in _daisyData.Entities.Rimboards.Rimboard)
@@ -1022,11 +1017,11 @@ namespace RvtFloorImport
                         bool beamAdded = true;
                         // A rimboard family is loaded once per FamilyPath. If loading fails,
                         // beamAdded is false and that rimboard is skipped.
-                        if (!notFusionFamilies.Contains(beam.FamilyPath))
+                        if (!loadedFamilies.Contains(beam.FamilyPath))
                         {
                             if (AddFamily.CreateFamily(uiapp, doc, beam.FamilyPath, AddFamily.GetLibPath("Beams\\" + beam.FamilyPath + ".rfa")))
                             {
-                                notFusionFamilies.Add(beam.FamilyPath);
+                                loadedFamilies.Add(beam.FamilyPath);
                                 if (notFoundFamilies.Contains(beam.FamilyPath))
                                 {
                                     notFoundFamilies.Remove(beam.FamilyPath);
@@ -1081,9 +1076,8 @@ namespace RvtFloorImport
             Document doc = uiapp.ActiveUIDocument.Document;
             if (_daisyData.Entities.WebBlocks != null && _daisyData.Entities.WebBlocks.WebBlock != null)
             {
-                var notFusionFamilies = new List<string>();
+                var loadedFamilies = new List<string>();
                 var notFoundFamilies = new List<string>();
-                List<string> results = new List<string>();
                 CreateWebBlocks createWebBlock = new CreateWebBlocks(doc);
                 foreach (DaisyXMLDataEntitiesWebBlocksWebBlock webblock in _daisyData.Entities.WebBlocks.WebBlock)
                 {
@@ -1101,11 +1095,11 @@ namespace RvtFloorImport
                         {
                             error = "";
                             bool beamAdded = true;
-                            if (!notFusionFamilies.Contains(beam.FamilyPath))
+                            if (!loadedFamilies.Contains(beam.FamilyPath))
                             {
                                 if (AddFamily.CreateFamily(uiapp, doc, beam.FamilyPath, AddFamily.GetLibPath("WebBlock\\" + beam.FamilyPath + ".rfa")))
                                 {
-                                    notFusionFamilies.Add(beam.FamilyPath);
+                                    loadedFamilies.Add(beam.FamilyPath);
                                     if (notFoundFamilies.Contains(beam.FamilyPath))
                                     {
                                         notFoundFamilies.Remove(beam.FamilyPath);
