@@ -179,7 +179,7 @@ namespace RvtFloorImport
                                 int progressTotal = Noofwalls + NoOfJoists + NoOfHangers + NoOfSacrificialJoists + NoOfnoggings + NoOfblocked + NoOficlips +
                                     NoOfzclips + NoOfWebBlocks + NoOfpipes + NoofLines + moduleJoistCount + NoOfRimboards + NoOfSacrificials + NoOfSacrificialHangers;
 
-                                if (LoadProdutID())
+                                if (LoadProductID())
                                 {
                                     phaseUtil = new PhaseUtil(uiapp);
                                     DuplicateErrorsToIgnore = SetupDuplicateErrors();
@@ -204,7 +204,7 @@ namespace RvtFloorImport
                                         if (addSacrificial)
                                         {
                                             progressForm.SetFormat("Creating sacrificial joists");
-                                            AddSacrificalJoists(uiapp, ref joistIds, ref progressForm);
+                                            AddSacrificialJoists(uiapp, ref joistIds, ref progressForm);
                                         }
 
                                         if (addHangers)
@@ -216,7 +216,7 @@ namespace RvtFloorImport
                                         if (addSacrificial)
                                         {
                                             progressForm.SetFormat("Creating sacrificial hangers");
-                                            AddSacrificalHangers(uiapp, ref joistIds, ref progressForm);
+                                            AddSacrificialHangers(uiapp, ref joistIds, ref progressForm);
                                         }
 
                                         if (addRimboard)
@@ -253,7 +253,7 @@ namespace RvtFloorImport
                                     progressForm.Close();
                                 }
                                 // This runs even when product data failed to load, so the load
-                                // errors gathered by LoadProdutID are still shown. It also empties
+                                // errors gathered by LoadProductID are still shown. It also empties
                                 // the error lists for the next run.
                                 ShowErrors();
                                 GroupType groupType = null;
@@ -459,16 +459,16 @@ namespace RvtFloorImport
             return ret;
         }
 
-        public static bool LoadProdutID()
+        public static bool LoadProductID()
         {
             bool ret = false;
-            string produdctCodeXML = AddFamily.GetLibPath("XML ProductCodes\\ProductCodes.xml");
+            string productCodeXML = AddFamily.GetLibPath("XML ProductCodes\\ProductCodes.xml");
             Stream stream = null;
             try
             {
                 System.Xml.Serialization.XmlSerializer reader = new XmlSerializer(typeof(ProductIDData));
                 // The product-code file is read from the family library folder.
-                stream = File.OpenRead(produdctCodeXML);
+                stream = File.OpenRead(productCodeXML);
 
                 if (stream != null)
                 {
@@ -675,7 +675,7 @@ namespace RvtFloorImport
             }
         }
 
-        public static void AddSacrificalJoists(UIApplication uiapp, ref List<ElementId> selectedIds, ref ProgressForm progressForm)
+        public static void AddSacrificialJoists(UIApplication uiapp, ref List<ElementId> selectedIds, ref ProgressForm progressForm)
         {
             Document doc = uiapp.ActiveUIDocument.Document;
             var loadedFamilies = new List<string>();
@@ -685,15 +685,15 @@ namespace RvtFloorImport
             {
                 if (_daisyData.Entities.Sacrificials.Sacrificial != null)
                 {
-                    CreateSacrificials createSacrifical = new CreateSacrificials(doc);
-                    foreach (DaisyXMLDataEntitiesSacrificialsSacrificial sacfrificial in _daisyData.Entities.Sacrificials.Sacrificial)
+                    CreateSacrificials createSacrificial = new CreateSacrificials(doc);
+                    foreach (DaisyXMLDataEntitiesSacrificialsSacrificial sacrificial in _daisyData.Entities.Sacrificials.Sacrificial)
                     {
                         progressForm.Increment(1);
 
                         string error = "";
 
                         bool isValueJoist = false;
-                        ProductIDDataBeam beam = GetJoistName(sacfrificial.ProductID, true, ref error);
+                        ProductIDDataBeam beam = GetJoistName(sacrificial.ProductID, true, ref error);
 
                         if (beam != null)
                         {
@@ -702,9 +702,9 @@ namespace RvtFloorImport
                             if (AddFamily.CreateFamily(uiapp, doc, beam.FamilyPath, AddFamily.GetLibPath("Beams\\" + beam.FamilyPath + ".rfa")))
                             {
 
-                                if ((double)sacfrificial.Depth / scaledown > JoistHeight)
+                                if ((double)sacrificial.Depth / scaledown > JoistHeight)
                                 {
-                                    JoistHeight = (double)sacfrificial.Depth / scaledown;
+                                    JoistHeight = (double)sacrificial.Depth / scaledown;
                                 }
 
                                 if (!loadedFamilies.Contains(beam.FamilyPath))
@@ -716,8 +716,8 @@ namespace RvtFloorImport
                                     }
                                 }
 
-                                var level = GetLevelInfoFromNumber(sacfrificial.LevelNumber);
-                                if (createSacrifical.StartProcess(sacfrificial, _daisyData.Entities.Walls, out error, beam, ref selectedIds, isValueJoist, level, GetDeckingThickness(sacfrificial.LevelNumber)))
+                                var level = GetLevelInfoFromNumber(sacrificial.LevelNumber);
+                                if (createSacrificial.StartProcess(sacrificial, _daisyData.Entities.Walls, out error, beam, ref selectedIds, isValueJoist, level, GetDeckingThickness(sacrificial.LevelNumber)))
                                 {
                                     if (!string.IsNullOrWhiteSpace(error))
                                     {
@@ -878,7 +878,7 @@ namespace RvtFloorImport
             NotLoadedMaster.AddRange(AddListToMasterError(notFoundFamilies, NotLoadedMaster));
         }
 
-        public static void AddSacrificalHangers(UIApplication uiapp, ref List<ElementId> selectedIds, ref ProgressForm progressForm)
+        public static void AddSacrificialHangers(UIApplication uiapp, ref List<ElementId> selectedIds, ref ProgressForm progressForm)
         {
             Document doc = uiapp.ActiveUIDocument.Document;
             var loadedFamilies = new List<string>();
