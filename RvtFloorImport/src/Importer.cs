@@ -71,7 +71,6 @@ namespace RvtFloorImport
         {
             addSelectedLevel = null;
             UIDocument uidoc = uiapp.ActiveUIDocument;
-            Autodesk.Revit.ApplicationServices.Application app = uiapp.Application;
             Document doc = uidoc.Document;
             if (ImportFile())
             {
@@ -95,7 +94,6 @@ namespace RvtFloorImport
                                 List<ElementId> deckingIds = new List<ElementId>();
                                 List<ElementId> wallIds = new List<ElementId>();
                                 List<ElementId> joistIds = new List<ElementId>();
-                                List<ElementId> selectedIds = new List<ElementId>();
 
                                 // Joist creation records each inserted joist here, and
                                 // AddWebBlocks looks them up by design id. It is cleared first so
@@ -104,7 +102,7 @@ namespace RvtFloorImport
 
                                 // Each quantity is converted from the file text. A missing section
                                 // counts as zero.
-                                int Noofwalls = Convert.ToInt32(_daisyData.Entities.Walls?.Quantity);
+                                int NoOfWalls = Convert.ToInt32(_daisyData.Entities.Walls?.Quantity);
                                 int NoOfJoists = 0;
                                 if (_daisyData.Entities.Joists != null)
                                 {
@@ -124,27 +122,27 @@ namespace RvtFloorImport
                                 }
 
 
-                                int NoOfnoggings = Convert.ToInt32(_daisyData.Entities.Noggings?.Quantity);
-                                int NoOfblocked = 0;
+                                int NoOfNoggings = Convert.ToInt32(_daisyData.Entities.Noggings?.Quantity);
+                                int NoOfBlockings = 0;
                                 if (_daisyData.Entities.Blockings != null)
                                 {
-                                    NoOfblocked = Convert.ToInt32(_daisyData.Entities.Blockings.Quantity);
+                                    NoOfBlockings = Convert.ToInt32(_daisyData.Entities.Blockings.Quantity);
                                 }
 
-                                int NoOficlips = 0;
+                                int NoOfIClips = 0;
                                 if (_daisyData.Entities.IClips != null)
                                 {
-                                    NoOficlips = Convert.ToInt32(_daisyData.Entities.IClips.Quantity);
+                                    NoOfIClips = Convert.ToInt32(_daisyData.Entities.IClips.Quantity);
                                 }
 
-                                int NoOfzclips = 0;
+                                int NoOfZClipsAndStraps = 0;
                                 if (_daisyData.Entities.ZClips != null)
                                 {
-                                    NoOfzclips += Convert.ToInt32(_daisyData.Entities.ZClips.Quantity);
+                                    NoOfZClipsAndStraps += Convert.ToInt32(_daisyData.Entities.ZClips.Quantity);
                                 }
                                 if (_daisyData.Entities.Straps != null)
                                 {
-                                    NoOfzclips += Convert.ToInt32(_daisyData.Entities.Straps.Quantity);
+                                    NoOfZClipsAndStraps += Convert.ToInt32(_daisyData.Entities.Straps.Quantity);
                                 }
 
                                 int NoOfWebBlocks = 0;
@@ -153,12 +151,12 @@ namespace RvtFloorImport
                                     NoOfWebBlocks = Convert.ToInt32(_daisyData.Entities.WebBlocks.Quantity);
                                 }
 
-                                int NoOfpipes = 0;
+                                int NoOfPipes = 0;
                                 if (_daisyData.Entities.Pipes != null)
                                 {
-                                    NoOfpipes = Convert.ToInt32(_daisyData.Entities.Pipes.Quantity);
+                                    NoOfPipes = Convert.ToInt32(_daisyData.Entities.Pipes.Quantity);
                                 }
-                                int NoofLines = 0;
+                                int NoOfLines = 0;
                                 int NoOfRimboards = 0;
                                 if (_daisyData.Entities.Rimboards != null)
                                 {
@@ -176,8 +174,8 @@ namespace RvtFloorImport
                                 }
                                 int moduleJoistCount = 0;
 
-                                int progressTotal = Noofwalls + NoOfJoists + NoOfHangers + NoOfSacrificialJoists + NoOfnoggings + NoOfblocked + NoOficlips +
-                                    NoOfzclips + NoOfWebBlocks + NoOfpipes + NoofLines + moduleJoistCount + NoOfRimboards + NoOfSacrificials + NoOfSacrificialHangers;
+                                int progressTotal = NoOfWalls + NoOfJoists + NoOfHangers + NoOfSacrificialJoists + NoOfNoggings + NoOfBlockings + NoOfIClips +
+                                    NoOfZClipsAndStraps + NoOfWebBlocks + NoOfPipes + NoOfLines + moduleJoistCount + NoOfRimboards + NoOfSacrificials + NoOfSacrificialHangers;
 
                                 if (LoadProductID())
                                 {
@@ -342,7 +340,6 @@ namespace RvtFloorImport
         public static void CreateLineStyle(UIApplication uiapp)
         {
             UIDocument uidoc = uiapp.ActiveUIDocument;
-            Autodesk.Revit.ApplicationServices.Application app = uiapp.Application;
             Document doc = uidoc.Document;
             // Both subcategories are created under the built-in Lines category, and only when they
             // are not already there, so repeated runs do not add duplicates.
