@@ -264,13 +264,13 @@ namespace RvtFloorImport
                                 if (joistIds.Count > 0)
                                 {
                                     Transaction failTrans = new Transaction(doc);
-                                    FailureHandlingOptions opt2 = failTrans.GetFailureHandlingOptions();
+                                    FailureHandlingOptions failureOptions = failTrans.GetFailureHandlingOptions();
                                     FailureHandler preproc = new FailureHandler();
-                                    opt2.SetFailuresPreprocessor(preproc);
+                                    failureOptions.SetFailuresPreprocessor(preproc);
                                     // On rollback, the failures are cleared instead of being
                                     // posted to the user.
-                                    opt2.SetClearAfterRollback(true);
-                                    failTrans.SetFailureHandlingOptions(opt2);
+                                    failureOptions.SetClearAfterRollback(true);
+                                    failTrans.SetFailureHandlingOptions(failureOptions);
 
                                     failTrans.Start("Create floor groups");
                                     try
@@ -343,7 +343,7 @@ namespace RvtFloorImport
             Document doc = uidoc.Document;
             // Both subcategories are created under the built-in Lines category, and only when they
             // are not already there, so repeated runs do not add duplicates.
-            Autodesk.Revit.DB.Category doccats = doc.Settings.Categories.get_Item(BuiltInCategory.OST_Lines);
+            Autodesk.Revit.DB.Category linesCategory = doc.Settings.Categories.get_Item(BuiltInCategory.OST_Lines);
 
             string floorgridline = "Floor Grid Lines";
             Color floorgridcolor = new Color(0, 0, 0);
@@ -354,13 +354,13 @@ namespace RvtFloorImport
             bool addFloorGridLine = true;
             bool addWallLine = true;
 
-            foreach (Autodesk.Revit.DB.Category linecats in doccats.SubCategories)
+            foreach (Autodesk.Revit.DB.Category lineSubcategory in linesCategory.SubCategories)
             {
-                if (linecats.Name == floorgridline)
+                if (lineSubcategory.Name == floorgridline)
                 {
                     addFloorGridLine = false;
                 }
-                if (linecats.Name == wallLine)
+                if (lineSubcategory.Name == wallLine)
                 {
                     addWallLine = false;
                 }
@@ -379,14 +379,14 @@ namespace RvtFloorImport
                         if (addFloorGridLine)
                         {
                             var cats = doc.Settings.Categories;
-                            Autodesk.Revit.DB.Category subcate = cats.NewSubcategory(doccats, floorgridline);
-                            subcate.LineColor = floorgridcolor;
+                            Autodesk.Revit.DB.Category subcategory = cats.NewSubcategory(linesCategory, floorgridline);
+                            subcategory.LineColor = floorgridcolor;
                         }
                         if (addWallLine)
                         {
                             var cats = doc.Settings.Categories;
-                            Autodesk.Revit.DB.Category subcate = cats.NewSubcategory(doccats, wallLine);
-                            subcate.LineColor = wallcolor;
+                            Autodesk.Revit.DB.Category subcategory = cats.NewSubcategory(linesCategory, wallLine);
+                            subcategory.LineColor = wallcolor;
                         }
 
                         t.Commit();
@@ -403,7 +403,7 @@ namespace RvtFloorImport
         {
             bool ret = false;
             Stream myStream = null;
-            OpenFileDialog openFileDialog1 = new OpenFileDialog();
+            OpenFileDialog openFileDialog = new OpenFileDialog();
             string defaultStartDir = @"C:\";
             try
             {
@@ -413,19 +413,19 @@ namespace RvtFloorImport
                 }
             }
             catch { }
-            openFileDialog1.InitialDirectory = defaultStartDir;
+            openFileDialog.InitialDirectory = defaultStartDir;
             // The first two filter entries are both *.xmlx. FilterIndex 1 selects the first.
-            openFileDialog1.Filter = "xmlx files (*.xmlx)|*.xmlx|All floor files (*.xmlx)|*.xmlx|All files (*.*)|*.*";
-            openFileDialog1.FilterIndex = 1;
-            openFileDialog1.RestoreDirectory = true;
+            openFileDialog.Filter = "xmlx files (*.xmlx)|*.xmlx|All floor files (*.xmlx)|*.xmlx|All files (*.*)|*.*";
+            openFileDialog.FilterIndex = 1;
+            openFileDialog.RestoreDirectory = true;
 
             // Cancelling the dialog returns false, and StartProcess then stops without any
             // message.
-            if (openFileDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            if (openFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 try
                 {
-                    if ((myStream = openFileDialog1.OpenFile()) != null)
+                    if ((myStream = openFileDialog.OpenFile()) != null)
                     {
                         using (myStream)
                         {
@@ -1286,9 +1286,9 @@ namespace RvtFloorImport
             var results = errorList.Where(p => p.Name == error);
             if (results.ToList().Count > 0)
             {
-                foreach (ListItem itme in results.ToList())
+                foreach (ListItem item in results.ToList())
                 {
-                    itme.Value += 1;
+                    item.Value += 1;
                 }
             }
             else
@@ -1303,8 +1303,8 @@ namespace RvtFloorImport
             // The dialog is modal and only appears when at least one list has entries.
             if (NotLoadedMaster.Count() + NotAddedMaster.Count() + OtherErrorMaster.Count() + XMLErrorMaster.Count() > 0)
             {
-                ErrorForm errorf = new ErrorForm(NotLoadedMaster, NotAddedMaster, OtherErrorMaster, XMLErrorMaster);
-                errorf.ShowDialog();
+                ErrorForm errorForm = new ErrorForm(NotLoadedMaster, NotAddedMaster, OtherErrorMaster, XMLErrorMaster);
+                errorForm.ShowDialog();
             }
             NotLoadedMaster.Clear();
             NotAddedMaster.Clear();
@@ -1325,8 +1325,8 @@ namespace RvtFloorImport
                 RenameLevelList.Reverse();
                 foreach (RenameLevel renamelevel in RenameLevelList)
                 {
-                    FilteredElementCollector descipCol = new FilteredElementCollector(doc);
-                    foreach (Element element in descipCol.OfClass(typeof(Autodesk.Revit.DB.Level)).ToElements())
+                    FilteredElementCollector levelCollector = new FilteredElementCollector(doc);
+                    foreach (Element element in levelCollector.OfClass(typeof(Autodesk.Revit.DB.Level)).ToElements())
                     {
                         if (element is Autodesk.Revit.DB.Level level)
                         {
@@ -1348,8 +1348,8 @@ namespace RvtFloorImport
             Document doc = uiapp.ActiveUIDocument.Document;
             string result = "";
             bool createLevel = true;
-            FilteredElementCollector descipCol = new FilteredElementCollector(doc);
-            foreach (Element element in descipCol.OfClass(typeof(Autodesk.Revit.DB.Level)).ToElements())
+            FilteredElementCollector levelCollector = new FilteredElementCollector(doc);
+            foreach (Element element in levelCollector.OfClass(typeof(Autodesk.Revit.DB.Level)).ToElements())
             {
                 if (element is Autodesk.Revit.DB.Level level)
                 {
@@ -1359,10 +1359,10 @@ namespace RvtFloorImport
                     if (GalviNor.RevitUtils.IsEqual(level.Elevation, floorheight / scaledown))
                     {
                         createLevel = false;
-                        FilteredElementCollector descipCol2 = new FilteredElementCollector(doc);
-                        foreach (Element element2 in descipCol2.OfClass(typeof(Autodesk.Revit.DB.ViewPlan)).ToElements())
+                        FilteredElementCollector viewCollector = new FilteredElementCollector(doc);
+                        foreach (Element viewElement in viewCollector.OfClass(typeof(Autodesk.Revit.DB.ViewPlan)).ToElements())
                         {
-                            if (element2 is Autodesk.Revit.DB.ViewPlan viewplan)
+                            if (viewElement is Autodesk.Revit.DB.ViewPlan viewplan)
                             {
                                 if (viewplan.GenLevel.Id == level.Id)
                                 {
@@ -1375,10 +1375,10 @@ namespace RvtFloorImport
                     if (level.Name == addSelectedLevel.Name)
                     {
                         createLevel = false;
-                        FilteredElementCollector descipCol2 = new FilteredElementCollector(doc);
-                        foreach (Element element2 in descipCol2.OfClass(typeof(Autodesk.Revit.DB.ViewPlan)).ToElements())
+                        FilteredElementCollector viewCollector = new FilteredElementCollector(doc);
+                        foreach (Element viewElement in viewCollector.OfClass(typeof(Autodesk.Revit.DB.ViewPlan)).ToElements())
                         {
-                            if (element2 is Autodesk.Revit.DB.ViewPlan viewplan)
+                            if (viewElement is Autodesk.Revit.DB.ViewPlan viewplan)
                             {
                                 if (viewplan.GenLevel.Id == level.Id)
                                 {
@@ -1433,23 +1433,23 @@ namespace RvtFloorImport
         /// the result. New names are collapsed into one item each, with a count. For example,
         /// ["A","A","B"] against a master that already holds B returns [A:2], and B goes up by 1.
         /// </summary>
-        private static List<ListItem> AddListToMasterError(List<string> Errorlist, List<ListItem> MasterList)
+        private static List<ListItem> AddListToMasterError(List<string> errorNames, List<ListItem> MasterList)
         {
-            List<ListItem> ErrorList = new List<ListItem>();
-            foreach (string input in Errorlist)
+            List<ListItem> newErrors = new List<ListItem>();
+            foreach (string input in errorNames)
             {
                 string error = input;
-                var results = MasterList.Where(p => p.Name == error);
-                if (results.ToList().Count == 0)
+                var masterMatches = MasterList.Where(p => p.Name == error);
+                if (masterMatches.ToList().Count == 0)
                 {
-                    var result1 = ErrorList.Where(p => p.Name == error);
-                    if (result1.ToList().Count == 0)
+                    var newMatches = newErrors.Where(p => p.Name == error);
+                    if (newMatches.ToList().Count == 0)
                     {
-                        ErrorList.Add(new ListItem(input, 1));
+                        newErrors.Add(new ListItem(input, 1));
                     }
                     else
                     {
-                        foreach (ListItem item in result1.ToList())
+                        foreach (ListItem item in newMatches.ToList())
                         {
                             item.Value = item.Value + 1;
                         }
@@ -1457,14 +1457,14 @@ namespace RvtFloorImport
                 }
                 else
                 {
-                    foreach (ListItem item in results.ToList())
+                    foreach (ListItem item in masterMatches.ToList())
                     {
                         item.Value = item.Value + 1;
                     }
                 }
             }
 
-            return ErrorList;
+            return newErrors;
         }
 
         public static ProductIDDataHanger GetHangerName(string hangerId, bool sacrificial, ref string error)
@@ -1547,21 +1547,21 @@ namespace RvtFloorImport
             // looked up instead. The not-found message still quotes the requested code.
             if (!overrideDefault)
             {
-                foreach (ProductIDDataStrap Strap in _productData.Straps)
+                foreach (ProductIDDataStrap strap in _productData.Straps)
                 {
-                    if (Strap.ProductID == productCode)
+                    if (strap.ProductID == productCode)
                     {
-                        if (Strap.FamilyPath == "")
+                        if (strap.FamilyPath == "")
                         {
                             error = "Issue: Strap | The Product Code: " + productCode + " has no set Family path in the ProductCodes.XML";
                         }
-                        else if (Strap.Description == "")
+                        else if (strap.Description == "")
                         {
                             error = "Issue: Strap | The Product Code: " + productCode + " has no set Description in the ProductCodes.XML";
                         }
                         else
                         {
-                            return Strap;
+                            return strap;
                         }
                     }
 
@@ -1574,21 +1574,21 @@ namespace RvtFloorImport
             }
             else
             {
-                foreach (ProductIDDataStrap Strap in _productData.Straps)
+                foreach (ProductIDDataStrap strap in _productData.Straps)
                 {
-                    if (Strap.ProductID == "G8305")
+                    if (strap.ProductID == "G8305")
                     {
-                        if (Strap.FamilyPath == "")
+                        if (strap.FamilyPath == "")
                         {
                             error = "Issue: Strap | The Product Code: G8305 has no set Family path in the ProductCodes.XML";
                         }
-                        else if (Strap.Description == "")
+                        else if (strap.Description == "")
                         {
                             error = "Issue: Strap | The Product Code: G8305 has no set Description in the ProductCodes.XML";
                         }
                         else
                         {
-                            return Strap;
+                            return strap;
                         }
                     }
 
@@ -1629,7 +1629,7 @@ namespace RvtFloorImport
             return null;
         }
 
-        public static string GetWallName(DaisyXMLDataEntitiesWallsWall Wall)
+        public static string GetWallName(DaisyXMLDataEntitiesWallsWall wall)
         {
             try
             {
@@ -1641,9 +1641,9 @@ namespace RvtFloorImport
 
                 // TryParse leaves 0 when a value does not parse, and the values are overwritten
                 // just below anyway.
-                Double.TryParse(Wall.OuterSkinThickness.ToString(), out skin1);
-                Double.TryParse(Wall.InnerSkinThickness.ToString(), out skin2);
-                Double.TryParse(Wall.OverallThickness.ToString(), out overAll);
+                Double.TryParse(wall.OuterSkinThickness.ToString(), out skin1);
+                Double.TryParse(wall.InnerSkinThickness.ToString(), out skin2);
+                Double.TryParse(wall.OverallThickness.ToString(), out overAll);
 
                 // Only two wall-type sizes are produced. A wall whose overall thickness equals its
                 // inner skin becomes 0/100/100, and any other wall becomes 100/100/300.
@@ -1661,7 +1661,7 @@ namespace RvtFloorImport
                 }
 
                 // Any type other than "Internal", including an empty one, is treated as external.
-                if (Wall.Type == "Internal")
+                if (wall.Type == "Internal")
                 {
                     type = "Int";
                 }
@@ -1672,7 +1672,7 @@ namespace RvtFloorImport
 
                 string wallSize = "Wall_";
                 // The construction is accepted either as the word "Timber" or as the code "1".
-                if (Wall.WallConstruction == "Timber" || Wall.WallConstruction == "1")
+                if (wall.WallConstruction == "Timber" || wall.WallConstruction == "1")
                 {
 
                     wallSize = "WallTimber_";
@@ -1680,8 +1680,7 @@ namespace RvtFloorImport
 
                 // For example, an internal timber single-skin wall gives a name starting
                 // "WallTimber_Int_" and ending "_0_100_100".
-                var input = wallSize + type + "_Melnonia_" + skin1 + "_" + skin2 + "_" + overAll;
-                return input;
+                return wallSize + type + "_Melnonia_" + skin1 + "_" + skin2 + "_" + overAll;
             }
             catch { }
             return "";
