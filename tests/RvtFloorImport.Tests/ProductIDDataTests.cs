@@ -22,7 +22,7 @@ namespace RvtFloorImport.Tests
   </WebBlocks>
 </ProductIDData>";
 
-        // Read as Importer.LoadProdutID reads ProductCodes.xml.
+        // Read as Importer.LoadProductID reads ProductCodes.xml.
         static ProductIDData Load()
         {
             using (var reader = new StringReader(Xml))
