@@ -280,10 +280,10 @@ namespace RvtFloorImport
 
             try
             {
-                FilteredElementCollector opngCollector = _doc.GetElementsOfType(typeof(Floor), BuiltInCategory.OST_Floors, BuiltInCategory.INVALID);
+                FilteredElementCollector floorCollector = _doc.GetElementsOfType(typeof(Floor), BuiltInCategory.OST_Floors, BuiltInCategory.INVALID);
                 ElementFilter designOptionFilter = _doc.GetDesignOptionFilter();
 
-                IList<Element> floorList = opngCollector.WherePasses(designOptionFilter).ToElements();
+                IList<Element> floorList = floorCollector.WherePasses(designOptionFilter).ToElements();
 
                 // LevelIdx indexes _levelFinder.Levels. An index outside that list throws, which
                 // the catch below reports.
@@ -298,7 +298,7 @@ namespace RvtFloorImport
                 // millimetres. Clipper coordinates are scaled by 10 per axis, which makes the
                 // extra factor 100. For example, 9 sq ft is about 0.836 m², or about 836,127 mm²,
                 // which becomes about 83.6 million in Clipper units.
-                double minOpeningAreaMm = RevitUtils.FeetToMm(RevitUtils.FeetToMm(minOpeningArea)) * 100; 
+                double minOpeningAreaClipper = RevitUtils.FeetToMm(RevitUtils.FeetToMm(minOpeningArea)) * 100; 
 
                 List<List<ClipperLib.IntPoint>> polyLst = new List<List<ClipperLib.IntPoint>>();
 
@@ -326,8 +326,7 @@ namespace RvtFloorImport
 
                                     if (topFace != null)
                                     {
-                                        List<List<ClipperLib.IntPoint>> tmpPolyLst = GetPolygonsFromFace(topFace);
-                                        polyLst.AddRange(tmpPolyLst);
+                                        polyLst.AddRange(GetPolygonsFromFace(topFace));
                                     }
                                 }
                             }
@@ -371,13 +370,13 @@ namespace RvtFloorImport
 
                             List<DaisyXMLDataEntitiesFloorOpeningsFloorOpeningCoordinatesCoordinate> coordList = new List<DaisyXMLDataEntitiesFloorOpeningsFloorOpeningCoordinatesCoordinate>();
                             
-                            for (int pts = 0; pts < clippedPolysLst[i].Count; pts++)
+                            for (int pt = 0; pt < clippedPolysLst[i].Count; pt++)
                             {
                                 // Clipper points hold millimetres times 10. Dividing by 10
                                 // restores millimetres at 0.1 mm resolution, so a stored X of
                                 // 12345 becomes 1234.5 mm.
-                                decimal x = ((decimal)(clippedPolysLst[i][pts].X)) / 10;
-                                decimal y = ((decimal)(clippedPolysLst[i][pts].Y)) / 10;
+                                decimal x = ((decimal)(clippedPolysLst[i][pt].X)) / 10;
+                                decimal y = ((decimal)(clippedPolysLst[i][pt].Y)) / 10;
                                 coordList.Add(new DaisyXMLDataEntitiesFloorOpeningsFloorOpeningCoordinatesCoordinate(x, y, levelElev));
                             }
 
@@ -389,7 +388,7 @@ namespace RvtFloorImport
 
                             // This compares the Clipper area (mm² × 100) with the scaled
                             // threshold, so both sides use the same units.
-                            bool foundStairwell = Math.Abs(polyArea) >= minOpeningAreaMm;
+                            bool foundStairwell = Math.Abs(polyArea) >= minOpeningAreaClipper;
                             // Large openings take the user's stairwell type. Smaller ones are
                             // written as type "4".
                             opening.Type = foundStairwell ? _settingsIO.Settings.StairwellOpeningType.ToString() : "4";
@@ -849,26 +848,26 @@ namespace RvtFloorImport
             // GetFloorOpeningsFromFloors will not line up.
             XYZ pt1 = new XYZ((double)wall.Point1_x, (double)wall.Point1_y, 0);
             XYZ pt2 = new XYZ((double)wall.Point2_x, (double)wall.Point2_y, 0);
-            double ang1 = pt1.Angle(pt2);
-            double ang2 = Math.PI / 2;
+            double wallAngle = pt1.Angle(pt2);
+            double rightAngle = Math.PI / 2;
             // Half the overall thickness is offset to each side of the wall's location line, which
             // gives a rectangle the full thickness of the wall centred on that line.
-            double wallThickness = ((double)wall.OverallThickness) / 2;
+            double halfThickness = ((double)wall.OverallThickness) / 2;
 
             // Start of wall
 
             // Pt1
-            XYZ pt = pt1.Polar(ang1 + ang2, wallThickness);
+            XYZ pt = pt1.Polar(wallAngle + rightAngle, halfThickness);
             wallPoly.Add(Utils.XYZ2IntPt(pt, true));
 
-            pt = pt1.Polar(ang1 - ang2, wallThickness);
+            pt = pt1.Polar(wallAngle - rightAngle, halfThickness);
             wallPoly.Add(Utils.XYZ2IntPt(pt, true));
 
             // Pt2
-            pt = pt2.Polar(ang1 - ang2, wallThickness);
+            pt = pt2.Polar(wallAngle - rightAngle, halfThickness);
             wallPoly.Add(Utils.XYZ2IntPt(pt, true));
 
-            pt = pt2.Polar(ang1 + ang2, wallThickness);
+            pt = pt2.Polar(wallAngle + rightAngle, halfThickness);
             wallPoly.Add(Utils.XYZ2IntPt(pt, true));
 
             // The first point is repeated to close the outline. Clipper accepts a duplicated
@@ -880,7 +879,7 @@ namespace RvtFloorImport
 
         List<List<ClipperLib.IntPoint>> GetPolygonsFromFace(Face topFace)
         {
-            List<List<ClipperLib.IntPoint>> pLst = new List<List<ClipperLib.IntPoint>>();
+            List<List<ClipperLib.IntPoint>> polygons = new List<List<ClipperLib.IntPoint>>();
 
             PlanarFace planarTopFace = topFace as PlanarFace;
 
@@ -943,12 +942,12 @@ namespace RvtFloorImport
                             poly.Add(Utils.XYZ2IntPt(verts[i], false));
                         }
 
-                        pLst.Add(poly);
+                        polygons.Add(poly);
                     }
                 }
             }
 
-            return pLst;
+            return polygons;
         }
 
         void GetSettingCollections(DaisyXMLData xmlxData)
@@ -1013,10 +1012,10 @@ namespace RvtFloorImport
                 // GetWalls. GetWalls must therefore run first.
                 _allWallPolys = new List<List<ClipperLib.IntPoint>>();
 
-                FilteredElementCollector wllCollector = _doc.GetElementsOfType(typeof(Wall), BuiltInCategory.OST_Walls, BuiltInCategory.INVALID);
+                FilteredElementCollector wallCollector = _doc.GetElementsOfType(typeof(Wall), BuiltInCategory.OST_Walls, BuiltInCategory.INVALID);
                 ElementFilter designOptionFilter = _doc.GetDesignOptionFilter();
 
-                IList<Element> wallListAll = wllCollector.WherePasses(designOptionFilter).ToElements();
+                IList<Element> wallListAll = wallCollector.WherePasses(designOptionFilter).ToElements();
 
                 foreach (Element e in wallListAll)
                 {
@@ -1067,13 +1066,13 @@ namespace RvtFloorImport
                                 daisyWall.Point2_y = (decimal)RevitUtils.FeetToMm(wallPt2.Y);
                                 daisyWall.Point2_ySpecified = true;
 
-                                daisyWall.Point2_z = (decimal)RevitUtils.FeetToMm(wallPt2.Z); ;
+                                daisyWall.Point2_z = (decimal)RevitUtils.FeetToMm(wallPt2.Z);
                                 daisyWall.Point2_zSpecified = true;
                             }
                         }
 
 
-                        bool isFinish = false;
+                        bool afterInsulation = false;
 
                         CompoundStructure wallCS = wall.WallType.GetCompoundStructure();
 
@@ -1101,11 +1100,11 @@ namespace RvtFloorImport
                                         // inner skin. Insulation itself counts towards neither.
                                         if (layer.Function == MaterialFunctionAssignment.Insulation)
                                         {
-                                            isFinish = true;
+                                            afterInsulation = true;
                                         }
                                         else
                                         {
-                                            if (isFinish == false)
+                                            if (afterInsulation == false)
                                             {
                                                 daisyWall.OuterSkinThickness += (decimal)RevitUtils.FeetToMm(layer.Width);
                                             }
