@@ -23,11 +23,11 @@ namespace RvtFloorImport
         {
 
             // 304.8 mm per foot, so 3048 mm becomes 10 ft.
-            double conversion = 304.8;
+            double mmPerFoot = 304.8;
             Line currentDir = null;
             Line upDir = null;
-            List<Curve> profileTest = new List<Curve>();
-            XYZ secondProfileTest = new XYZ();
+            List<Curve> profile = new List<Curve>();
+            XYZ secondProfilePoint = new XYZ();
 
             // Only the absolute spans are compared, which makes the branch choice independent of
             // which end point is given first.
@@ -53,10 +53,10 @@ namespace RvtFloorImport
                         // Left reference along Y: the outline is offset by +Width in X from the
                         // reference line. For Point1 (0,0), Point2 (0,3048) and Width 200, p1_3 is
                         // (0.656, 10) ft.
-                        XYZ p1_1 = new XYZ((Point1_x) / conversion, (Point1_y) / conversion, Point1_z);
-                        XYZ p1_2 = new XYZ((Point2_x) / conversion, (Point2_y) / conversion, Point2_z);
-                        XYZ p1_3 = new XYZ((Point2_x + Width) / conversion, (Point2_y) / conversion, Point2_z);
-                        XYZ p1_4 = new XYZ((Point1_x + Width) / conversion, (Point1_y) / conversion, Point1_z);
+                        XYZ p1_1 = new XYZ((Point1_x) / mmPerFoot, (Point1_y) / mmPerFoot, Point1_z);
+                        XYZ p1_2 = new XYZ((Point2_x) / mmPerFoot, (Point2_y) / mmPerFoot, Point2_z);
+                        XYZ p1_3 = new XYZ((Point2_x + Width) / mmPerFoot, (Point2_y) / mmPerFoot, Point2_z);
+                        XYZ p1_4 = new XYZ((Point1_x + Width) / mmPerFoot, (Point1_y) / mmPerFoot, Point1_z);
                         // The edge order must chain end to start. Reordering these lines or their
                         // end points breaks the closed loop the outline relies on.
                         Line pl1 = Line.CreateBound(p1_1, p1_2);
@@ -64,71 +64,66 @@ namespace RvtFloorImport
                         Line pl3 = Line.CreateBound(p1_3, p1_4);
                         Line pl4 = Line.CreateBound(p1_4, p1_1);
 
-                        profileTest.Add(pl1);
-                        profileTest.Add(pl2);
-                        profileTest.Add(pl3);
-                        profileTest.Add(pl4);
+                        profile.Add(pl1);
+                        profile.Add(pl2);
+                        profile.Add(pl3);
+                        profile.Add(pl4);
 
-                        profileJoist = profileTest;
+                        profileJoist = profile;
 
                         if (Direction == "Start")
                         {
                             // The direction runs along the p1_4 → p1_1 edge, across the member at
                             // the first end. The up line is a one-foot vertical from that same
                             // corner.
-                            Line current_direction1 = Line.CreateBound(p1_4, p1_1);
-                            Line up_direction1 = Line.CreateBound(p1_4, new XYZ(p1_4.X, p1_4.Y, p1_4.Z + 1));
+                            currentDir = Line.CreateBound(p1_4, p1_1);
+                            upDir = Line.CreateBound(p1_4, new XYZ(p1_4.X, p1_4.Y, p1_4.Z + 1));
                             // The second point sits 1.5 widths past Point2 in X and is kept at Z
                             // 0. For Point2_x 0 and Width 200, that is 300 mm, or 0.984 ft.
-                            XYZ second_profile_point1 = new XYZ((Point2_x + Width * 1.5) / conversion, ((Point1_y) / conversion), 0);
-
-                            currentDir = current_direction1;
-                            upDir = up_direction1;
-                            secondProfileTest = second_profile_point1;
+                            secondProfilePoint = new XYZ((Point2_x + Width * 1.5) / mmPerFoot, ((Point1_y) / mmPerFoot), 0);
                         }
                         else
                         {
                             // The end-side point is half a width off Point1 in X and lies at
                             // Point2's Y.
-                            XYZ second_profile_point2 = new XYZ((Point1_x + Width * 0.5) / conversion, ((Point2_y) / conversion), 0);
+                            secondProfilePoint = new XYZ((Point1_x + Width * 0.5) / mmPerFoot, ((Point2_y) / mmPerFoot), 0);
 
                             currentDir = Line.CreateBound(p1_2, p1_3);
                             upDir = Line.CreateBound(p1_2, new XYZ(p1_2.X, p1_2.Y, p1_2.Z + 1));
-                            secondProfileTest = second_profile_point2;
                         }
                     }
                     else if (ReferenceFace == "Right")
                     {
                         // Right reference mirrors the Left case: the outline is offset by −Width
                         // in X instead of +Width.
-                        XYZ p1_1 = new XYZ((Point1_x) / conversion, (Point1_y) / conversion, Point1_z);
-                        XYZ p1_2 = new XYZ((Point2_x) / conversion, (Point2_y) / conversion, Point2_z);
-                        XYZ p1_3 = new XYZ((Point2_x - Width) / conversion, (Point2_y) / conversion, Point2_z);
-                        XYZ p1_4 = new XYZ((Point1_x - Width) / conversion, (Point1_y) / conversion, Point1_z);
+                        XYZ p1_1 = new XYZ((Point1_x) / mmPerFoot, (Point1_y) / mmPerFoot, Point1_z);
+                        XYZ p1_2 = new XYZ((Point2_x) / mmPerFoot, (Point2_y) / mmPerFoot, Point2_z);
+                        XYZ p1_3 = new XYZ((Point2_x - Width) / mmPerFoot, (Point2_y) / mmPerFoot, Point2_z);
+                        XYZ p1_4 = new XYZ((Point1_x - Width) / mmPerFoot, (Point1_y) / mmPerFoot, Point1_z);
 
                         Line pl1 = Line.CreateBound(p1_1, p1_2);
                         Line pl2 = Line.CreateBound(p1_2, p1_3);
                         Line pl3 = Line.CreateBound(p1_3, p1_4);
                         Line pl4 = Line.CreateBound(p1_4, p1_1);
 
-                        profileTest.Add(pl1);
-                        profileTest.Add(pl2);
-                        profileTest.Add(pl3);
-                        profileTest.Add(pl4);
+                        profile.Add(pl1);
+                        profile.Add(pl2);
+                        profile.Add(pl3);
+                        profile.Add(pl4);
 
-                        profileJoist = profileTest;
+                        profileJoist = profile;
 
                         if (Direction == "Start")
                         {
                             currentDir = Line.CreateBound(p1_2, p1_3);
                             upDir = Line.CreateBound(p1_4, new XYZ(p1_4.X, p1_4.Y, p1_4.Z + 1));
-                            secondProfileTest = new XYZ((Point2_x - Width * 1.5) / conversion, ((Point1_y) / conversion), 0);
+                            secondProfilePoint = new XYZ((Point2_x - Width * 1.5) / mmPerFoot, ((Point1_y) / mmPerFoot), 0);
                         }
                         else
                         {
                             currentDir = Line.CreateBound(p1_4, p1_1);
                             upDir = Line.CreateBound(p1_2, new XYZ(p1_2.X, p1_2.Y, p1_2.Z + 1));
-                            secondProfileTest = new XYZ((Point1_x - Width * 0.5) / conversion, ((Point2_y) / conversion), 0);
+                            secondProfilePoint = new XYZ((Point1_x - Width * 0.5) / mmPerFoot, ((Point2_y) / mmPerFoot), 0);
                         }
                     }
                     else
@@ -136,22 +131,22 @@ namespace RvtFloorImport
                         // Centred case: the outline straddles the reference line by Width / 2 on
                         // each side in X. With Width 200, the corners sit 100 mm, or 0.328 ft,
                         // either side. Z is fixed at 0 here rather than taken from the points.
-                        XYZ p1_1 = new XYZ((Point1_x - Width / 2) / conversion, (Point1_y) / conversion, 0);
-                        XYZ p1_2 = new XYZ((Point2_x - Width / 2) / conversion, (Point2_y) / conversion, 0);
-                        XYZ p1_3 = new XYZ((Point2_x + Width / 2) / conversion, (Point2_y) / conversion, 0);
-                        XYZ p1_4 = new XYZ((Point1_x + Width / 2) / conversion, (Point1_y) / conversion, 0);
+                        XYZ p1_1 = new XYZ((Point1_x - Width / 2) / mmPerFoot, (Point1_y) / mmPerFoot, 0);
+                        XYZ p1_2 = new XYZ((Point2_x - Width / 2) / mmPerFoot, (Point2_y) / mmPerFoot, 0);
+                        XYZ p1_3 = new XYZ((Point2_x + Width / 2) / mmPerFoot, (Point2_y) / mmPerFoot, 0);
+                        XYZ p1_4 = new XYZ((Point1_x + Width / 2) / mmPerFoot, (Point1_y) / mmPerFoot, 0);
 
                         Line pl1 = Line.CreateBound(p1_1, p1_2);
                         Line pl2 = Line.CreateBound(p1_2, p1_3);
                         Line pl3 = Line.CreateBound(p1_3, p1_4);
                         Line pl4 = Line.CreateBound(p1_4, p1_1);
 
-                        profileTest.Add(pl1);
-                        profileTest.Add(pl2);
-                        profileTest.Add(pl3);
-                        profileTest.Add(pl4);
+                        profile.Add(pl1);
+                        profile.Add(pl2);
+                        profile.Add(pl3);
+                        profile.Add(pl4);
 
-                        profileJoist = profileTest;
+                        profileJoist = profile;
 
                         if (Direction == "Start")
                         {
@@ -163,13 +158,13 @@ namespace RvtFloorImport
                                 {
                                     currentDir = Line.CreateBound(p1_1, p1_4);
                                     upDir = Line.CreateBound(p1_4, new XYZ(p1_4.X, p1_4.Y, p1_4.Z + 1));
-                                    secondProfileTest = new XYZ((Point1_x - Width / 2) / conversion, ((Point1_y + Width / 2)) / conversion, 0);
+                                    secondProfilePoint = new XYZ((Point1_x - Width / 2) / mmPerFoot, ((Point1_y + Width / 2)) / mmPerFoot, 0);
                                 }
                                 else
                                 {
                                     currentDir = Line.CreateBound(p1_2, p1_1);
                                     upDir = Line.CreateBound(p1_1, new XYZ(p1_1.X, p1_1.Y, p1_1.Z + 1));
-                                    secondProfileTest = new XYZ((Point1_x - Width / 2) / conversion, ((Point1_y + Width / 2)) / conversion, 0);
+                                    secondProfilePoint = new XYZ((Point1_x - Width / 2) / mmPerFoot, ((Point1_y + Width / 2)) / mmPerFoot, 0);
                                 }
                             }
                             else
@@ -178,13 +173,13 @@ namespace RvtFloorImport
                                 {
                                     currentDir = Line.CreateBound(p1_4, p1_1);
                                     upDir = Line.CreateBound(p1_4, new XYZ(p1_4.X, p1_4.Y, p1_4.Z + 1));
-                                    secondProfileTest = new XYZ((Point1_x - Width / 2) / conversion, (Point1_y + Width / 2) / conversion, 0);
+                                    secondProfilePoint = new XYZ((Point1_x - Width / 2) / mmPerFoot, (Point1_y + Width / 2) / mmPerFoot, 0);
                                 }
                                 else
                                 {
                                     currentDir = Line.CreateBound(p1_2, p1_1);
                                     upDir = Line.CreateBound(p1_1, new XYZ(p1_1.X, p1_1.Y, p1_1.Z + 1));
-                                    secondProfileTest = new XYZ((Point1_x - Width / 2) / conversion, (Point1_y + Width / 2) / conversion, 0);
+                                    secondProfilePoint = new XYZ((Point1_x - Width / 2) / mmPerFoot, (Point1_y + Width / 2) / mmPerFoot, 0);
                                 }
                             }
                         }
@@ -194,13 +189,13 @@ namespace RvtFloorImport
                             {
                                 currentDir = Line.CreateBound(p1_4, p1_1);
                                 upDir = Line.CreateBound(p1_4, new XYZ(p1_4.X, p1_4.Y, p1_4.Z + 1));
-                                secondProfileTest = new XYZ((Point1_x - Width / 2) / conversion, (Point1_y + Width / 2) / conversion, 0);
+                                secondProfilePoint = new XYZ((Point1_x - Width / 2) / mmPerFoot, (Point1_y + Width / 2) / mmPerFoot, 0);
                             }
                             else
                             {
                                 currentDir = Line.CreateBound(p1_1, p1_4);
                                 upDir = Line.CreateBound(p1_4, new XYZ(p1_4.X, p1_4.Y, p1_4.Z + 1));
-                                secondProfileTest = new XYZ((Point1_x - Width / 2) / conversion, (Point1_y + Width / 2) / conversion, 0);
+                                secondProfilePoint = new XYZ((Point1_x - Width / 2) / mmPerFoot, (Point1_y + Width / 2) / mmPerFoot, 0);
                             }
                         }
                     }
@@ -212,87 +207,87 @@ namespace RvtFloorImport
 
                         // Same corner construction as the Left case above. This branch differs
                         // only in the Y comparison that selects it.
-                        XYZ p1_1 = new XYZ((Point1_x) / conversion, (Point1_y) / conversion, Point1_z);
-                        XYZ p1_2 = new XYZ((Point2_x) / conversion, (Point2_y) / conversion, Point2_z);
-                        XYZ p1_3 = new XYZ((Point2_x + Width) / conversion, (Point2_y) / conversion, Point2_z);
-                        XYZ p1_4 = new XYZ((Point1_x + Width) / conversion, (Point1_y) / conversion, Point1_z);
+                        XYZ p1_1 = new XYZ((Point1_x) / mmPerFoot, (Point1_y) / mmPerFoot, Point1_z);
+                        XYZ p1_2 = new XYZ((Point2_x) / mmPerFoot, (Point2_y) / mmPerFoot, Point2_z);
+                        XYZ p1_3 = new XYZ((Point2_x + Width) / mmPerFoot, (Point2_y) / mmPerFoot, Point2_z);
+                        XYZ p1_4 = new XYZ((Point1_x + Width) / mmPerFoot, (Point1_y) / mmPerFoot, Point1_z);
                         Line pl1 = Line.CreateBound(p1_1, p1_2);
                         Line pl2 = Line.CreateBound(p1_2, p1_3);
                         Line pl3 = Line.CreateBound(p1_3, p1_4);
                         Line pl4 = Line.CreateBound(p1_4, p1_1);
 
-                        profileTest.Add(pl1);
-                        profileTest.Add(pl2);
-                        profileTest.Add(pl3);
-                        profileTest.Add(pl4);
+                        profile.Add(pl1);
+                        profile.Add(pl2);
+                        profile.Add(pl3);
+                        profile.Add(pl4);
 
-                        profileJoist = profileTest;
+                        profileJoist = profile;
 
                         if (Direction == "Start")
                         {
                             currentDir = Line.CreateBound(p1_4, p1_1);
                             upDir = Line.CreateBound(p1_4, new XYZ(p1_4.X, p1_4.Y, p1_4.Z + 1));
-                            secondProfileTest = new XYZ((Point2_x + Width * 1.5) / conversion, ((Point1_y) / conversion), 0);
+                            secondProfilePoint = new XYZ((Point2_x + Width * 1.5) / mmPerFoot, ((Point1_y) / mmPerFoot), 0);
                         }
                         else
                         {
                             currentDir = Line.CreateBound(p1_2, p1_3);
                             upDir = Line.CreateBound(p1_2, new XYZ(p1_2.X, p1_2.Y, p1_2.Z + 1));
-                            secondProfileTest = new XYZ((Point1_x + Width * 0.5) / conversion, ((Point2_y) / conversion), 0);
+                            secondProfilePoint = new XYZ((Point1_x + Width * 0.5) / mmPerFoot, ((Point2_y) / mmPerFoot), 0);
                         }
                     }
                     else if (ReferenceFace == "Right")
                     {
-                        XYZ p1_1 = new XYZ((Point1_x) / conversion, (Point1_y) / conversion, Point1_z);
-                        XYZ p1_2 = new XYZ((Point2_x) / conversion, (Point2_y) / conversion, Point2_z);
-                        XYZ p1_3 = new XYZ((Point2_x - Width) / conversion, (Point2_y) / conversion, Point2_z);
-                        XYZ p1_4 = new XYZ((Point1_x - Width) / conversion, (Point1_y) / conversion, Point1_z);
+                        XYZ p1_1 = new XYZ((Point1_x) / mmPerFoot, (Point1_y) / mmPerFoot, Point1_z);
+                        XYZ p1_2 = new XYZ((Point2_x) / mmPerFoot, (Point2_y) / mmPerFoot, Point2_z);
+                        XYZ p1_3 = new XYZ((Point2_x - Width) / mmPerFoot, (Point2_y) / mmPerFoot, Point2_z);
+                        XYZ p1_4 = new XYZ((Point1_x - Width) / mmPerFoot, (Point1_y) / mmPerFoot, Point1_z);
 
                         Line pl1 = Line.CreateBound(p1_1, p1_2);
                         Line pl2 = Line.CreateBound(p1_2, p1_3);
                         Line pl3 = Line.CreateBound(p1_3, p1_4);
                         Line pl4 = Line.CreateBound(p1_4, p1_1);
 
-                        profileTest.Add(pl1);
-                        profileTest.Add(pl2);
-                        profileTest.Add(pl3);
-                        profileTest.Add(pl4);
+                        profile.Add(pl1);
+                        profile.Add(pl2);
+                        profile.Add(pl3);
+                        profile.Add(pl4);
 
-                        profileJoist = profileTest;
+                        profileJoist = profile;
 
                         if (Direction == "Start")
                         {
                             currentDir = Line.CreateBound(p1_2, p1_3);
                             upDir = Line.CreateBound(p1_4, new XYZ(p1_4.X, p1_4.Y, p1_4.Z + 1));
-                            secondProfileTest = new XYZ((Point2_x - Width * 1.5) / conversion, ((Point1_y) / conversion), 0);
+                            secondProfilePoint = new XYZ((Point2_x - Width * 1.5) / mmPerFoot, ((Point1_y) / mmPerFoot), 0);
                         }
                         else
                         {
                             currentDir = Line.CreateBound(p1_4, p1_1);
                             upDir = Line.CreateBound(p1_2, new XYZ(p1_2.X, p1_2.Y, p1_2.Z + 1));
-                            secondProfileTest = new XYZ((Point1_x - Width * 0.5) / conversion, ((Point2_y) / conversion), 0);
+                            secondProfilePoint = new XYZ((Point1_x - Width * 0.5) / mmPerFoot, ((Point2_y) / mmPerFoot), 0);
                         }
                     }
                     else
                     {
                         // Centred outline as above, but here the corners keep the points' own Z
                         // values.
-                        XYZ p1_1 = new XYZ((Point1_x - Width / 2) / conversion, (Point1_y) / conversion, Point1_z);
-                        XYZ p1_2 = new XYZ((Point2_x - Width / 2) / conversion, (Point2_y) / conversion, Point2_z);
-                        XYZ p1_3 = new XYZ((Point2_x + Width / 2) / conversion, (Point2_y) / conversion, Point2_z);
-                        XYZ p1_4 = new XYZ((Point1_x + Width / 2) / conversion, (Point1_y) / conversion, Point1_z);
+                        XYZ p1_1 = new XYZ((Point1_x - Width / 2) / mmPerFoot, (Point1_y) / mmPerFoot, Point1_z);
+                        XYZ p1_2 = new XYZ((Point2_x - Width / 2) / mmPerFoot, (Point2_y) / mmPerFoot, Point2_z);
+                        XYZ p1_3 = new XYZ((Point2_x + Width / 2) / mmPerFoot, (Point2_y) / mmPerFoot, Point2_z);
+                        XYZ p1_4 = new XYZ((Point1_x + Width / 2) / mmPerFoot, (Point1_y) / mmPerFoot, Point1_z);
 
                         Line pl1 = Line.CreateBound(p1_1, p1_2);
                         Line pl2 = Line.CreateBound(p1_2, p1_3);
                         Line pl3 = Line.CreateBound(p1_3, p1_4);
                         Line pl4 = Line.CreateBound(p1_4, p1_1);
 
-                        profileTest.Add(pl1);
-                        profileTest.Add(pl2);
-                        profileTest.Add(pl3);
-                        profileTest.Add(pl4);
+                        profile.Add(pl1);
+                        profile.Add(pl2);
+                        profile.Add(pl3);
+                        profile.Add(pl4);
 
-                        profileJoist = profileTest;
+                        profileJoist = profile;
 
                         if (Direction == "Start")
                         {
@@ -302,13 +297,13 @@ namespace RvtFloorImport
                                 {
                                     currentDir = Line.CreateBound(p1_1, p1_4);
                                     upDir = Line.CreateBound(p1_4, new XYZ(p1_4.X, p1_4.Y, p1_4.Z + 1));
-                                    secondProfileTest = new XYZ((Point1_x + Width / 2) / conversion, ((Point1_y + Width / 2)) / conversion, 0);
+                                    secondProfilePoint = new XYZ((Point1_x + Width / 2) / mmPerFoot, ((Point1_y + Width / 2)) / mmPerFoot, 0);
                                 }
                                 else
                                 {
                                     currentDir = Line.CreateBound(p1_1, p1_4);
                                     upDir = Line.CreateBound(p1_1, new XYZ(p1_1.X, p1_1.Y, p1_1.Z + 1));
-                                    secondProfileTest = new XYZ((Point2_x - Width * 0) / conversion, ((Point1_y - Width * 0)) / conversion, 0);
+                                    secondProfilePoint = new XYZ((Point2_x - Width * 0) / mmPerFoot, ((Point1_y - Width * 0)) / mmPerFoot, 0);
                                 }
                             }
                             else
@@ -317,13 +312,13 @@ namespace RvtFloorImport
                                 {
                                     currentDir = Line.CreateBound(p1_1, p1_4);
                                     upDir = Line.CreateBound(p1_4, new XYZ(p1_4.X, p1_4.Y, p1_4.Z + 1));
-                                    secondProfileTest = new XYZ((Point1_x + Width / 2) / conversion, (Point1_y + Width / 2) / conversion, 0);
+                                    secondProfilePoint = new XYZ((Point1_x + Width / 2) / mmPerFoot, (Point1_y + Width / 2) / mmPerFoot, 0);
                                 }
                                 else
                                 {
                                     currentDir = Line.CreateBound(p1_1, p1_4);
                                     upDir = Line.CreateBound(p1_4, new XYZ(p1_4.X, p1_4.Y, p1_4.Z + 1));
-                                    secondProfileTest = new XYZ((Point1_x + Width / 2) / conversion, (Point1_y + Width / 2) / conversion, 0);
+                                    secondProfilePoint = new XYZ((Point1_x + Width / 2) / mmPerFoot, (Point1_y + Width / 2) / mmPerFoot, 0);
                                 }
                             }
                         }
@@ -336,11 +331,11 @@ namespace RvtFloorImport
                             upDir = Line.CreateBound(p1_2, new XYZ(p1_2.X, p1_2.Y, p1_2.Z + 1));
                             if (Point1_y < Point2_y)
                             {
-                                secondProfileTest = new XYZ((Point2_x - Width / 2) / conversion, (Point1_y - Width / 2) / conversion, 0);
+                                secondProfilePoint = new XYZ((Point2_x - Width / 2) / mmPerFoot, (Point1_y - Width / 2) / mmPerFoot, 0);
                             }
                             else
                             {
-                                secondProfileTest = new XYZ((Point2_x + Width / 2) / conversion, (Point1_y - Width / 2) / conversion, 0);
+                                secondProfilePoint = new XYZ((Point2_x + Width / 2) / mmPerFoot, (Point1_y - Width / 2) / mmPerFoot, 0);
                             }
 
                         }
@@ -358,88 +353,88 @@ namespace RvtFloorImport
 
                         // Left with Point1 before Point2 in X: the outline is offset by −Width in
                         // Y. This branch ignores Direction.
-                        XYZ p1_1_ = new XYZ((Point1_x) / conversion, (Point1_y) / conversion, Point1_z);
-                        XYZ p1_2_ = new XYZ((Point2_x) / conversion, (Point2_y) / conversion, Point2_z);
-                        XYZ p1_3 = new XYZ((Point2_x) / conversion, ((Point2_y - Width)) / conversion, Point2_z);
-                        XYZ p1_4 = new XYZ((Point1_x) / conversion, (((Point1_y - Width)) / conversion), Point1_z);
-                        Line pl1 = Line.CreateBound(p1_1_, p1_2_);
-                        Line pl2 = Line.CreateBound(p1_2_, p1_3);
+                        XYZ p1_1 = new XYZ((Point1_x) / mmPerFoot, (Point1_y) / mmPerFoot, Point1_z);
+                        XYZ p1_2 = new XYZ((Point2_x) / mmPerFoot, (Point2_y) / mmPerFoot, Point2_z);
+                        XYZ p1_3 = new XYZ((Point2_x) / mmPerFoot, ((Point2_y - Width)) / mmPerFoot, Point2_z);
+                        XYZ p1_4 = new XYZ((Point1_x) / mmPerFoot, (((Point1_y - Width)) / mmPerFoot), Point1_z);
+                        Line pl1 = Line.CreateBound(p1_1, p1_2);
+                        Line pl2 = Line.CreateBound(p1_2, p1_3);
                         Line pl3 = Line.CreateBound(p1_3, p1_4);
-                        Line pl4 = Line.CreateBound(p1_4, p1_1_);
+                        Line pl4 = Line.CreateBound(p1_4, p1_1);
 
-                        profileTest.Add(pl1);
-                        profileTest.Add(pl2);
-                        profileTest.Add(pl3);
-                        profileTest.Add(pl4);
+                        profile.Add(pl1);
+                        profile.Add(pl2);
+                        profile.Add(pl3);
+                        profile.Add(pl4);
 
-                        profileJoist = profileTest;
+                        profileJoist = profile;
 
 
-                        currentDir = Line.CreateBound(p1_4, p1_1_);
-                        upDir = Line.CreateBound(p1_1_, new XYZ(p1_1_.X, p1_1_.Y, p1_1_.Z + 1));
-                        secondProfileTest = new XYZ((Point1_x + Width / 2) / conversion, (Point1_y + Width / 2) / conversion, 0);
+                        currentDir = Line.CreateBound(p1_4, p1_1);
+                        upDir = Line.CreateBound(p1_1, new XYZ(p1_1.X, p1_1.Y, p1_1.Z + 1));
+                        secondProfilePoint = new XYZ((Point1_x + Width / 2) / mmPerFoot, (Point1_y + Width / 2) / mmPerFoot, 0);
 
                     }
                     else if (ReferenceFace == "Right")
                     {
-                        XYZ p1_1_ = new XYZ((Point1_x) / conversion, (Point1_y) / conversion, Point1_z);
-                        XYZ p1_2_ = new XYZ((Point2_x) / conversion, (Point2_y) / conversion, Point2_z);
+                        XYZ p1_1 = new XYZ((Point1_x) / mmPerFoot, (Point1_y) / mmPerFoot, Point1_z);
+                        XYZ p1_2 = new XYZ((Point2_x) / mmPerFoot, (Point2_y) / mmPerFoot, Point2_z);
                         // Right with Point1 before Point2 in X: the outline is offset by +Width in
                         // Y.
-                        XYZ p1_3 = new XYZ((Point2_x) / conversion, ((Point2_y + Width)) / conversion, Point2_z);
-                        XYZ p1_4 = new XYZ((Point1_x) / conversion, (((Point1_y + Width)) / conversion), Point1_z);
+                        XYZ p1_3 = new XYZ((Point2_x) / mmPerFoot, ((Point2_y + Width)) / mmPerFoot, Point2_z);
+                        XYZ p1_4 = new XYZ((Point1_x) / mmPerFoot, (((Point1_y + Width)) / mmPerFoot), Point1_z);
 
-                        Line pl1 = Line.CreateBound(p1_1_, p1_2_);
-                        Line pl2 = Line.CreateBound(p1_2_, p1_3);
+                        Line pl1 = Line.CreateBound(p1_1, p1_2);
+                        Line pl2 = Line.CreateBound(p1_2, p1_3);
                         Line pl3 = Line.CreateBound(p1_3, p1_4);
-                        Line pl4 = Line.CreateBound(p1_4, p1_1_);
+                        Line pl4 = Line.CreateBound(p1_4, p1_1);
 
-                        profileTest.Add(pl1);
-                        profileTest.Add(pl2);
-                        profileTest.Add(pl3);
-                        profileTest.Add(pl4);
+                        profile.Add(pl1);
+                        profile.Add(pl2);
+                        profile.Add(pl3);
+                        profile.Add(pl4);
 
-                        profileJoist = profileTest;
+                        profileJoist = profile;
 
                         if (Direction == "Start")
                         {
-                            currentDir = Line.CreateBound(p1_4, p1_1_);
-                            upDir = Line.CreateBound(p1_1_, new XYZ(p1_1_.X, p1_1_.Y, p1_1_.Z + 1));
-                            secondProfileTest = new XYZ((Point1_x + Width / 2) / conversion, (Point1_y - Width) / conversion, 0);
+                            currentDir = Line.CreateBound(p1_4, p1_1);
+                            upDir = Line.CreateBound(p1_1, new XYZ(p1_1.X, p1_1.Y, p1_1.Z + 1));
+                            secondProfilePoint = new XYZ((Point1_x + Width / 2) / mmPerFoot, (Point1_y - Width) / mmPerFoot, 0);
                         }
                         else
                         {
-                            currentDir = Line.CreateBound(p1_2_, p1_3);
-                            upDir = Line.CreateBound(p1_1_, new XYZ(p1_1_.X, p1_1_.Y, p1_1_.Z + 1));
-                            secondProfileTest = new XYZ((Point1_x + Width / 2) / conversion, (Point1_y - Width) / conversion, 0);
+                            currentDir = Line.CreateBound(p1_2, p1_3);
+                            upDir = Line.CreateBound(p1_1, new XYZ(p1_1.X, p1_1.Y, p1_1.Z + 1));
+                            secondProfilePoint = new XYZ((Point1_x + Width / 2) / mmPerFoot, (Point1_y - Width) / mmPerFoot, 0);
                         }
                     }
                     else
                     {
                         // The centred outline starts on the +Width/2 side here, so the loop winds
                         // the opposite way to the centred Y-running case.
-                        XYZ p1_1_ = new XYZ((Point1_x) / conversion, (Point1_y + Width / 2) / conversion, Point1_z);
-                        XYZ p1_2_ = new XYZ((Point2_x) / conversion, (Point2_y + Width / 2) / conversion, Point2_z);
-                        XYZ p1_3 = new XYZ((Point2_x) / conversion, (Point2_y - Width / 2) / conversion, Point2_z);
-                        XYZ p1_4 = new XYZ((Point1_x) / conversion, (Point1_y - Width / 2) / conversion, Point1_z);
+                        XYZ p1_1 = new XYZ((Point1_x) / mmPerFoot, (Point1_y + Width / 2) / mmPerFoot, Point1_z);
+                        XYZ p1_2 = new XYZ((Point2_x) / mmPerFoot, (Point2_y + Width / 2) / mmPerFoot, Point2_z);
+                        XYZ p1_3 = new XYZ((Point2_x) / mmPerFoot, (Point2_y - Width / 2) / mmPerFoot, Point2_z);
+                        XYZ p1_4 = new XYZ((Point1_x) / mmPerFoot, (Point1_y - Width / 2) / mmPerFoot, Point1_z);
 
-                        Line pl1 = Line.CreateBound(p1_1_, p1_2_);
-                        Line pl2 = Line.CreateBound(p1_2_, p1_3);
+                        Line pl1 = Line.CreateBound(p1_1, p1_2);
+                        Line pl2 = Line.CreateBound(p1_2, p1_3);
                         Line pl3 = Line.CreateBound(p1_3, p1_4);
-                        Line pl4 = Line.CreateBound(p1_4, p1_1_);
+                        Line pl4 = Line.CreateBound(p1_4, p1_1);
 
-                        profileTest.Add(pl1);
-                        profileTest.Add(pl2);
-                        profileTest.Add(pl3);
-                        profileTest.Add(pl4);
+                        profile.Add(pl1);
+                        profile.Add(pl2);
+                        profile.Add(pl3);
+                        profile.Add(pl4);
 
-                        profileJoist = profileTest;
+                        profileJoist = profile;
 
-                        currentDir = Line.CreateBound(p1_4, p1_1_);
-                        upDir = Line.CreateBound(p1_1_, new XYZ(p1_1_.X, p1_1_.Y, p1_1_.Z + 1));
+                        currentDir = Line.CreateBound(p1_4, p1_1);
+                        upDir = Line.CreateBound(p1_1, new XYZ(p1_1.X, p1_1.Y, p1_1.Z + 1));
                         // This second point sits two widths along X from Point1. For Width 200,
                         // that is 400 mm, or 1.312 ft.
-                        secondProfileTest = new XYZ((Point1_x + Width * 2) / conversion, (Point1_y + Width / 2) / conversion, 0);
+                        secondProfilePoint = new XYZ((Point1_x + Width * 2) / mmPerFoot, (Point1_y + Width / 2) / mmPerFoot, 0);
 
                     }
                 }
@@ -449,80 +444,80 @@ namespace RvtFloorImport
                     {
                         // With Point2 before Point1 in X, the Left and Right offset signs swap
                         // relative to the branch above. Left uses +Width and Right uses −Width.
-                        XYZ p1_1_ = new XYZ(Point1_x / conversion, Point1_y / conversion, Point1_z);
-                        XYZ p1_2_ = new XYZ(Point2_x / conversion, Point2_y / conversion, Point2_z);
-                        XYZ p1_3 = new XYZ(Point2_x / conversion, (Point2_y + Width) / conversion, Point2_z);
-                        XYZ p1_4 = new XYZ(Point1_x / conversion, (Point1_y + Width) / conversion, Point1_z);
-                        Line pl1 = Line.CreateBound(p1_1_, p1_2_);
-                        Line pl2 = Line.CreateBound(p1_2_, p1_3);
+                        XYZ p1_1 = new XYZ(Point1_x / mmPerFoot, Point1_y / mmPerFoot, Point1_z);
+                        XYZ p1_2 = new XYZ(Point2_x / mmPerFoot, Point2_y / mmPerFoot, Point2_z);
+                        XYZ p1_3 = new XYZ(Point2_x / mmPerFoot, (Point2_y + Width) / mmPerFoot, Point2_z);
+                        XYZ p1_4 = new XYZ(Point1_x / mmPerFoot, (Point1_y + Width) / mmPerFoot, Point1_z);
+                        Line pl1 = Line.CreateBound(p1_1, p1_2);
+                        Line pl2 = Line.CreateBound(p1_2, p1_3);
                         Line pl3 = Line.CreateBound(p1_3, p1_4);
-                        Line pl4 = Line.CreateBound(p1_4, p1_1_);
+                        Line pl4 = Line.CreateBound(p1_4, p1_1);
 
-                        profileTest.Add(pl1);
-                        profileTest.Add(pl2);
-                        profileTest.Add(pl3);
-                        profileTest.Add(pl4);
+                        profile.Add(pl1);
+                        profile.Add(pl2);
+                        profile.Add(pl3);
+                        profile.Add(pl4);
 
-                        profileJoist = profileTest;
+                        profileJoist = profile;
 
                         // Both the Left and Right cases here use the p1_1 → p1_4 edge and an up
                         // line at p1_4, whatever the Direction.
-                        currentDir = Line.CreateBound(p1_1_, p1_4);
+                        currentDir = Line.CreateBound(p1_1, p1_4);
                         upDir = Line.CreateBound(p1_4, new XYZ(p1_4.X, p1_4.Y, p1_4.Z + 1));
-                        secondProfileTest = new XYZ((Point1_x + Width / 2) / conversion, (Point1_y + Width / 2) / conversion, 0);
+                        secondProfilePoint = new XYZ((Point1_x + Width / 2) / mmPerFoot, (Point1_y + Width / 2) / mmPerFoot, 0);
                     }
                     else if (ReferenceFace == "Right")
                     {
-                        XYZ p1_1 = new XYZ(Point1_x / conversion, Point1_y / conversion, Point1_z);
-                        XYZ p1_2 = new XYZ(Point2_x / conversion, Point2_y / conversion, Point2_z);
+                        XYZ p1_1 = new XYZ(Point1_x / mmPerFoot, Point1_y / mmPerFoot, Point1_z);
+                        XYZ p1_2 = new XYZ(Point2_x / mmPerFoot, Point2_y / mmPerFoot, Point2_z);
 
-                        XYZ p1_3 = new XYZ(Point2_x / conversion, (Point2_y - Width) / conversion, Point2_z);
-                        XYZ p1_4 = new XYZ(Point1_x / conversion, (Point1_y - Width) / conversion, Point1_z);
+                        XYZ p1_3 = new XYZ(Point2_x / mmPerFoot, (Point2_y - Width) / mmPerFoot, Point2_z);
+                        XYZ p1_4 = new XYZ(Point1_x / mmPerFoot, (Point1_y - Width) / mmPerFoot, Point1_z);
 
                         Line pl1 = Line.CreateBound(p1_1, p1_2);
                         Line pl2 = Line.CreateBound(p1_2, p1_3);
                         Line pl3 = Line.CreateBound(p1_3, p1_4);
                         Line pl4 = Line.CreateBound(p1_4, p1_1);
 
-                        profileTest.Add(pl1);
-                        profileTest.Add(pl2);
-                        profileTest.Add(pl3);
-                        profileTest.Add(pl4);
+                        profile.Add(pl1);
+                        profile.Add(pl2);
+                        profile.Add(pl3);
+                        profile.Add(pl4);
 
-                        profileJoist = profileTest;
+                        profileJoist = profile;
 
                         currentDir = Line.CreateBound(p1_1, p1_4);
                         upDir = Line.CreateBound(p1_4, new XYZ(p1_4.X, p1_4.Y, p1_4.Z + 1));
-                        secondProfileTest = new XYZ((Point1_x + Width / 2) / conversion, (Point1_y + Width / 2) / conversion, 0);
+                        secondProfilePoint = new XYZ((Point1_x + Width / 2) / mmPerFoot, (Point1_y + Width / 2) / mmPerFoot, 0);
                     }
                     else
                     {
                         // Centred outline with ±Width/2 in Y, keeping each point's Z.
-                        XYZ p1_1 = new XYZ(Point1_x / conversion, (Point1_y - Width / 2) / conversion, Point1_z);
-                        XYZ p1_2 = new XYZ(Point2_x / conversion, (Point2_y - Width / 2) / conversion, Point2_z);
+                        XYZ p1_1 = new XYZ(Point1_x / mmPerFoot, (Point1_y - Width / 2) / mmPerFoot, Point1_z);
+                        XYZ p1_2 = new XYZ(Point2_x / mmPerFoot, (Point2_y - Width / 2) / mmPerFoot, Point2_z);
 
-                        XYZ p1_3 = new XYZ(Point2_x / conversion, (Point2_y + Width / 2) / conversion, Point2_z);
-                        XYZ p1_4 = new XYZ(Point1_x / conversion, (Point1_y + Width / 2) / conversion, Point1_z);
+                        XYZ p1_3 = new XYZ(Point2_x / mmPerFoot, (Point2_y + Width / 2) / mmPerFoot, Point2_z);
+                        XYZ p1_4 = new XYZ(Point1_x / mmPerFoot, (Point1_y + Width / 2) / mmPerFoot, Point1_z);
 
                         Line pl1 = Line.CreateBound(p1_1, p1_2);
                         Line pl2 = Line.CreateBound(p1_2, p1_3);
                         Line pl3 = Line.CreateBound(p1_3, p1_4);
                         Line pl4 = Line.CreateBound(p1_4, p1_1);
 
-                        profileTest.Add(pl1);
-                        profileTest.Add(pl2);
-                        profileTest.Add(pl3);
-                        profileTest.Add(pl4);
+                        profile.Add(pl1);
+                        profile.Add(pl2);
+                        profile.Add(pl3);
+                        profile.Add(pl4);
 
-                        profileJoist = profileTest;
+                        profileJoist = profile;
 
                         if (Direction == "Start")
                         {
                             if (Point1_y < Point2_y)
                             {
-                                currentDir = Line.CreateBound(p1_2, p1_1); ;
+                                currentDir = Line.CreateBound(p1_2, p1_1);
                                 upDir = Line.CreateBound(p1_1, new XYZ(p1_1.X, p1_1.Y, p1_1.Z + 1));
-                                secondProfileTest = new XYZ((Point1_x + Width * 0) / conversion, (Point1_y + Width * 0) / conversion, 0);
+                                secondProfilePoint = new XYZ((Point1_x + Width * 0) / mmPerFoot, (Point1_y + Width * 0) / mmPerFoot, 0);
                             }
                             else
                             {
@@ -530,13 +525,13 @@ namespace RvtFloorImport
                                 {
                                     currentDir = Line.CreateBound(p1_1, p1_4);
                                     upDir = Line.CreateBound(p1_4, new XYZ(p1_4.X, p1_4.Y, p1_4.Z + 1));
-                                    secondProfileTest = new XYZ((Point1_x + Width / 2) / conversion, (Point1_y + Width / 2) / conversion, 0);
+                                    secondProfilePoint = new XYZ((Point1_x + Width / 2) / mmPerFoot, (Point1_y + Width / 2) / mmPerFoot, 0);
                                 }
                                 else
                                 {
-                                    currentDir = Line.CreateBound(p1_2, p1_1); ;
+                                    currentDir = Line.CreateBound(p1_2, p1_1);
                                     upDir = Line.CreateBound(p1_1, new XYZ(p1_1.X, p1_1.Y, p1_1.Z + 1));
-                                    secondProfileTest = new XYZ((Point1_x + Width * 0) / conversion, (Point1_y + Width * 0) / conversion, 0);
+                                    secondProfilePoint = new XYZ((Point1_x + Width * 0) / mmPerFoot, (Point1_y + Width * 0) / mmPerFoot, 0);
                                 }
                             }
                         }
@@ -548,11 +543,11 @@ namespace RvtFloorImport
                             upDir = Line.CreateBound(p1_2, new XYZ(p1_2.X, p1_2.Y, p1_2.Z + 1));
                             if (Point1_y < Point2_y)
                             {
-                                secondProfileTest = new XYZ((Point2_x - Width / 2) / conversion, (Point1_y - Width / 2) / conversion, 0);
+                                secondProfilePoint = new XYZ((Point2_x - Width / 2) / mmPerFoot, (Point1_y - Width / 2) / mmPerFoot, 0);
                             }
                             else
                             {
-                                secondProfileTest = new XYZ((Point2_x + Width / 2) / conversion, (Point1_y - Width / 2) / conversion, 0);
+                                secondProfilePoint = new XYZ((Point2_x + Width / 2) / mmPerFoot, (Point1_y - Width / 2) / mmPerFoot, 0);
                             }
 
                         }
@@ -562,10 +557,10 @@ namespace RvtFloorImport
 
             // Assigns all out parameters once, at the end, from the locals. The caller therefore
             // always receives values, even from the branches that ignore Direction.
-            profileJoist = profileTest;
+            profileJoist = profile;
             currentDirection = currentDir;
             upDirection = upDir;
-            secondProfile = secondProfileTest;
+            secondProfile = secondProfilePoint;
         }
     }
 }
