@@ -42,11 +42,11 @@ internal class LevelFinder
         int countlevel = 0;
         var filteredlevels = RevitUtils.GetElementsOfType(doc, typeof(Level),  BuiltInCategory.OST_Levels, BuiltInCategory.INVALID);
         var designOptionFilter = RevitUtils.GetDesignOptionFilter(doc);
-        IList<Element> levelFilter = filteredlevels.WherePasses(designOptionFilter).ToElements();
+        IList<Element> levelElements = filteredlevels.WherePasses(designOptionFilter).ToElements();
         double dElevation;
         // The list is cleared first so a repeated call replaces it rather than adding to it.
         m_Levels.Clear();
-        foreach (Level level in levelFilter)
+        foreach (Level level in levelElements)
         {
             if (null == level) continue;
 
@@ -78,11 +78,11 @@ internal class LevelFinder
     private double GetElevation(Level level, bool bMetric)
     {
         double elv = 0.0;
-        Parameter referenceParam = level.get_Parameter(BuiltInParameter.LEVEL_ELEV);
+        Parameter elevationParam = level.get_Parameter(BuiltInParameter.LEVEL_ELEV);
         // A level without this parameter gets 0, the same value as a level at zero.
-        if (null != referenceParam)
+        if (null != elevationParam)
         {
-            elv = referenceParam.AsDouble();
+            elv = elevationParam.AsDouble();
             if (bMetric)
                 elv = RevitUtils.FeetToMm(elv)/1000;
         }
