@@ -169,7 +169,7 @@ namespace GalviNor
             XYZ      point2;
             ptIndex = 0;
             int      count = vertices.Count;
-            int      lastIndex;
+            int      nextIndex;
             int      startIndex = iStart;
             
             // i only bounds the walk; startIndex carries the position and wraps past the last
@@ -177,8 +177,8 @@ namespace GalviNor
             for (int i = 0; i < count; i ++)
             {
                 point1      = vertices[startIndex];
-                lastIndex   = count - 1 == startIndex ? 0 : startIndex+1;
-                point2      = vertices[lastIndex];
+                nextIndex   = count - 1 == startIndex ? 0 : startIndex+1;
+                point2      = vertices[nextIndex];
                 XYZ edge    = point2 - point1;
                 if ( edge.GetLength() >= minLength )
                 {
@@ -186,7 +186,7 @@ namespace GalviNor
                     ptIndex = startIndex;
                     break;
                 }
-                startIndex = lastIndex;
+                startIndex = nextIndex;
             }
             return longestEdge;
         }
@@ -212,22 +212,22 @@ namespace GalviNor
             // Starting one past iStart makes the first edge tested the one from iStart to its next
             // vertex. With 4 vertices and iStart 1, edges are tried from 1, 0, 3, then 2.
             int      startIndex = count - 1 == iStart ? 0 : iStart + 1;
-            int      lastIndex;
+            int      prevIndex;
             
             
             for (int i = 0; i < count; i ++ )
             {
                 point2    = vertices[startIndex];
-                lastIndex = startIndex == 0 ? count -1 : startIndex-1;
-                point1    = vertices[lastIndex];
+                prevIndex = startIndex == 0 ? count -1 : startIndex-1;
+                point1    = vertices[prevIndex];
                 XYZ edge  = point2 - point1;
                 if ( edge.GetLength() >= minLength )
                 {
                     longestEdge = edge;
-                    ptIndex = lastIndex;
+                    ptIndex = prevIndex;
                     break;
                 }
-                startIndex = lastIndex;
+                startIndex = prevIndex;
             }
             return longestEdge;
         }
@@ -497,15 +497,15 @@ namespace GalviNor
             // Copies newVertices.Count - 2 vertices, starting after nextIdx1 and wrapping, so
             // nextIdx1 and the vertex before it are left out. With 5 new vertices and nextIdx1 1,
             // indexes 2, 3 and 4 are copied.
-            int count = newVertices.NextVertexIdx(nextIdx1);
+            int newIdx = newVertices.NextVertexIdx(nextIdx1);
             for (int i = 0, iCount = (newVertices.Count - 2); i < iCount; i++)
             {
                 if ( bAppend )
-                    vertices.Add(newVertices[count]);
+                    vertices.Add(newVertices[newIdx]);
                 else
-                    vertices.Insert(insertIndex, newVertices[count]);
+                    vertices.Insert(insertIndex, newVertices[newIdx]);
                 insertIndex ++;
-                count = newVertices.NextVertexIdx(count);
+                newIdx = newVertices.NextVertexIdx(newIdx);
             }
             return vertices.Count;
         }
@@ -538,15 +538,15 @@ namespace GalviNor
                 bool bAppend = insertIndex >= vertices.Count;
                 // Insertion starts after currIdx1 with the vertex that follows nextIdx1, wrapping
                 // through newVertices.
-                int count = newVertices.NextVertexIdx(nextIdx1);
+                int newIdx = newVertices.NextVertexIdx(nextIdx1);
                 for (int i = 0; i < numToAdd  ; i++)
                 {
                     if ( bAppend )
-                        vertices.Add(newVertices[count]);
+                        vertices.Add(newVertices[newIdx]);
                     else
-                        vertices.Insert(insertIndex, newVertices[count]);
+                        vertices.Insert(insertIndex, newVertices[newIdx]);
                     insertIndex ++;
-                    count = newVertices.NextVertexIdx(count);
+                    newIdx = newVertices.NextVertexIdx(newIdx);
                 }
             }
             return vertices.Count;
