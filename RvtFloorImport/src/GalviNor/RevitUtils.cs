@@ -22,7 +22,7 @@ namespace GalviNor
         /// <summary>
         /// 304.8 mm divided by 1000 gives 0.3048 m per foot.
         /// </summary>
-        private const double _convertFeetToMetre = 25.4 * 12 / 1000;
+        private const double _convertFeetToMetre = _convertFeetToMm / 1000;
         /// <summary>
         /// 0.3048 squared gives 0.09290304 square metres per square foot.
         /// </summary>
@@ -1264,7 +1264,7 @@ namespace GalviNor
                 // to, but not including, the demolished phase. Example: with phases A, B, C, D,
                 // created in B and demolished in D, the collected ids are B and C. If the created
                 // phase is never met, nothing is collected and the result is false.
-                foreach (Phase item in doc.Phases)
+                foreach (Phase phase in doc.Phases)
                 {
                     if (bCollect == true)
                     {
@@ -1273,40 +1273,40 @@ namespace GalviNor
                         {
                             // An element that is not demolished has InvalidElementId here. That
                             // equals no phase, so collection runs on to the last phase.
-                            if (item.Id == element.DemolishedPhaseId)
+                            if (phase.Id == element.DemolishedPhaseId)
                             {
                                 // reached demolished phase, stop
                                 break;
                             }
                             else
                             {
-                                matchingPhases.Add(item.Id);
+                                matchingPhases.Add(phase.Id);
                             }
                         }
                         else
                         {
                             // carry on, as was created, but not demolished
-                            matchingPhases.Add(item.Id);
+                            matchingPhases.Add(phase.Id);
                         }
 
                     }
                     else
                     {
                         // havent reached created phase yet
-                        if (item.Id == element.CreatedPhaseId)
+                        if (phase.Id == element.CreatedPhaseId)
                         {
                             // got to created phase, start collecting
                             bCollect = true;
-                            matchingPhases.Add(item.Id);
+                            matchingPhases.Add(phase.Id);
                         }
                     }
                 }
 
                 // now I have a list of phase ids that move through the phases that I am looking for that element
-                foreach (ElementId phaseItem in PhaseIds)
+                foreach (ElementId phaseId in PhaseIds)
                 {
                     // A single shared phase is enough for a match.
-                    if (matchingPhases.Contains(phaseItem))
+                    if (matchingPhases.Contains(phaseId))
                     {
                         isInPhase = true;
                         break;
