@@ -126,17 +126,17 @@ namespace RvtFloorImport.Creation
             bool success = false;
             error = null;
 
-            JoistInfo t = new JoistInfo();
-            t.LiJoistPoints = liJoistPoints;
-            t.LevelNumber = levelNumber;
-            t.Plies = plies;
-            t.Width = width;
-            t.Depth = depth;
-            t.Justification = justification;
+            JoistInfo info = new JoistInfo();
+            info.LiJoistPoints = liJoistPoints;
+            info.LevelNumber = levelNumber;
+            info.Plies = plies;
+            info.Width = width;
+            info.Depth = depth;
+            info.Justification = justification;
 
             if (!TheJoists.ContainsKey(designID))
             {
-                TheJoists.Add(designID, t);
+                TheJoists.Add(designID, info);
                 success = true;
             }
             else
