@@ -10,17 +10,15 @@ namespace RvtFloorImport.Creation
     {
         public static int number = 0;
 
-        public static bool StartProcess(iProXMLDataEntitiesFloorOpeningsFloorOpeningCoordinates cords , UIApplication uiapp, out string error)
+        public static bool StartProcess(iProXMLDataEntitiesFloorOpeningsFloorOpeningCoordinates coords , UIApplication uiapp, out string error)
         {
-            bool success = CreateRegion(cords, uiapp, out error); 
-
-            return success;
+            return CreateRegion(coords, uiapp, out error);
         }
 
         /// <summary>
         /// Always reports success and leaves error empty, without touching the document.
         /// </summary>
-        public static bool CreateRegion(iProXMLDataEntitiesFloorOpeningsFloorOpeningCoordinates cords, UIApplication uiapp, out string error)
+        public static bool CreateRegion(iProXMLDataEntitiesFloorOpeningsFloorOpeningCoordinates coords, UIApplication uiapp, out string error)
         {
             error = "";
 
