@@ -23,7 +23,7 @@ namespace RvtFloorImport.Creation
 		/// level names yield duplicate floors. Returns false with error set when the opening or the
 		/// layer widths could not be applied; other failures are shown in a message box.
 		/// </summary>
-		public static bool CreateRegion( iProXMLDataEntitiesFloorZonesFloorZone Floorzone, iProXMLDataEntitiesFloorZonesFloorZoneCoordinates cords, iProXMLDataEntitiesFloorOpenings FloorOpenings, UIApplication uiapp, out string error, iProXMLDataLevelsLevelVibrationSettings Vibsettings
+		public static bool CreateRegion( iProXMLDataEntitiesFloorZonesFloorZone Floorzone, iProXMLDataEntitiesFloorZonesFloorZoneCoordinates coords, iProXMLDataEntitiesFloorOpenings FloorOpenings, UIApplication uiapp, out string error, iProXMLDataLevelsLevelVibrationSettings Vibsettings
 			                        , double joistHeight, ref List<ElementId> selectedIds, ListItem li, string floorzoneFloorName )
 		{
 			error = "";
@@ -43,58 +43,57 @@ namespace RvtFloorImport.Creation
 				levelTitle = Floorzone.LevelTitle;
 			}
 			var uidoc = uiapp.ActiveUIDocument;
-			var app = uiapp.Application;
 			var doc = uidoc.Document;
 
 			//find the level id to create the floor on
 			FilteredElementCollector levelCollector = new FilteredElementCollector(doc).OfClass(typeof(Level));
 
 			//find the floor type to create
-			FloorType floorType = getBeamType(doc, floorzoneFloorName);
+			FloorType floorType = getFloorType(doc, floorzoneFloorName);
 
 			CurveArray curveArray = new CurveArray();
 			CurveArray openingCurveArray = new CurveArray();
 
 			// Millimetres per foot. Example: a coordinate of 3048 becomes 3048 / 304.8 = 10 feet.
-			double coordModifyer = 304.8;
+			double mmPerFoot = 304.8;
 
 
 
-			XYZ[] Points = new XYZ[cords.Coordinate.Count( )];
-			int i = 0;
+			XYZ[] Points = new XYZ[coords.Coordinate.Count( )];
+			int pointIndex = 0;
 			
 			double levelElev = 0;
 			if( IsLowest )
 			{
 				// If several levels share the title, the last one found sets the elevation; if
 				// none matches, the elevation stays 0.
-				foreach( Level lelement in levelCollector )
+				foreach( Level level in levelCollector )
 				{
-					if( lelement.Name == levelTitle )
+					if( level.Name == levelTitle )
 					{
-						levelElev = lelement.Elevation;
+						levelElev = level.Elevation;
 					}
 				}
 			}
 			else
 			{
-				foreach( iProXMLDataEntitiesFloorZonesFloorZoneCoordinatesCoordinate cord1 in cords.Coordinate )
+				foreach( iProXMLDataEntitiesFloorZonesFloorZoneCoordinatesCoordinate coord in coords.Coordinate )
 				{
 					//loop through all the coordinates for this floor zone, and only pick one or the max one.
-					if( ( double )cord1.Z / coordModifyer > levelElev )
+					if( coord.Z / mmPerFoot > levelElev )
 					{
-						levelElev = ( double )cord1.Z / coordModifyer;
+						levelElev = coord.Z / mmPerFoot;
 					}
 				}
 			}
 
 
-			foreach( iProXMLDataEntitiesFloorZonesFloorZoneCoordinatesCoordinate item in cords.Coordinate )
+			foreach( iProXMLDataEntitiesFloorZonesFloorZoneCoordinatesCoordinate coord in coords.Coordinate )
 			{
 				// Every point of the outline lies at the one chosen elevation, keeping the
 				// boundary planar for floor creation.
-				Points[i] = new XYZ( ( double )item.X / coordModifyer, ( double )item.Y / coordModifyer, levelElev );
-				i++;
+				Points[pointIndex] = new XYZ( coord.X / mmPerFoot, coord.Y / mmPerFoot, levelElev );
+				pointIndex++;
 			}
 
 			// Only consecutive points are joined; the loop closes only if the data repeats the
@@ -129,39 +128,39 @@ namespace RvtFloorImport.Creation
 						double MinY = double.NaN;
 						// Bounding box of the zone in raw millimetres. NaN stands for "unset", so
 						// the first point sets every bound.
-						foreach( iProXMLDataEntitiesFloorZonesFloorZoneCoordinatesCoordinate i1 in cords.Coordinate )
+						foreach( iProXMLDataEntitiesFloorZonesFloorZoneCoordinatesCoordinate zoneCoord in coords.Coordinate )
 						{
 							if( double.IsNaN( MaxX ) )
 							{
-								MaxX = ( double )i1.X;
+								MaxX = zoneCoord.X;
 							}
 							if( double.IsNaN( MinX ) )
 							{
-								MinX = ( double )i1.X;
+								MinX = zoneCoord.X;
 							}
 							if( double.IsNaN( MaxY ) )
 							{
-								MaxY = ( double )i1.Y;
+								MaxY = zoneCoord.Y;
 							}
 							if( double.IsNaN( MinY ) )
 							{
-								MinY = ( double )i1.Y;
+								MinY = zoneCoord.Y;
 							}
-							if( i1.X > MaxX )
+							if( zoneCoord.X > MaxX )
 							{
-								MaxX = ( double )i1.X;
+								MaxX = zoneCoord.X;
 							}
-							if( i1.X < MinX )
+							if( zoneCoord.X < MinX )
 							{
-								MinX = ( double )i1.X;
+								MinX = zoneCoord.X;
 							}
-							if( i1.Y > MaxY )
+							if( zoneCoord.Y > MaxY )
 							{
-								MaxY = ( double )i1.Y;
+								MaxY = zoneCoord.Y;
 							}
-							if( i1.Y < MinY )
+							if( zoneCoord.Y < MinY )
 							{
-								MinY = ( double )i1.Y;
+								MinY = zoneCoord.Y;
 							}
 						}
 
@@ -169,48 +168,48 @@ namespace RvtFloorImport.Creation
 						// the break only exits the inner loop, so scanning goes on through the
 						// remaining openings. The first opening found is the one cut.
 						iProXMLDataEntitiesFloorOpeningsFloorOpening zoneOpening = null;
-						foreach( iProXMLDataEntitiesFloorOpeningsFloorOpening item in FloorOpenings.FloorOpening )
+						foreach( iProXMLDataEntitiesFloorOpeningsFloorOpening opening in FloorOpenings.FloorOpening )
 						{
-							foreach( iProXMLDataEntitiesFloorOpeningsFloorOpeningCoordinatesCoordinate item1 in item.Coordinates.Coordinate )
+							foreach( iProXMLDataEntitiesFloorOpeningsFloorOpeningCoordinatesCoordinate openingCoord in opening.Coordinates.Coordinate )
 							{
-								if( item1.X >= MinX && item1.X <= MaxX )
+								if( openingCoord.X >= MinX && openingCoord.X <= MaxX )
 								{
-									if( item1.Y >= MinY && item1.Y <= MaxY )
+									if( openingCoord.Y >= MinY && openingCoord.Y <= MaxY )
 									{
 										hasOpenings = true;
-										zoneOpening = zoneOpening ?? item;
+										zoneOpening = zoneOpening ?? opening;
 										break;
 									}
 								}
 							}
 						}
 
-						XYZ[] OPpoints = null;
+						XYZ[] openingPoints = null;
 						int opIndex = 0;
 						// Only the points of the opening found inside the zone are built; the
 						// break after that pass means other openings are never cut.
-						foreach( iProXMLDataEntitiesFloorOpeningsFloorOpening item1 in FloorOpenings.FloorOpening )
+						foreach( iProXMLDataEntitiesFloorOpeningsFloorOpening opening in FloorOpenings.FloorOpening )
 						{
-							if( item1 != zoneOpening )
+							if( opening != zoneOpening )
 							{
 								continue;
 							}
-							OPpoints = new XYZ[item1.Coordinates.Coordinate.Count()];
+							openingPoints = new XYZ[opening.Coordinates.Coordinate.Count()];
 							//loop through all the coordinates
-							foreach( iProXMLDataEntitiesFloorOpeningsFloorOpeningCoordinatesCoordinate item2 in item1.Coordinates.Coordinate )
+							foreach( iProXMLDataEntitiesFloorOpeningsFloorOpeningCoordinatesCoordinate openingCoord in opening.Coordinates.Coordinate )
 							{
 								// Unlike the outline, opening points keep their own Z from the
 								// data rather than the level elevation.
-								OPpoints[opIndex] = new XYZ( ( double )item2.X / coordModifyer, ( double )item2.Y / coordModifyer, ( double )item2.Z / coordModifyer );
+								openingPoints[opIndex] = new XYZ( openingCoord.X / mmPerFoot, openingCoord.Y / mmPerFoot, openingCoord.Z / mmPerFoot );
 								opIndex++;
 							}
 							break;
 						}
-						if( OPpoints != null )
+						if( openingPoints != null )
 						{
-							for(int ic = 0; ic < OPpoints.Count() - 1; ic++ )
+							for(int ic = 0; ic < openingPoints.Count() - 1; ic++ )
 							{
-								Line geomLine = Line.CreateBound( OPpoints[ic], OPpoints[ic + 1] );
+								Line geomLine = Line.CreateBound( openingPoints[ic], openingPoints[ic + 1] );
 								openingCurveArray.Append( geomLine );
 							}
 						}
@@ -228,30 +227,30 @@ namespace RvtFloorImport.Creation
 			if( IsLowest )
 			{
 				undeckThickness = 0;
-				deckThickness = ( double )Vibsettings.DeckTrueThickness / coordModifyer;
+				deckThickness = ( double )Vibsettings.DeckTrueThickness / mmPerFoot;
 			}
 			else
 			{
-				deckThickness = ( double )Vibsettings.DeckTrueThickness / coordModifyer;
-				undeckThickness = ( double )Vibsettings.DeckTrueThickness / coordModifyer;
+				deckThickness = ( double )Vibsettings.DeckTrueThickness / mmPerFoot;
+				undeckThickness = ( double )Vibsettings.DeckTrueThickness / mmPerFoot;
 			}
 			
 			double joistThickness = joistHeight;
-			double ceilingThickness = ( double )Vibsettings.CeilingTrueThickness / coordModifyer;
+			double ceilingThickness = ( double )Vibsettings.CeilingTrueThickness / mmPerFoot;
 			//create the floor
-			foreach( Level x in levelCollector )
+			foreach( Level level in levelCollector )
 			{
-				if( x.Name == levelTitle )
+				if( level.Name == levelTitle )
 				{
 					// The failure preprocessor collects warnings so they can be shown after commit
 					// instead of interrupting the import.
-					Transaction t1 = new Transaction(doc);
-					FailureHandlingOptions failureHandlingOptions = t1.GetFailureHandlingOptions();
+					Transaction trans = new Transaction(doc);
+					FailureHandlingOptions failureHandlingOptions = trans.GetFailureHandlingOptions();
 					FailureHandler failuresPreprocessor = new FailureHandler( );
 					failureHandlingOptions.SetFailuresPreprocessor(failuresPreprocessor);
 					failureHandlingOptions.SetClearAfterRollback( true );
-					t1.SetFailureHandlingOptions(failureHandlingOptions);
-					t1.Start("Create Floors");
+					trans.SetFailureHandlingOptions(failureHandlingOptions);
+					trans.Start("Create Floors");
 
 					// NewFloor creates the floor, and floor may be null here; the later null
 					// dereferences are caught by the surrounding try blocks. If NewFloor throws,
@@ -259,11 +258,11 @@ namespace RvtFloorImport.Creation
 					Floor floor = null;
 					try
 					{
-						floor = doc.Create.NewFloor(curveArray, floorType, x, false, norm);
+						floor = doc.Create.NewFloor(curveArray, floorType, level, false, norm);
 					}
 					catch
 					{
-						t1.RollBack();
+						trans.RollBack();
 						throw;
 					}
 					if( floor!=null )
@@ -342,7 +341,7 @@ namespace RvtFloorImport.Creation
 						error = ex.Message;
 					}
 
-					t1.Commit();
+					trans.Commit();
 					// The off-axis sketch warning is common for imported coordinates and is
 					// deliberately not shown.
 					if( failuresPreprocessor.ErrorMessage != "" && failuresPreprocessor.ErrorMessage != "Line in Sketch is slightly off axis and may cause inaccuracies." )
@@ -352,7 +351,7 @@ namespace RvtFloorImport.Creation
 
 					// The same Transaction object is reused for a second, separate transaction
 					// after the first commit.
-					t1.Start( "Add Local Parameters to floorzone" );
+					trans.Start( "Add Local Parameters to floorzone" );
 
 					try
 					{
@@ -363,7 +362,7 @@ namespace RvtFloorImport.Creation
 
 					}
 
-					t1.Commit();
+					trans.Commit();
 
 					// Writes each setting as a shared text parameter; the GUIDs must stay fixed so
 					// parameters bind to the same definitions across runs and documents.
@@ -431,7 +430,7 @@ namespace RvtFloorImport.Creation
 						throw new NotSupportedException( "Floor top face does not have edges" );
 					}
 
-					CurveArray curveArray = GetCurveArrayFromEdgeArary( face.EdgeLoops[0] );
+					CurveArray curveArray = GetCurveArrayFromEdgeArray( face.EdgeLoops[0] );
 					return sourceFloor.Document.Create.NewFloor( curveArray, false );
 				}
 			}
@@ -441,7 +440,7 @@ namespace RvtFloorImport.Creation
 		/// <summary>
 		/// Creates a CurveArray from EdgeArray
 		/// </summary>
-		private static CurveArray GetCurveArrayFromEdgeArary( EdgeArray edgeArray )
+		private static CurveArray GetCurveArrayFromEdgeArray( EdgeArray edgeArray )
 		{
 			CurveArray retVal = new CurveArray();
 			foreach( Edge edge in edgeArray )
@@ -481,21 +480,21 @@ namespace RvtFloorImport.Creation
 		}
 
 		/// <summary>
-		/// Despite its name this returns the floor type from the system family "Floor" whose name
+		/// Returns the floor type from the system family "Floor" whose name
 		/// matches exactly, or null if none does.
 		/// </summary>
-		public static FloorType getBeamType( Document doc, string floorName )
+		public static FloorType getFloorType( Document doc, string floorName )
 		{
 			FilteredElementCollector collector = new FilteredElementCollector(doc);
 
 			ICollection<Element> elements = collector.OfClass(typeof(FloorType)).ToElements();
-			foreach( FloorType beam in elements )
+			foreach( FloorType floorType in elements )
 
-				if( beam.FamilyName.ToLower() == "Floor".ToLower() )
+				if( floorType.FamilyName.ToLower() == "Floor".ToLower() )
 				{
-					if( beam.Name.Equals(floorName) )
+					if( floorType.Name.Equals(floorName) )
 					{
-						return beam as FloorType;
+						return floorType;
 					}
 				}
 			return null;
