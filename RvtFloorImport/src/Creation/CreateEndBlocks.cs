@@ -19,32 +19,29 @@ namespace RvtFloorImport.Creation
 
         public static bool StartProcess(iProXMLDataEntitiesJoistsJoist Joist, UIApplication uiapp, string Direction, ProductIDDataEndBlock EndBlock, out string error, ref List<ElementId> selectedIds, ListItem li, double deckingwidth)
         {
-            bool success = CreateEndBlock( Joist, uiapp, Direction, EndBlock, out error, ref selectedIds, li, deckingwidth);
-
-            return success;
+            return CreateEndBlock( Joist, uiapp, Direction, EndBlock, out error, ref selectedIds, li, deckingwidth);
         }
         public static bool CreateEndBlock( iProXMLDataEntitiesJoistsJoist joist, UIApplication uiapp, string Direction, ProductIDDataEndBlock EndBlock, out string error, ref List<ElementId> selectedIds , ListItem li, double deckingwidth)
         {
             error = "";
             UIDocument uidoc = uiapp.ActiveUIDocument;
-            Autodesk.Revit.ApplicationServices.Application application = uiapp.Application;
             Document document = uidoc.Document;
             bool success = false;
 
-            string Jleveltitle = "";
+            string levelTitle = "";
             bool overridefloorlevel = false;
 
             if (li.Stringvalue != "0")
             {
-                Jleveltitle = li.Name;
+                levelTitle = li.Name;
                 overridefloorlevel = true;
             }
             else
             {
-                Jleveltitle = joist.LevelTitle;
+                levelTitle = joist.LevelTitle;
             }
 
-            Level level = getLevel(document, Jleveltitle);
+            Level level = getLevel(document, levelTitle);
 
             double floorelevation = 0;
             if (overridefloorlevel)
@@ -104,7 +101,7 @@ namespace RvtFloorImport.Creation
 
                 try
                 {
-                    bool wp = Importer.phaseUtil.AssignToFloorPhase(instance);
+                    Importer.phaseUtil.AssignToFloorPhase(instance);
                 }
                 catch
                 {
@@ -116,21 +113,19 @@ namespace RvtFloorImport.Creation
             return success;
         }
 
-        //Find the level we want, as stored in level number. Defaults to the active view's level if none was found
-        public static Level getLevel(Document doc, string number)
+        //Find the level we want, as named by levelName. Defaults to the active view's level if none was found
+        public static Level getLevel(Document doc, string levelName)
         {
-            int i = 0;
             FilteredElementCollector collector = new FilteredElementCollector(doc);
             foreach (Element e in collector.OfClass(typeof(Level)).ToElements())
             {
                 Level level = e as Level;
                 if (level != null)
                 {
-                    if (level.Name == number)
+                    if (level.Name == levelName)
                     {
                         return level;
                     }
-                    i++;
                 }
             }
 
@@ -174,9 +169,9 @@ namespace RvtFloorImport.Creation
             {
                 // Divisor that turns millimetres into feet, the internal length unit: 304.8 mm is
                 // one foot, so a point at 3048 mm becomes 10.0.
-                double number = 304.8;
+                double mmPerFoot = 304.8;
 
-                double tempheight = (double)joist.Point1_z / number;
+                double tempheight = (double)joist.Point1_z / mmPerFoot;
                 if (overridefloorlevel)
                 {
                     // floorelevation is used directly as feet here, while the joist's Z is
@@ -184,11 +179,11 @@ namespace RvtFloorImport.Creation
                     tempheight = floorelevation;
                 }
 
-                XYZ start = new XYZ((double)joist.Point1_x / number, (double)joist.Point1_y / number, (double)tempheight);
-                XYZ end = new XYZ((double)joist.Point2_x / number, (double)joist.Point2_y / number, (double)tempheight);
+                XYZ start = new XYZ((double)joist.Point1_x / mmPerFoot, (double)joist.Point1_y / mmPerFoot, tempheight);
+                XYZ end = new XYZ((double)joist.Point2_x / mmPerFoot, (double)joist.Point2_y / mmPerFoot, tempheight);
 
-                XYZ start2 = new XYZ((double)joist.Point1_x / number, (double)joist.Point1_y / number, (double)tempheight);
-                XYZ end2 = new XYZ((double)joist.Point2_x / number, (double)joist.Point2_y / number, (double)tempheight);
+                XYZ start2 = new XYZ((double)joist.Point1_x / mmPerFoot, (double)joist.Point1_y / mmPerFoot, tempheight);
+                XYZ end2 = new XYZ((double)joist.Point2_x / mmPerFoot, (double)joist.Point2_y / mmPerFoot, tempheight);
 
 
                 decimal differencex = joist.Point1_x - joist.Point2_x;
@@ -209,12 +204,12 @@ namespace RvtFloorImport.Creation
                 // is half the joist width: for a 47 mm joist that is 23.5 / 304.8 ≈ 0.077 ft.
                 if(joist.ReferenceFace == "Left")
                 {
-                    differencetoremovex = (0-(double)joist.Width / 2)/number;
+                    differencetoremovex = (0-(double)joist.Width / 2)/mmPerFoot;
                  
                 }
                 if(joist.ReferenceFace == "Right")
                 {
-                    differencetoremovex = ((double)joist.Width / 2) / number;
+                    differencetoremovex = ((double)joist.Width / 2) / mmPerFoot;
 
                 }
                 // The longer axis decides which coordinate gets the side offset. A run mostly
@@ -226,21 +221,21 @@ namespace RvtFloorImport.Creation
 
                     if(joist.Point1_y < joist.Point2_y)
                     {
-                        start = new XYZ((double)joist.Point1_x / number-differencetoremovex, (double)joist.Point1_y / number, (double)tempheight);
-                        end = new XYZ((double)joist.Point2_x / number-differencetoremovex, (double)joist.Point2_y / number, (double)tempheight);
+                        start = new XYZ((double)joist.Point1_x / mmPerFoot-differencetoremovex, (double)joist.Point1_y / mmPerFoot, tempheight);
+                        end = new XYZ((double)joist.Point2_x / mmPerFoot-differencetoremovex, (double)joist.Point2_y / mmPerFoot, tempheight);
 
                         // start2/end2 are pushed one foot sideways only to give a direction vector
                         // for the rotation angle below; they are never placed.
-                        start2 = new XYZ((double)joist.Point1_x / number - smalldifference, (double)joist.Point1_y / number, (double)tempheight);
-                        end2 = new XYZ((double)joist.Point2_x / number + smalldifference, (double)joist.Point2_y / number, (double)tempheight);
+                        start2 = new XYZ((double)joist.Point1_x / mmPerFoot - smalldifference, (double)joist.Point1_y / mmPerFoot, tempheight);
+                        end2 = new XYZ((double)joist.Point2_x / mmPerFoot + smalldifference, (double)joist.Point2_y / mmPerFoot, tempheight);
                     }
                     else
                     {
-                        start = new XYZ((double)joist.Point1_x / number + differencetoremovex , (double)joist.Point1_y / number, (double)tempheight);
-                        end = new XYZ((double)joist.Point2_x / number + differencetoremovex, (double)joist.Point2_y / number, (double)tempheight);
+                        start = new XYZ((double)joist.Point1_x / mmPerFoot + differencetoremovex , (double)joist.Point1_y / mmPerFoot, tempheight);
+                        end = new XYZ((double)joist.Point2_x / mmPerFoot + differencetoremovex, (double)joist.Point2_y / mmPerFoot, tempheight);
 
-                        start2 = new XYZ((double)joist.Point1_x / number + smalldifference, (double)joist.Point1_y / number, (double)tempheight);
-                        end2 = new XYZ((double)joist.Point2_x / number - smalldifference, (double)joist.Point2_y / number, (double)tempheight);
+                        start2 = new XYZ((double)joist.Point1_x / mmPerFoot + smalldifference, (double)joist.Point1_y / mmPerFoot, tempheight);
+                        end2 = new XYZ((double)joist.Point2_x / mmPerFoot - smalldifference, (double)joist.Point2_y / mmPerFoot, tempheight);
 
                     }
 
@@ -252,34 +247,34 @@ namespace RvtFloorImport.Creation
 
                     if (joist.Point1_x < joist.Point2_x)
                     {
-                        start = new XYZ((double)joist.Point1_x / number, (double)joist.Point1_y / number + differencetoremovex, (double)tempheight);
-                        end = new XYZ((double)joist.Point2_x / number, (double)joist.Point2_y / number + differencetoremovex, (double)tempheight);
+                        start = new XYZ((double)joist.Point1_x / mmPerFoot, (double)joist.Point1_y / mmPerFoot + differencetoremovex, tempheight);
+                        end = new XYZ((double)joist.Point2_x / mmPerFoot, (double)joist.Point2_y / mmPerFoot + differencetoremovex, tempheight);
 
-                        start2 = new XYZ((double)joist.Point1_x / number, (double)joist.Point1_y / number + smalldifference, (double)tempheight);
-                        end2 = new XYZ((double)joist.Point2_x / number, (double)joist.Point2_y / number - smalldifference, (double)tempheight);
+                        start2 = new XYZ((double)joist.Point1_x / mmPerFoot, (double)joist.Point1_y / mmPerFoot + smalldifference, tempheight);
+                        end2 = new XYZ((double)joist.Point2_x / mmPerFoot, (double)joist.Point2_y / mmPerFoot - smalldifference, tempheight);
                     }
                     else
                     {
-                        start = new XYZ((double)joist.Point1_x / number, (double)joist.Point1_y / number - differencetoremovex, (double)tempheight);
-                        end = new XYZ((double)joist.Point2_x / number, (double)joist.Point2_y / number - differencetoremovex, (double)tempheight);
+                        start = new XYZ((double)joist.Point1_x / mmPerFoot, (double)joist.Point1_y / mmPerFoot - differencetoremovex, tempheight);
+                        end = new XYZ((double)joist.Point2_x / mmPerFoot, (double)joist.Point2_y / mmPerFoot - differencetoremovex, tempheight);
 
-                        start2 = new XYZ((double)joist.Point1_x / number, (double)joist.Point1_y / number - smalldifference, (double)tempheight);
-                        end2 = new XYZ((double)joist.Point2_x / number, (double)joist.Point2_y / number + smalldifference, (double)tempheight);
+                        start2 = new XYZ((double)joist.Point1_x / mmPerFoot, (double)joist.Point1_y / mmPerFoot - smalldifference, tempheight);
+                        end2 = new XYZ((double)joist.Point2_x / mmPerFoot, (double)joist.Point2_y / mmPerFoot + smalldifference, tempheight);
                     }
 
                 }
 
                 FamilyInstance instance = null;
 
-                Line line2;
-                Line line;
+                Line rotationAxis;
+                Line directionLine;
                
                 if (Direction == "Start")
                 {
-                    line = Line.CreateBound(start, start2);
+                    directionLine = Line.CreateBound(start, start2);
                     // Vertical axis through the insertion point, one foot tall, used to spin the
                     // block in plan.
-                    line2 = Line.CreateBound(start, new XYZ(start.X, start.Y, start.Z + 1));
+                    rotationAxis = Line.CreateBound(start, new XYZ(start.X, start.Y, start.Z + 1));
                     // "place the block " start
 
                     instance = document.Create.NewFamilyInstance(start, FamilyType, level, StructuralType.Brace);
@@ -288,8 +283,8 @@ namespace RvtFloorImport.Creation
                 {
                     //"place the block " end
 
-                    line = Line.CreateBound(end, end2);
-                    line2 = Line.CreateBound(end, new XYZ(end.X, end.Y, end.Z + 1));
+                    directionLine = Line.CreateBound(end, end2);
+                    rotationAxis = Line.CreateBound(end, new XYZ(end.X, end.Y, end.Z + 1));
 
                     instance = document.Create.NewFamilyInstance(end, FamilyType, level, StructuralType.Brace);
                 }
@@ -298,16 +293,16 @@ namespace RvtFloorImport.Creation
                 Location loc = instance.Location;
                 // Plan angle of the direction line measured from +X, plus a fixed half-turn
                 // offset: atan2(0,-1) - atan2(1,0) = π - π/2 = π/2.
-                double originalangle = Math.Atan2(1, 0) - Math.Atan2(line.Direction.X, line.Direction.Y);
+                double originalangle = Math.Atan2(1, 0) - Math.Atan2(directionLine.Direction.X, directionLine.Direction.Y);
                 double newangle = Math.Atan2(0,-1) - Math.Atan2(1, 0);
 
                 originalangle = originalangle+newangle;
 
-                loc.Rotate(line2, originalangle);
+                loc.Rotate(rotationAxis, originalangle);
 
 
 
-                double depth = (double) joist.Depth / number;
+                double depth = (double) joist.Depth / mmPerFoot;
                 // Drops the block by the joist depth so that its top lines up with the joist's
                 // top. For 220 mm the drop is 220 / 304.8 ≈ 0.72 ft.
                 loc.Move(new XYZ(0, 0, 0-depth));
