@@ -28,56 +28,55 @@ namespace RvtFloorImport.Creation
         {
             error = "";
             var uidoc = uiapp.ActiveUIDocument;
-            var applic = uiapp.Application;
             var doc = uidoc.Document;
 
-            bool Result = false;
+            bool success = false;
 
             if (Iclip.LevelTitle.Length>5)
                 Iclip.LevelTitle = Iclip.LevelTitle.Remove(0, 5);
 
-            string level = "";
+            string levelName = "";
 
-            bool custom = false;
+            bool overridefloorlevel = false;
 
             // Any list item whose Stringvalue is not "0" overrides the imported level. The clip
             // then sits at minus deckingwidth, in feet.
             if (li.Stringvalue != "0")
             {
-                level = li.Name;
-                custom = true;
+                levelName = li.Name;
+                overridefloorlevel = true;
             }
             else
-                level = Iclip.LevelTitle;
+                levelName = Iclip.LevelTitle;
 
 
-            Level llevel = getLevel(doc, level);           
+            Level level = getLevel(doc, levelName);           
 
             double z = 0;
             
-            if (custom)
+            if (overridefloorlevel)
                 z = 0 - deckingwidth;
             else
                 z = (double)Iclip.Z;
             
 
-            FamilySymbol Familytype;
+            FamilySymbol familyType;
 
-            Familytype = getIClipType(doc, Iclip, productcode,prodiclip);
+            familyType = getIClipType(doc, Iclip, productcode,prodiclip);
 
             FamilyInstance fi = null;
 
-            if (Familytype != null)
+            if (familyType != null)
             {               
                 Transaction TransNewIClip = new Transaction(doc);
                 TransNewIClip.Start("Command name here");
                 try
                 {
-                    Familytype.Activate();
-                    fi = CreateIClip(doc, llevel, Iclip, Familytype, height, custom,z);                    
+                    familyType.Activate();
+                    fi = CreateIClip(doc, level, Iclip, familyType, height, overridefloorlevel,z);                    
                     // The placement method returns null on failure, so only a real instance
                     // counts as a result and is added.
-                    Result = fi != null;
+                    success = fi != null;
                     if (fi != null)
                         selectedIds.Add(fi.Id);
                     else
@@ -112,26 +111,24 @@ namespace RvtFloorImport.Creation
             {
                 error = "Could not find matching family type.";
             }
-            return Result;
+            return success;
         }
         /// <summary>
         /// Returns the first level whose name matches exactly, case included. Otherwise it falls
         /// back to the active view's generating level, or null.
         /// </summary>
-        public static Level getLevel(Document doc, string number)
+        public static Level getLevel(Document doc, string levelName)
         {
-            int i = 0;
             FilteredElementCollector levelCollector = new FilteredElementCollector(doc);
-            foreach (Autodesk.Revit.DB.Element ee in levelCollector.OfClass(typeof(Level)).ToElements())
+            foreach (Autodesk.Revit.DB.Element element in levelCollector.OfClass(typeof(Level)).ToElements())
             {
-                Level lvl = ee as Level;
+                Level lvl = element as Level;
                 if (lvl != null)
                 {
-                    if (lvl.Name == number)
+                    if (lvl.Name == levelName)
                     {
                         return lvl;
                     }
-                    i++;
                 }
             }
 
@@ -156,12 +153,12 @@ namespace RvtFloorImport.Creation
         /// </summary>
         public static FamilySymbol getIClipType(Document doc, iProXMLDataEntitiesIClipsIClip Iclip, string name, ProductIDDataIclip prodiclip)
         {
-            FilteredElementCollector col2 = new FilteredElementCollector(doc);
-            foreach (Autodesk.Revit.DB.Element ees in col2.OfClass(typeof(FamilySymbol)).ToElements())
+            FilteredElementCollector collector = new FilteredElementCollector(doc);
+            foreach (Autodesk.Revit.DB.Element element in collector.OfClass(typeof(FamilySymbol)).ToElements())
             {
-                if (((ElementType)ees).FamilyName.Equals(prodiclip.FamilyPath, StringComparison.OrdinalIgnoreCase) && ees.Name.ToLower().Contains(prodiclip.Description.ToLower()))     
+                if (((ElementType)element).FamilyName.Equals(prodiclip.FamilyPath, StringComparison.OrdinalIgnoreCase) && element.Name.ToLower().Contains(prodiclip.Description.ToLower()))     
                     {                        
-                        return ees as FamilySymbol;
+                        return element as FamilySymbol;
                     }
             }
             return null;
@@ -173,38 +170,35 @@ namespace RvtFloorImport.Creation
         /// Any exception, including a null level in the elevation step, makes this return null, and
         /// nothing is placed.
         /// </summary>
-        public static FamilyInstance CreateIClip(Document document, Level level, iProXMLDataEntitiesIClipsIClip joist, FamilySymbol FamilyType, double height, bool overridefloorlevel, double floorelevation)
+        public static FamilyInstance CreateIClip(Document document, Level level, iProXMLDataEntitiesIClipsIClip iclip, FamilySymbol FamilyType, double height, bool overridefloorlevel, double floorelevation)
         {
             try
             {
-                double ConvertHeight = 304.8;
+                double mmPerFoot = 304.8;
 
                 // Z is made relative to the level: 3048 mm on a level at 8 ft gives 10 - 8 = 2 ft.
-                double Height = (double)joist.Z / ConvertHeight - level.Elevation;
+                double insertZ = (double)iclip.Z / mmPerFoot - level.Elevation;
 
                 if (overridefloorlevel)
-                    Height = floorelevation;
+                    insertZ = floorelevation;
 
-                var Point1 = new XYZ((double)joist.X / ConvertHeight, (double)joist.Y / ConvertHeight, Height);
+                var insertPoint = new XYZ((double)iclip.X / mmPerFoot, (double)iclip.Y / mmPerFoot, insertZ);
 
-                FamilyInstance fi = document.Create.NewFamilyInstance(Point1, FamilyType, level, StructuralType.Brace);
+                FamilyInstance fi = document.Create.NewFamilyInstance(insertPoint, FamilyType, level, StructuralType.Brace);
 
                 var location = fi.Location;
 
                 // height is in millimetres. The clip is lowered by height/304.8 ft before
                 // rotation, which only turns it about a vertical axis.
-                location.Move(new XYZ(0, 0, (-1 * height) / ConvertHeight));
+                location.Move(new XYZ(0, 0, (-1 * height) / mmPerFoot));
 
                 // A vertical axis at the original insertion point. The rotation is in plan, so the
                 // earlier vertical move does not affect it.
-                Autodesk.Revit.DB.Line lineZ = Autodesk.Revit.DB.Line.CreateBound(new XYZ((double)joist.X / ConvertHeight, (double)joist.Y / ConvertHeight, Height), new XYZ((double)joist.X / ConvertHeight, (double)joist.Y / ConvertHeight, Height + 1));
-
-
-                Autodesk.Revit.DB.Line lineY = Autodesk.Revit.DB.Line.CreateBound(new XYZ((double)joist.X / ConvertHeight, (double)joist.Y / ConvertHeight, Height), new XYZ((double)joist.X / ConvertHeight, ((double)joist.Y / ConvertHeight) +0.1, Height));
+                Autodesk.Revit.DB.Line lineZ = Autodesk.Revit.DB.Line.CreateBound(new XYZ((double)iclip.X / mmPerFoot, (double)iclip.Y / mmPerFoot, insertZ), new XYZ((double)iclip.X / mmPerFoot, (double)iclip.Y / mmPerFoot, insertZ + 1));
 
                 // This is pi/2 minus atan2(XD, YD), the angle of the direction from +X. Direction
                 // (1,0) gives 0, and (0,1) gives pi/2.
-                double angle = Math.Atan2(1, 0) - Math.Atan2((double)joist.XD, (double)joist.YD);
+                double angle = Math.Atan2(1, 0) - Math.Atan2((double)iclip.XD, (double)iclip.YD);
 
                 location.Rotate(lineZ, angle);
 
