@@ -32,23 +32,22 @@ namespace RvtFloorImport.Creation
         {
             bool bResult = false;
             UIDocument uidoc = uiapp.ActiveUIDocument;
-            Autodesk.Revit.ApplicationServices.Application application = uiapp.Application;
             Document document = uidoc.Document;
             error = "";
-            string Jleveltitle = "";
+            string levelName = "";
             bool overridefloorlevel = false;
 
             if (li.Stringvalue != "0")
             {
-                Jleveltitle = li.Name;
+                levelName = li.Name;
                 overridefloorlevel = true;
             }
             else
             {
-                Jleveltitle = LevelTitle;
+                levelName = LevelTitle;
             }
 
-            Level level = getLevel(document, Jleveltitle, 0, false);
+            Level level = getLevel(document, levelName, 0, false);
 
             if(overridefloorlevel)
             {
@@ -60,7 +59,7 @@ namespace RvtFloorImport.Creation
             {
                 // Without an override, the level is looked up again by height in millimetres. If
                 // nothing matches, the raw height is converted to feet and used as it is.
-                level = getLevel(document, Jleveltitle,height,true);
+                level = getLevel(document, levelName,height,true);
                 if (level == null)
                 {
                     height = RevitUtils.MmToFeet(height);
@@ -108,7 +107,7 @@ namespace RvtFloorImport.Creation
             return sketchPlane;
         }
 
-        bool CreateGridLine(Autodesk.Revit.DB.Document document, iProXMLDataEntitiesDeckingZonesDeckingZoneGridLinesGridLine gridline, string ViewName, UIApplication uiapp, double height, ref List<ElementId> selectedIds, Level level1, out string error)
+        bool CreateGridLine(Autodesk.Revit.DB.Document document, iProXMLDataEntitiesDeckingZonesDeckingZoneGridLinesGridLine gridline, string ViewName, UIApplication uiapp, double height, ref List<ElementId> selectedIds, Level level, out string error)
         {
             error = "";
             bool success = false;
@@ -119,7 +118,7 @@ namespace RvtFloorImport.Creation
                new XYZ(RevitUtils.MmToFeet( (double)gridline.Start_X), RevitUtils.MmToFeet((double)gridline.Start_Y), height),
                new XYZ(RevitUtils.MmToFeet( (double)gridline.End_X), RevitUtils.MmToFeet((double)gridline.End_Y), height));
 
-                var sketchPlane = level1 != null ? GetOrCreateSketchPlaneForLevel(uiapp, level1) : SketchPlane.Create(document, Plane.CreateByNormalAndOrigin(XYZ.BasisZ, new XYZ(0, 0, height)));
+                var sketchPlane = level != null ? GetOrCreateSketchPlaneForLevel(uiapp, level) : SketchPlane.Create(document, Plane.CreateByNormalAndOrigin(XYZ.BasisZ, new XYZ(0, 0, height)));
                 var modelCurve = document.Create.NewModelCurve(line, sketchPlane);
                 SetLineStyle(document, modelCurve);
                 selectedIds.Add(modelCurve.Id);
@@ -127,8 +126,8 @@ namespace RvtFloorImport.Creation
                 //add floor phase
                 for (int i = 0; i < 100; i++)
                 {
-                    bool wp = Importer.phaseUtil.AssignToFloorPhase(modelCurve);
-                    if (wp == true)
+                    bool assigned = Importer.phaseUtil.AssignToFloorPhase(modelCurve);
+                    if (assigned == true)
                         break;
                 }
 
@@ -195,13 +194,13 @@ namespace RvtFloorImport.Creation
             return target;
         }
 
-        bool SetLineStyle(Document document, ModelCurve mc)
+        bool SetLineStyle(Document document, ModelCurve modelCurve)
         {
             bool bRetVal = false;
 
             if (_lineStyle != null)
             {
-                mc.LineStyle = _lineStyle;
+                modelCurve.LineStyle = _lineStyle;
                 bRetVal = true;
             }
             else 
@@ -213,7 +212,7 @@ namespace RvtFloorImport.Creation
                     if (subCat.Name == "Floor Grid Lines")
                     {
                         GraphicsStyle lineStyle = subCat.GetGraphicsStyle(GraphicsStyleType.Projection);
-                        mc.LineStyle = lineStyle;
+                        modelCurve.LineStyle = lineStyle;
                         _lineStyle = lineStyle;
                         bRetVal = true;
                         break;
