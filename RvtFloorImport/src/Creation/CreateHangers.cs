@@ -43,7 +43,7 @@ namespace RvtFloorImport.Creation
         {
             error = "";
 
-            bool newitem = false;
+            bool success = false;
 
             // The level comes from the id in levelInfo. If that element is not a Level, null is
             // passed on to placement.
@@ -64,22 +64,22 @@ namespace RvtFloorImport.Creation
             }
 
             #region The family symbol goes without saying. But we should setup a few variables here too
-            FamilySymbol beamtype = null;
+            FamilySymbol hangerType = null;
             // The hanger type is chosen from the joist depth and the end direction, so one joist
             // can yield different types at each end.
-            beamtype = GetFamilyType(joist.Depth, direction, hanger);
+            hangerType = GetFamilyType(joist.Depth, direction, hanger);
             #endregion
             
-            Transaction t = new Transaction(_doc);
+            Transaction trans = new Transaction(_doc);
             FamilyInstance hangerInstance = null;
 
-            t.Start("Add hanger");
+            trans.Start("Add hanger");
 
             try
             {
-                if (beamtype != null)
+                if (hangerType != null)
                 {
-                beamtype.Activate();                
+                hangerType.Activate();                
                 hangerInstance = CreateHangerUsingFamily(level
                                                         , (double)joist.Point1_x
                                                         , (double)joist.Point1_y
@@ -92,12 +92,12 @@ namespace RvtFloorImport.Creation
                                                         , (double)joist.Depth
                                                         , joist.StartHangerModel
                                                         , joist.EndHangerModel
-                                                        , beamtype, direction
+                                                        , hangerType, direction
                                                         , overridefloorlevel
                                                         , floorelevation);
                 if (hangerInstance != null)
                     {
-                        newitem = true;
+                        success = true;
                         selectedIds.Add(hangerInstance.Id);
                     }
                     else
@@ -116,12 +116,12 @@ namespace RvtFloorImport.Creation
             }
             
             // Rolled back when no hanger was placed, so a half-built one does not stay.
-            if (hangerInstance != null) t.Commit(); else t.RollBack();
+            if (hangerInstance != null) trans.Commit(); else trans.RollBack();
 
             if (hangerInstance != null)
             {
 
-                t.Start("Add local parameters to hanger");
+                trans.Start("Add local parameters to hanger");
 
                 try
                 {
@@ -132,7 +132,7 @@ namespace RvtFloorImport.Creation
                         if (!(SetHangerParams(hangerInstance, (double)joist.Width, (double)joist.Depth, (double)joist.StartHangerCapacity, (double)joist.EndHangerCapacity, direction)))
                         {
                             error = "Could not set generic hanger parameters.";
-                            newitem = false;
+                            success = false;
                         }
                     }
 
@@ -141,12 +141,12 @@ namespace RvtFloorImport.Creation
                 catch (Exception ex)
                 {
                     error = ex.Message;
-                    newitem = false;
+                    success = false;
                 }
-                t.Commit();
+                trans.Commit();
             }
             
-            return newitem;
+            return success;
         }
     }
 }

@@ -119,11 +119,11 @@ namespace RvtFloorImport.Creation
 
                 // Atan2(1, 0) is pi/2. The rotation is pi/2 minus the angle of axis_x measured
                 // from +Y, which lines up the family's local X with axis_x.
-                double normx = Math.Atan2(1, 0);
-                double normy = Math.Atan2(axis_x.Direction.X, axis_x.Direction.Y);
-                double normal = normx - normy;
+                double baseAngle = Math.Atan2(1, 0);
+                double axisAngle = Math.Atan2(axis_x.Direction.X, axis_x.Direction.Y);
+                double rotationAngle = baseAngle - axisAngle;
 
-                location.Rotate(rotAxis, normal);
+                location.Rotate(rotAxis, rotationAngle);
 
                 //Get Daisy depth and scale down
                 double depth = joistDep / _scaledown;
@@ -159,11 +159,11 @@ namespace RvtFloorImport.Creation
             string hangerDescription = "";
             if (hanger.Description.Contains('-'))
             {
-                var commaSplit = hanger.Description.Split('-');
+                var dashSplit = hanger.Description.Split('-');
                 // A third dash-separated part of "235" on a 240-deep joist selects a type named
                 // with "235-240" instead. Every "235" in the description is replaced, not only
                 // that part.
-                if (commaSplit.Count() > 2 && commaSplit[2] == "235" && joistDepth == 240)
+                if (dashSplit.Count() > 2 && dashSplit[2] == "235" && joistDepth == 240)
                 {
                     hangerDescription = hanger.Description.Replace("235", "235-240");
                 }
