@@ -44,14 +44,13 @@ namespace RvtFloorImport.Creation
         {
             error = "";
             UIDocument uiDoc = uiapp.ActiveUIDocument;
-            Autodesk.Revit.ApplicationServices.Application app = uiapp.Application;
-            Document m_doc = uiDoc.Document;
+            Document doc = uiDoc.Document;
 
             // start process of creating structure
             bool success = false;
 
             String levelname = "";
-            bool found = false;
+            bool overridefloorlevel = false;
 
             // A Stringvalue of "0" means no level was picked, so the level title from the design
             // data is used. Any other value makes the picked level's name win and switches the
@@ -59,45 +58,45 @@ namespace RvtFloorImport.Creation
             if (li.Stringvalue != "0")
             {
                 levelname = li.Name;
-                found = true;
+                overridefloorlevel = true;
             }
             else
             {
                 levelname = Block.LevelTitle;
             }
-            Level level = getLevel(m_doc, levelname);
-            double offsetpoint3 = 0;
+            Level level = getLevel(doc, levelname);
+            double floorelevation = 0;
 
-            if (found)
+            if (overridefloorlevel)
             {
                 // This height is in Revit internal feet because Level.Elevation is in feet. It is
                 // only used when a level was picked, which is when it replaces the Z from the
                 // design data.
-                offsetpoint3 = (double)level.Elevation - deckingwidth; 
+                floorelevation = level.Elevation - deckingwidth; 
             }
             else
             {
                 // This raw Point1_z is passed on, but CreateJoistUsingProfile ignores it unless
-                // found is true, and found is false here.
-                offsetpoint3 = (double)Block.Point1_z;
+                // overridefloorlevel is true, and overridefloorlevel is false here.
+                floorelevation = (double)Block.Point1_z;
             }
             // The product description must be contained in the type name and the product family
             // path must equal the family name. Both checks ignore case.
-            FamilySymbol a_joistType = getBeamType(m_doc, Block, blockorJoist, beamitem.Description, beamitem.FamilyPath);
-            if (a_joistType != null)
+            FamilySymbol joistType = getBeamType(doc, Block, blockorJoist, beamitem.Description, beamitem.FamilyPath);
+            if (joistType != null)
             {
                 FamilyInstance joist = null;
 
                 // The type is activated in its own committed transaction because
                 // CreateJoistUsingProfile opens its own transactions on the same document. Revit
                 // cannot start a transaction while another is still open.
-                Transaction trans = new Transaction(m_doc);
+                Transaction trans = new Transaction(doc);
                 // To allow some warnings
                 FailureHandlingOptions failureHandlingOptions = trans.GetFailureHandlingOptions();
                 // The preprocessor collects the failure text so it can be shown after the commit
                 // instead of stopping the commit.
-                FailureHandler NameChangedPreproccessor = new FailureHandler();
-                failureHandlingOptions.SetFailuresPreprocessor(NameChangedPreproccessor);
+                FailureHandler failuresPreprocessor = new FailureHandler();
+                failureHandlingOptions.SetFailuresPreprocessor(failuresPreprocessor);
 
                 // Clear the transaction after calling rollback
                 failureHandlingOptions.SetClearAfterRollback(true);
@@ -109,7 +108,7 @@ namespace RvtFloorImport.Creation
                 try
                 {
                     // Set the familytype to active
-                    a_joistType.Activate();
+                    joistType.Activate();
                 }
                 catch
                 {
@@ -117,7 +116,7 @@ namespace RvtFloorImport.Creation
                 trans.Commit();
 
                 // Create the joist/block with the compiled information
-                joist = CreateBlocks.CreateJoistUsingProfile(m_doc, walls, level, Block, a_joistType, blockorJoist, found, offsetpoint3);
+                joist = CreateBlocks.CreateJoistUsingProfile(doc, walls, level, Block, joistType, blockorJoist, overridefloorlevel, floorelevation);
               
                 // Start new transaction due to error being thrown from running previous command
                 trans.Start("Command name here");
@@ -145,9 +144,9 @@ namespace RvtFloorImport.Creation
                 trans.Commit();
                 // The slightly-off-axis warning is expected for imported members and is never
                 // shown. Any other collected message is shown after each commit.
-                if (NameChangedPreproccessor.ErrorMessage != "" && NameChangedPreproccessor.ErrorMessage != "Beam or Brace is slightly off axis and may cause inaccuracies.")
+                if (failuresPreprocessor.ErrorMessage != "" && failuresPreprocessor.ErrorMessage != "Beam or Brace is slightly off axis and may cause inaccuracies.")
                 {
-                    MessageBox.Show(NameChangedPreproccessor.ErrorSeverity + " || " + NameChangedPreproccessor.ErrorMessage);
+                    MessageBox.Show(failuresPreprocessor.ErrorSeverity + " || " + failuresPreprocessor.ErrorMessage);
                 }
 
                 // Start new transaction due to error being thrown from running previous command
@@ -266,11 +265,10 @@ namespace RvtFloorImport.Creation
         /// Function to find the level id of the level drawn on
         /// </summary>
         /// <param name="doc">Active document of the project</param>
-        /// <param name="number">Level of block</param>
+        /// <param name="levelName">Level of block</param>
         /// <returns>If level found element id of level else returns null</returns>
-        public static Level getLevel(Document doc, string number)
+        public static Level getLevel(Document doc, string levelName)
         {
-            int level_number = 0;
             // Create a new filtered collector
             FilteredElementCollector collector = new FilteredElementCollector(doc);
 
@@ -282,11 +280,10 @@ namespace RvtFloorImport.Creation
                 // if lvl is not null
                 if (lvl != null)
                 {
-                    if (lvl.Name == number)
+                    if (lvl.Name == levelName)
                     {
                         return lvl;
                     }
-                    level_number++;
                 }
             }
 
@@ -306,23 +303,23 @@ namespace RvtFloorImport.Creation
         }
 
         /// <summary>
-        /// Gets the family type based on block description and blockname passed
+        /// Gets the family type based on block description and typeNamePart passed
         /// </summary>
         /// <param name="doc">Revit active document</param>
         /// <param name="Block">All data from the XML</param>
         /// <param name="blockorJoist">Flag to indicate if the block is a blocking or not</param>
-        /// <param name="blockname">Name that the family type name must contain</param>
-        /// <param name="BlockDesName">Family name of the family type</param>
+        /// <param name="typeNamePart">Name that the family type name must contain</param>
+        /// <param name="familyName">Family name of the family type</param>
         /// <returns>If select beam type found element id of beam type else returns null</returns>
-        public static FamilySymbol getBeamType(Document doc, iProXMLDataEntitiesBlockingBlocking Block, bool blockorJoist, string blockname, string BlockDesName)
+        public static FamilySymbol getBeamType(Document doc, iProXMLDataEntitiesBlockingBlocking Block, bool blockorJoist, string typeNamePart, string familyName)
         {
             // Create a new filtered collector
-            FilteredElementCollector collector2 = new FilteredElementCollector(doc);
+            FilteredElementCollector collector = new FilteredElementCollector(doc);
             // Loop through all element in collector as if it is a FamilySymbol
-            foreach (Element e in collector2.OfClass(typeof(FamilySymbol)).ToElements())
+            foreach (Element e in collector.OfClass(typeof(FamilySymbol)).ToElements())
             {
                 // Correct FamilySymbol has been found
-                if ((e as FamilySymbol).FamilyName.ToLower() == BlockDesName.ToLower() && e.Name.ToLower().Contains(blockname.ToLower()))
+                if ((e as FamilySymbol).FamilyName.ToLower() == familyName.ToLower() && e.Name.ToLower().Contains(typeNamePart.ToLower()))
                 {
                     return e as FamilySymbol;
                 }
@@ -351,12 +348,12 @@ namespace RvtFloorImport.Creation
                 // ||==========================||
                 // ||Convert the mm into feet   ||
                 // ||==========================||
-                double num1 = 304.8;
+                double mmPerFoot = 304.8;
 
                 // ||====================================================================||
                 // ||Standard xyz values  (start location of line in xyz space)         ||
                 // ||====================================================================||
-                double PointsStart_z = (double)joist.Point1_z / num1;
+                double PointsStart_z = (double)joist.Point1_z / mmPerFoot;
                 // When a floor level was picked, the member sits at the floor elevation (already
                 // in feet) instead of the design height.
                 if (overridefloorlevel)
@@ -366,68 +363,68 @@ namespace RvtFloorImport.Creation
                 // The absolute X and Y spans decide whether the member runs mostly along Y or
                 // mostly along X. When they are equal, neither branch runs and the plain start and
                 // end points are kept.
-                decimal valX = joist.Point1_x - joist.Point2_x;
-                if (valX < 0)
+                decimal spanX = joist.Point1_x - joist.Point2_x;
+                if (spanX < 0)
                 {
-                    valX = 0 - valX;
+                    spanX = 0 - spanX;
                 }
-                decimal valY = joist.Point1_y - joist.Point2_y;
-                if (valY < 0)
+                decimal spanY = joist.Point1_y - joist.Point2_y;
+                if (spanY < 0)
                 {
-                    valY = 0 - valY;
+                    spanY = 0 - spanY;
                 }
 
-                XYZ Start = new XYZ((double)joist.Point1_x / num1, (double)joist.Point1_y / num1, PointsStart_z);
-                XYZ End = new XYZ((double)joist.Point2_x / num1, (double)joist.Point2_y / num1, PointsStart_z);
+                XYZ Start = new XYZ((double)joist.Point1_x / mmPerFoot, (double)joist.Point1_y / mmPerFoot, PointsStart_z);
+                XYZ End = new XYZ((double)joist.Point2_x / mmPerFoot, (double)joist.Point2_y / mmPerFoot, PointsStart_z);
 
-                // Every offset below is multiplied by valdec, so with 0 the points equal the
+                // Every offset below is multiplied by sideOffset, so with 0 the points equal the
                 // design coordinates.
-                double valdec = 0;
+                double sideOffset = 0;
 
                 if (joist.ReferenceFace == "Left" || joist.ReferenceFace == "Right")
                 {
                     // vertical member
-                    if (valX < valY)
+                    if (spanX < spanY)
                     {
                         // draw up
                         if (joist.Point1_y < joist.Point2_y)
                         {
-                            Start = new XYZ((double)joist.Point1_x / num1 - valdec, (double)joist.Point1_y / num1, PointsStart_z);
-                            End = new XYZ((double)joist.Point2_x / num1 - valdec, (double)joist.Point2_y / num1, PointsStart_z);
+                            Start = new XYZ((double)joist.Point1_x / mmPerFoot - sideOffset, (double)joist.Point1_y / mmPerFoot, PointsStart_z);
+                            End = new XYZ((double)joist.Point2_x / mmPerFoot - sideOffset, (double)joist.Point2_y / mmPerFoot, PointsStart_z);
                         }
                         else
                         {
                             // draw down
-                            Start = new XYZ((double)joist.Point1_x / num1 + valdec, (double)joist.Point1_y / num1, PointsStart_z);
-                            End = new XYZ((double)joist.Point2_x / num1 + valdec, (double)joist.Point2_y / num1, PointsStart_z);
+                            Start = new XYZ((double)joist.Point1_x / mmPerFoot + sideOffset, (double)joist.Point1_y / mmPerFoot, PointsStart_z);
+                            End = new XYZ((double)joist.Point2_x / mmPerFoot + sideOffset, (double)joist.Point2_y / mmPerFoot, PointsStart_z);
                         }
 
 
 
                     }
-                    else if (valY < valX)
+                    else if (spanY < spanX)
                     {
                         // draw to right
                         if (joist.Point1_x < joist.Point2_x)
                         {
-                            Start = new XYZ((double)joist.Point1_x / num1, (double)joist.Point1_y / num1 - valdec, PointsStart_z);
-                            End = new XYZ((double)joist.Point2_x / num1, (double)joist.Point2_y / num1 - valdec, PointsStart_z);
+                            Start = new XYZ((double)joist.Point1_x / mmPerFoot, (double)joist.Point1_y / mmPerFoot - sideOffset, PointsStart_z);
+                            End = new XYZ((double)joist.Point2_x / mmPerFoot, (double)joist.Point2_y / mmPerFoot - sideOffset, PointsStart_z);
                         }
                         else
                         {
                             // draw to left
-                            Start = new XYZ((double)joist.Point1_x / num1, (double)joist.Point1_y / num1 + valdec, PointsStart_z);
-                            End = new XYZ((double)joist.Point2_x / num1, (double)joist.Point2_y / num1 + valdec, PointsStart_z);
+                            Start = new XYZ((double)joist.Point1_x / mmPerFoot, (double)joist.Point1_y / mmPerFoot + sideOffset, PointsStart_z);
+                            End = new XYZ((double)joist.Point2_x / mmPerFoot, (double)joist.Point2_y / mmPerFoot + sideOffset, PointsStart_z);
                         }
                     }
                 }
 
-                FamilyInstance joist_ = null;
+                FamilyInstance instance = null;
                 Transaction trans = new Transaction(document);
                 // To allow some warnings
                 FailureHandlingOptions failureHandlingOptions = trans.GetFailureHandlingOptions();
-                FailureHandler NameChangedPreproccessor = new FailureHandler();
-                failureHandlingOptions.SetFailuresPreprocessor(NameChangedPreproccessor);
+                FailureHandler failuresPreprocessor = new FailureHandler();
+                failureHandlingOptions.SetFailuresPreprocessor(failuresPreprocessor);
 
                 // Clear the transaction after calling rollback
                 failureHandlingOptions.SetClearAfterRollback(true);
@@ -441,12 +438,12 @@ namespace RvtFloorImport.Creation
                     // its length comes from the line.
                     if (BlockOrJoist)
                     {
-                        joist_ = document.Create.NewFamilyInstance(Start, FamilyType, level, Autodesk.Revit.DB.Structure.StructuralType.Brace);
+                        instance = document.Create.NewFamilyInstance(Start, FamilyType, level, Autodesk.Revit.DB.Structure.StructuralType.Brace);
                     }
                     else
                     {
                         Line geomLine = Autodesk.Revit.DB.Line.CreateBound(Start, End);
-                        joist_ = document.Create.NewFamilyInstance(geomLine, FamilyType, level, Autodesk.Revit.DB.Structure.StructuralType.Beam);
+                        instance = document.Create.NewFamilyInstance(geomLine, FamilyType, level, Autodesk.Revit.DB.Structure.StructuralType.Beam);
                     }
 
                 }
@@ -456,20 +453,20 @@ namespace RvtFloorImport.Creation
                 }
 
                 trans.Commit();
-                if (NameChangedPreproccessor.ErrorMessage != "" && NameChangedPreproccessor.ErrorMessage != "Beam or Brace is slightly off axis and may cause inaccuracies.")
+                if (failuresPreprocessor.ErrorMessage != "" && failuresPreprocessor.ErrorMessage != "Beam or Brace is slightly off axis and may cause inaccuracies.")
                 {
-                    MessageBox.Show(NameChangedPreproccessor.ErrorSeverity + " || " + NameChangedPreproccessor.ErrorMessage);
+                    MessageBox.Show(failuresPreprocessor.ErrorSeverity + " || " + failuresPreprocessor.ErrorMessage);
                 }
 
                 // Calculate the start and end and rotate the structure blocking prebuilt family to create correctly and move upwards by the depth
                 // The XYZ start and end variables are used for this creation
-                Line geomLine2;
-                Line xline;
+                Line rotationAxis;
+                Line directionLine;
                 trans.Start("Command name here");
                 try
                 {
                     // Set the length parameter of the family to the length derived from the XML
-                    foreach (Parameter p in joist_.Parameters)
+                    foreach (Parameter p in instance.Parameters)
                     {
                         // Only the first writable Length parameter is set, to the design Length in
                         // feet. Line-based joists usually expose it as read-only, so this mainly
@@ -478,31 +475,31 @@ namespace RvtFloorImport.Creation
                         {
                             if (!p.IsReadOnly)
                             {
-                                p.Set((double)joist.Length / num1);
+                                p.Set((double)joist.Length / mmPerFoot);
                                 break;
                             }
                         }
                     }
 
                     // Create the original line of the structural native structural members
-                    xline = Autodesk.Revit.DB.Line.CreateBound(End, Start);
+                    directionLine = Autodesk.Revit.DB.Line.CreateBound(End, Start);
                     // This is the rotation axis: a 1 ft vertical line through Start.
-                    geomLine2 = Autodesk.Revit.DB.Line.CreateBound(Start, new XYZ(Start.X, Start.Y, Start.Z + 1));
+                    rotationAxis = Autodesk.Revit.DB.Line.CreateBound(Start, new XYZ(Start.X, Start.Y, Start.Z + 1));
 
                     // Rotate the structural blocks based on the orientation of the line
                     if (BlockOrJoist)
                     {
-                        Location loc = joist_.Location;
+                        Location loc = instance.Location;
                         {
                             // The angle is pi/2 minus atan2(dir.X, dir.Y) of End to Start. A
                             // direction of (1,0) gives pi/2 - pi/2 = 0, and (0,1) gives pi/2 - 0 =
                             // pi/2.
-                            Double rotationAngle = Math.Atan2(1, 0) - Math.Atan2(xline.Direction.X, xline.Direction.Y);
-                            loc.Rotate(geomLine2, rotationAngle);
+                            Double rotationAngle = Math.Atan2(1, 0) - Math.Atan2(directionLine.Direction.X, directionLine.Direction.Y);
+                            loc.Rotate(rotationAxis, rotationAngle);
                         }
 
                         // Move structural block upwards
-                        loc.Move(new XYZ(0, 0, 0 - (double)joist.Depth / num1));
+                        loc.Move(new XYZ(0, 0, 0 - (double)joist.Depth / mmPerFoot));
                     }
                 }
                 catch
@@ -513,9 +510,9 @@ namespace RvtFloorImport.Creation
 
                 trans.Commit();
 
-                if (NameChangedPreproccessor.ErrorMessage != "" && NameChangedPreproccessor.ErrorMessage != "Beam or Brace is slightly off axis and may cause inaccuracies.")
+                if (failuresPreprocessor.ErrorMessage != "" && failuresPreprocessor.ErrorMessage != "Beam or Brace is slightly off axis and may cause inaccuracies.")
                 {
-                    MessageBox.Show(NameChangedPreproccessor.ErrorSeverity + " || " + NameChangedPreproccessor.ErrorMessage);
+                    MessageBox.Show(failuresPreprocessor.ErrorSeverity + " || " + failuresPreprocessor.ErrorMessage);
                 }
 
                 // origLength and origCutLength are read after the cutbacks below have been reset,
@@ -529,7 +526,7 @@ namespace RvtFloorImport.Creation
                 try
                 {
                     // Rotate the beam based on the tilts of the beams
-                    foreach (Parameter p in joist_.Parameters)
+                    foreach (Parameter p in instance.Parameters)
                     {
                         // The factor 0.0174533 is pi/180, converting degrees to radians. For
                         // example, a tilt of 30 becomes 0.5236. A tilt of 0 or less leaves the
@@ -562,16 +559,16 @@ namespace RvtFloorImport.Creation
 
 
                 trans.Commit();
-                if (NameChangedPreproccessor.ErrorMessage != "" && NameChangedPreproccessor.ErrorMessage != "Beam or Brace is slightly off axis and may cause inaccuracies.")
+                if (failuresPreprocessor.ErrorMessage != "" && failuresPreprocessor.ErrorMessage != "Beam or Brace is slightly off axis and may cause inaccuracies.")
                 {
-                    MessageBox.Show(NameChangedPreproccessor.ErrorSeverity + " || " + NameChangedPreproccessor.ErrorMessage);
+                    MessageBox.Show(failuresPreprocessor.ErrorSeverity + " || " + failuresPreprocessor.ErrorMessage);
                 }
 
                 trans.Start("Command name here");
                 try
                 {
                     // Calculate the difference of the length and cut length
-                    foreach (Parameter p in joist_.Parameters)
+                    foreach (Parameter p in instance.Parameters)
                     {
                         if (p.Definition.Name == "Length")
                         {
@@ -586,7 +583,7 @@ namespace RvtFloorImport.Creation
                     // which writes negative cutbacks.
                     if (origLength != origCutLength)
                     {
-                        WallCheck(joist_, walls, Start, End, document, false, origLength, origCutLength);
+                        WallCheck(instance, walls, Start, End, document, false, origLength, origCutLength);
                     }
 
                 }
@@ -596,9 +593,9 @@ namespace RvtFloorImport.Creation
 
                 trans.Commit();
 
-                if (NameChangedPreproccessor.ErrorMessage != "" && NameChangedPreproccessor.ErrorMessage != "Beam or Brace is slightly off axis and may cause inaccuracies.")
+                if (failuresPreprocessor.ErrorMessage != "" && failuresPreprocessor.ErrorMessage != "Beam or Brace is slightly off axis and may cause inaccuracies.")
                 {
-                    MessageBox.Show(NameChangedPreproccessor.ErrorSeverity + " || " + NameChangedPreproccessor.ErrorMessage);
+                    MessageBox.Show(failuresPreprocessor.ErrorSeverity + " || " + failuresPreprocessor.ErrorMessage);
                 }
 
                 // ||=================|| 
@@ -614,7 +611,7 @@ namespace RvtFloorImport.Creation
                 try
                 {
                     // Calculate the difference of the length and cut length
-                    foreach (Parameter p in joist_.Parameters)
+                    foreach (Parameter p in instance.Parameters)
                     {
                         if (p.Definition.Name == "Length")
                         {
@@ -632,11 +629,11 @@ namespace RvtFloorImport.Creation
                     // writes are positive.
                     if (originalLength + 0.001 < originalCutLength)
                     {
-                        WallCheck(joist_, walls, Start, End, document, true, originalLength, originalCutLength);
+                        WallCheck(instance, walls, Start, End, document, true, originalLength, originalCutLength);
                     }
                     else if (originalLength - 0.001 > originalCutLength)
                     {
-                        WallCheck(joist_, walls, Start, End, document, true, originalLength, originalCutLength);
+                        WallCheck(instance, walls, Start, End, document, true, originalLength, originalCutLength);
                     }
                 }
                 catch
@@ -645,12 +642,12 @@ namespace RvtFloorImport.Creation
 
                 trans.Commit();
 
-                if (NameChangedPreproccessor.ErrorMessage != "" && NameChangedPreproccessor.ErrorMessage != "Beam or Brace is slightly off axis and may cause inaccuracies.")
+                if (failuresPreprocessor.ErrorMessage != "" && failuresPreprocessor.ErrorMessage != "Beam or Brace is slightly off axis and may cause inaccuracies.")
                 {
-                    MessageBox.Show(NameChangedPreproccessor.ErrorSeverity + " || " + NameChangedPreproccessor.ErrorMessage);
+                    MessageBox.Show(failuresPreprocessor.ErrorSeverity + " || " + failuresPreprocessor.ErrorMessage);
                 }
 
-                return joist_;
+                return instance;
             }
             catch
             {
@@ -671,7 +668,7 @@ namespace RvtFloorImport.Creation
         /// <param name="cutlen">Cut Length of beam</param>
         private static void WallCheck(FamilyInstance fi, iProXMLDataEntitiesWalls walls, XYZ one, XYZ two, Document document, bool reverse, double len, double cutlen)
         {
-            double num1 = 304.8;
+            double mmPerFoot = 304.8;
 
             FilteredElementCollector collector = new FilteredElementCollector(document);
             // The model walls are only iterated over. Each pass runs the full check over the
@@ -686,16 +683,16 @@ namespace RvtFloorImport.Creation
             double ratio2r = 1.001;
             double ratio3r = -0.001;
 
-            XYZ between = new XYZ(one.X + ratio2 * (two.X - one.X), one.Y + ratio2 * (two.Y - one.Y), (double)one.Z);
+            XYZ between = new XYZ(one.X + ratio2 * (two.X - one.X), one.Y + ratio2 * (two.Y - one.Y), one.Z);
 
             // The first point that is used to hit the side of the wall -- References the ratio1r
-            XYZ between2 = new XYZ(one.X + ratio1r * (two.X - one.X), one.Y + ratio1r * (two.Y - one.Y), (double)one.Z);
+            XYZ between2 = new XYZ(one.X + ratio1r * (two.X - one.X), one.Y + ratio1r * (two.Y - one.Y), one.Z);
 
             // The second point that is used to hit the other side of the wall -- References the ratio1
-            XYZ between2r = new XYZ(one.X + ratio1 * (two.X - one.X), one.Y + ratio1 * (two.Y - one.Y), (double)one.Z);
+            XYZ between2r = new XYZ(one.X + ratio1 * (two.X - one.X), one.Y + ratio1 * (two.Y - one.Y), one.Z);
 
-            XYZ midpointBefore = new XYZ(one.X + ratio3r * (two.X - one.X), one.Y + ratio3r * (two.Y - one.Y), (double)one.Z);
-            XYZ searchPointafter = new XYZ(one.X + ratio2r * (two.X - one.X), one.Y + ratio2r * (two.Y - one.Y), (double)one.Z);
+            XYZ midpointBefore = new XYZ(one.X + ratio3r * (two.X - one.X), one.Y + ratio3r * (two.Y - one.Y), one.Z);
+            XYZ searchPointafter = new XYZ(one.X + ratio2r * (two.X - one.X), one.Y + ratio2r * (two.Y - one.Y), one.Z);
 
             // Create the line based on the low position that can generate the cut based on the walls - between2 -> between
             Curve searchbetween = Autodesk.Revit.DB.Line.CreateBound(between2, between);
@@ -706,8 +703,8 @@ namespace RvtFloorImport.Creation
             // Create the line based on the medium/max position that can generate the cut based on the walls - searchbetweenafter -> between
             Curve searchbetweenafter = Autodesk.Revit.DB.Line.CreateBound(searchPointafter, between);
 
-            int yesno = 0;
-            int noyes = 0;
+            int startHit = 0;
+            int endHit = 0;
             double width = 0;
             double widthr = 0;
             double rotation = 0;
@@ -720,128 +717,128 @@ namespace RvtFloorImport.Creation
             foreach (Element modelWall in modelWalls)
             {
                 // Only check the design walls until a hit has been found
-                if (yesno == 0 && noyes == 0)
+                if (startHit == 0 && endHit == 0)
                 {
-                    foreach (iProXMLDataEntitiesWallsWall w1 in walls.Wall)
+                    foreach (iProXMLDataEntitiesWallsWall wall in walls.Wall)
                     {
-                        Line geomLine2 = Autodesk.Revit.DB.Line.CreateBound(new XYZ((double)w1.Point1_x / num1, (double)w1.Point1_y / num1, (double)one.Z), new XYZ((double)w1.Point2_x / num1, (double)w1.Point2_y / num1, (double)one.Z));
+                        Line wallLine = Autodesk.Revit.DB.Line.CreateBound(new XYZ((double)wall.Point1_x / mmPerFoot, (double)wall.Point1_y / mmPerFoot, one.Z), new XYZ((double)wall.Point2_x / mmPerFoot, (double)wall.Point2_y / mmPerFoot, one.Z));
                         // Z cross the wall direction gives the horizontal normal to the left of
                         // the wall's drawing direction. It has unit length, so the offset below is
                         // exactly the thickness in feet.
-                        XYZ xxx = XYZ.BasisZ.CrossProduct(geomLine2.Direction).Normalize();
+                        XYZ wallNormal = XYZ.BasisZ.CrossProduct(wallLine.Direction).Normalize();
 
-                        double v1 = 0;
+                        double faceOffset = 0;
                         // A Left justification shifts the face line to the right of the wall
                         // direction. Every other value shifts it to the left.
-                        if (w1.Justification == "Left")
+                        if (wall.Justification == "Left")
                         {
-                            v1 = 0 - (double)w1.OverallThickness;
+                            faceOffset = 0 - (double)wall.OverallThickness;
                         }
                         else
                         {
-                            v1 = (double)w1.OverallThickness;
+                            faceOffset = (double)wall.OverallThickness;
                         }
 
-                        XYZ offset = xxx.Multiply(v1 / num1);
-                        XYZ linepoint1 = geomLine2.GetEndPoint(0).Add(offset);
-                        XYZ linepoint2 = geomLine2.GetEndPoint(1).Add(offset);
-                        Line l2 = Autodesk.Revit.DB.Line.CreateBound(linepoint1, linepoint2);
-                        XYZ SD = linepoint1 - linepoint2;
-                        XYZ SDr = linepoint2 - linepoint1;
+                        XYZ offset = wallNormal.Multiply(faceOffset / mmPerFoot);
+                        XYZ linepoint1 = wallLine.GetEndPoint(0).Add(offset);
+                        XYZ linepoint2 = wallLine.GetEndPoint(1).Add(offset);
+                        Line faceLine = Autodesk.Revit.DB.Line.CreateBound(linepoint1, linepoint2);
+                        XYZ wallVector = linepoint1 - linepoint2;
+                        XYZ wallVectorReversed = linepoint2 - linepoint1;
                         // These are the angles between the wall line and the X axis in both
-                        // directions, between 0 and pi radians. math1 + math1r is always pi.
-                        double math1 = SD.AngleTo(XYZ.BasisX);
-                        double math1r = SDr.AngleTo(XYZ.BasisX);
+                        // directions, between 0 and pi radians. wallAngle + wallAngleReversed is always pi.
+                        double wallAngle = wallVector.AngleTo(XYZ.BasisX);
+                        double wallAngleReversed = wallVectorReversed.AngleTo(XYZ.BasisX);
 
-                        SetComparisonResult setr = searchbetween.Intersect(l2);
-                        SetComparisonResult setr3r = searchbetween3r.Intersect(l2);
-                        SetComparisonResult setrafter = searchbetweenafter.Intersect(l2);
-                        SetComparisonResult setr2r = searchbetween2r.Intersect(l2);
+                        SetComparisonResult setr = searchbetween.Intersect(faceLine);
+                        SetComparisonResult setr3r = searchbetween3r.Intersect(faceLine);
+                        SetComparisonResult setrafter = searchbetweenafter.Intersect(faceLine);
+                        SetComparisonResult setr2r = searchbetween2r.Intersect(faceLine);
 
-                        SetComparisonResult setr2 = searchbetween.Intersect(geomLine2);
-                        SetComparisonResult setr3 = searchbetween3r.Intersect(geomLine2);
-                        SetComparisonResult setr2after = searchbetweenafter.Intersect(geomLine2);
-                        SetComparisonResult setr22r = searchbetween2r.Intersect(geomLine2);
+                        SetComparisonResult setr2 = searchbetween.Intersect(wallLine);
+                        SetComparisonResult setr3 = searchbetween3r.Intersect(wallLine);
+                        SetComparisonResult setr2after = searchbetweenafter.Intersect(wallLine);
+                        SetComparisonResult setr22r = searchbetween2r.Intersect(wallLine);
 
-                        // Start-side hits set yesno and record the wall's angle and thickness. A
+                        // Start-side hits set startHit and record the wall's angle and thickness. A
                         // later wall that also hits overwrites these, so the last matching wall in
                         // the list is used.
                         if (setr == SetComparisonResult.Overlap)
                         {
-                            yesno = 1;
-                            if (math1 > 0)
+                            startHit = 1;
+                            if (wallAngle > 0)
                             {
-                                rotation = math1;
+                                rotation = wallAngle;
                             }
-                            width = (double)w1.OverallThickness / num1;
+                            width = (double)wall.OverallThickness / mmPerFoot;
                         }
                         else if (setr3r == SetComparisonResult.Overlap)
                         {
-                            yesno = 1;
-                            if (math1 > 0)
+                            startHit = 1;
+                            if (wallAngle > 0)
                             {
-                                rotation = math1;
+                                rotation = wallAngle;
                             }
-                            width = (double)w1.OverallThickness / num1;
+                            width = (double)wall.OverallThickness / mmPerFoot;
                         }
 
                         if (setr2 == SetComparisonResult.Overlap)
                         {
-                            yesno = 1;
-                            if (math1 > 0)
+                            startHit = 1;
+                            if (wallAngle > 0)
                             {
-                                rotation = math1;
+                                rotation = wallAngle;
                             }
-                            width = (double)w1.OverallThickness / num1;
+                            width = (double)wall.OverallThickness / mmPerFoot;
                         }
                         else if (setr3 == SetComparisonResult.Overlap)
                         {
-                            yesno = 1;
-                            if (math1 > 0)
+                            startHit = 1;
+                            if (wallAngle > 0)
                             {
-                                rotation = math1;
+                                rotation = wallAngle;
                             }
-                            width = (double)w1.OverallThickness / num1;
+                            width = (double)wall.OverallThickness / mmPerFoot;
                         }
 
-                        // End-side hits set noyes. rotationr is only updated when math1 is above
+                        // End-side hits set endHit. rotationr is only updated when wallAngle is above
                         // 0, so it stays 0 for a wall parallel to X.
                         if (setr2r == SetComparisonResult.Overlap)
                         {
-                            noyes = 1;
-                            if (math1 > 0)
+                            endHit = 1;
+                            if (wallAngle > 0)
                             {
-                                rotationr = math1r;
+                                rotationr = wallAngleReversed;
                             }
-                            widthr = (double)w1.OverallThickness / num1;
+                            widthr = (double)wall.OverallThickness / mmPerFoot;
                         }
                         else if (setrafter == SetComparisonResult.Overlap)
                         {
-                            noyes = 1;
-                            if (math1 > 0)
+                            endHit = 1;
+                            if (wallAngle > 0)
                             {
-                                rotationr = math1r;
+                                rotationr = wallAngleReversed;
                             }
-                            widthr = (double)w1.OverallThickness / num1;
+                            widthr = (double)wall.OverallThickness / mmPerFoot;
                         }
 
                         if (setr22r == SetComparisonResult.Overlap)
                         {
-                            noyes = 1;
-                            if (math1 > 0)
+                            endHit = 1;
+                            if (wallAngle > 0)
                             {
-                                rotationr = math1r;
+                                rotationr = wallAngleReversed;
                             }
-                            widthr = (double)w1.OverallThickness / num1;
+                            widthr = (double)wall.OverallThickness / mmPerFoot;
                         }
                         else if (setr2after == SetComparisonResult.Overlap)
                         {
-                            noyes = 1;
-                            if (math1 > 0)
+                            endHit = 1;
+                            if (wallAngle > 0)
                             {
-                                rotationr = math1r;
+                                rotationr = wallAngleReversed;
                             }
-                            widthr = (double)w1.OverallThickness / num1;
+                            widthr = (double)wall.OverallThickness / mmPerFoot;
                         }
                     }
                 }
@@ -854,7 +851,7 @@ namespace RvtFloorImport.Creation
             bool cut = true;    // Check if the beam has to be cut or not
 
             // Yes Yes  - Yes the beams hit the correct parts of the wall
-            if (yesno == 1 && noyes == 1)
+            if (startHit == 1 && endHit == 1)
             {
                 cut = false;
 
@@ -972,23 +969,23 @@ namespace RvtFloorImport.Creation
                             resultsecond = 0 - resultsecond;
                         }
 
-                        bool found1 = false;
-                        bool found2 = false;
+                        bool hasStartCutback = false;
+                        bool hasEndCutback = false;
                         foreach (Parameter p in fi.Parameters)
                         {
                             if (p.Definition.Name == "Start Join Cutback")
                             {
-                                found1 = true;
+                                hasStartCutback = true;
                             }
                             if (p.Definition.Name == "End Join Cutback")
                             {
-                                found2 = true;
+                                hasEndCutback = true;
                             }
                         }
 
                         // When only one cutback parameter exists, it takes the whole difference,
                         // so the member still loses its full Length minus Cut Length.
-                        if (found1 & found2)
+                        if (hasStartCutback & hasEndCutback)
                         {
                             foreach (Parameter p in fi.Parameters)
                             {
@@ -1002,7 +999,7 @@ namespace RvtFloorImport.Creation
                                 }
                             }
                         }
-                        else if (found1)
+                        else if (hasStartCutback)
                         {
                             foreach (Parameter p in fi.Parameters)
                             {
@@ -1012,7 +1009,7 @@ namespace RvtFloorImport.Creation
                                 }
                             }
                         }
-                        else if (found2)
+                        else if (hasEndCutback)
                         {
                             foreach (Parameter p in fi.Parameters)
                             {
@@ -1030,10 +1027,10 @@ namespace RvtFloorImport.Creation
             else
             {
 
-                // yesno and noyes are only ever 0 or 1, so these tests mean "only this end hit a
+                // startHit and endHit are only ever 0 or 1, so these tests mean "only this end hit a
                 // wall". The current Length and Cut Length are re-read from the instance, and the
                 // negated difference goes to that end's cutback.
-                if (yesno % 2 != 0)
+                if (startHit % 2 != 0)
                 {
                     cut = false;
                     foreach (Parameter p in fi.Parameters)
@@ -1060,7 +1057,7 @@ namespace RvtFloorImport.Creation
                     }
 
                 }
-                if (noyes % 2 != 0)
+                if (endHit % 2 != 0)
                 {
                     cut = false;
                     foreach (Parameter p in fi.Parameters)
@@ -1091,23 +1088,23 @@ namespace RvtFloorImport.Creation
             // family with both parameters is left unchanged.
             if (cut)
             {
-                bool found1 = false;
-                bool found2 = false;
+                bool hasStartCutback = false;
+                bool hasEndCutback = false;
                 foreach (Parameter p in fi.Parameters)
                 {
                     if (p.Definition.Name == "Start Join Cutback")
                     {
-                        found1 = true;
+                        hasStartCutback = true;
                     }
                     if (p.Definition.Name == "End Join Cutback")
                     {
-                        found2 = true;
+                        hasEndCutback = true;
                     }
                 }
 
-                if (!(found1 & found2))
+                if (!(hasStartCutback & hasEndCutback))
                 {
-                    if (found1)
+                    if (hasStartCutback)
                     {
                         foreach (Parameter p in fi.Parameters)
                         {
@@ -1117,7 +1114,7 @@ namespace RvtFloorImport.Creation
                             }
                         }
                     }
-                    else if (found2)
+                    else if (hasEndCutback)
                     {
                         foreach (Parameter p in fi.Parameters)
                         {
