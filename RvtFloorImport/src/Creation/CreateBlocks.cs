@@ -377,7 +377,7 @@ namespace RvtFloorImport.Creation
                 XYZ Start = new XYZ((double)joist.Point1_x / mmPerFoot, (double)joist.Point1_y / mmPerFoot, PointsStart_z);
                 XYZ End = new XYZ((double)joist.Point2_x / mmPerFoot, (double)joist.Point2_y / mmPerFoot, PointsStart_z);
 
-                // Every offset below is multiplied by sideOffset, so with 0 the points equal the
+                // Every point below is shifted by sideOffset, so with 0 the points equal the
                 // design coordinates.
                 double sideOffset = 0;
 

@@ -291,7 +291,7 @@ namespace RvtFloorImport.Creation
 
 
                 Location loc = instance.Location;
-                // Plan angle of the direction line measured from +X, plus a fixed half-turn
+                // Plan angle of the direction line measured from +X, plus a fixed quarter-turn
                 // offset: atan2(0,-1) - atan2(1,0) = π - π/2 = π/2.
                 double originalangle = Math.Atan2(1, 0) - Math.Atan2(directionLine.Direction.X, directionLine.Direction.Y);
                 double newangle = Math.Atan2(0,-1) - Math.Atan2(1, 0);
