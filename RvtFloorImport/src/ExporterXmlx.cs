@@ -842,7 +842,7 @@ namespace RvtFloorImport
         {
             List<ClipperLib.IntPoint> wallPoly = new List<ClipperLib.IntPoint>();
 
-            // Wall points are already in millimetres. XYZ2IntPt with true presumably keeps
+            // Wall points are already in millimetres. XYZ2IntPt with true keeps
             // millimetres and only scales, while floor faces pass false because they are still in
             // feet. The two calls must end up in the same Clipper units, or the union in
             // GetFloorOpeningsFromFloors will not line up.
