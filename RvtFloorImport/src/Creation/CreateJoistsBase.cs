@@ -84,52 +84,52 @@ namespace RvtFloorImport.Creation
                 FamilySymbol cuttingSymbol = null;
                 // Loading and activating the symbol gets its own committed transaction, so the
                 // symbol is active before any instance of it is placed in the next transaction.
-                Transaction trans2 = new Transaction(_doc);
-                trans2.Start("Activate hole cutter");
+                Transaction activateTrans = new Transaction(_doc);
+                activateTrans.Start("Activate hole cutter");
                 // A failed load leaves cuttingSymbol null; the error is swallowed and the cut
                 // below then fails inside its own try.
                 try { cuttingSymbol = RetrieveOrLoadCuttingSymbol(cutFamPath, cutFamName, cutFamId); if (!cuttingSymbol.IsActive) { cuttingSymbol.Activate(); } }
                 catch { }
-                trans2.Commit();
+                activateTrans.Commit();
 
                 FamilyInstance fi = null;
                 int idnum = Convert.ToInt32(beam.Id.ToString());
 
-                string str = beam.UniqueId;
-                string[] strarray = str.Split('-');
-                int count = strarray.Count();
+                string uniqueId = beam.UniqueId;
+                string[] idParts = uniqueId.Split('-');
+                int idPartCount = idParts.Count();
                 // Only ids that split into exactly six dash-separated parts go on to be cut; any
                 // other shape skips the hole silently.
-                if (count == 6)
+                if (idPartCount == 6)
                 {
-                    var hex = strarray[5];
+                    var hex = idParts[5];
                     // The last UniqueId segment is parsed as hex and written back as 8 lower-case
                     // hex digits, the form Revit gives it, before the lookup with GetElement.
-                    Int64 i = Convert.ToInt64(hex, 16);
-                    var f2 = i.ToString("x8");
-                    string str2 = strarray[0] + "-" + strarray[1] + "-" + strarray[2] + "-" + strarray[3] + "-" + strarray[4] + "-" + f2;
+                    Int64 lastPartValue = Convert.ToInt64(hex, 16);
+                    var lastPartHex = lastPartValue.ToString("x8");
+                    string normalisedUniqueId = idParts[0] + "-" + idParts[1] + "-" + idParts[2] + "-" + idParts[3] + "-" + idParts[4] + "-" + lastPartHex;
 
-                    var elem = _doc.GetElement(str2);
+                    var elem = _doc.GetElement(normalisedUniqueId);
 
                     if (elem is FamilyInstance)
                     {
                         fi = elem as FamilyInstance;
                         if (null != fi)
                         {
-                            Line l = Line.CreateBound(newPt, new XYZ(newPt.X, newPt.Y, newPt.Z + 1));
+                            Line upLine = Line.CreateBound(newPt, new XYZ(newPt.X, newPt.Y, newPt.Z + 1));
                             Line dirn = Line.CreateBound(bStart, bEnd);
-                            Transaction trans = new Transaction(_doc);
-                            trans.Start("Create hole in beam");
+                            Transaction cutTrans = new Transaction(_doc);
+                            cutTrans.Start("Create hole in beam");
                             try
                             {
                                 // The cutter is first placed at the top of the joist and then
                                 // moved down by holeVertPos, passed here as a negative height.
                                 // The hole width is passed as the depth, which sets the round
                                 // cutter's radius.
-                                CutBeamWithFamilyVoid(fi, cuttingSymbol, level1, newPt, (holeVertPos * -1), ref elementIDList, dirn, l, shift, joistWid, holeWidth, joistWid, cutType, holeWidth, holeHeight);
+                                CutBeamWithFamilyVoid(fi, cuttingSymbol, level1, newPt, (holeVertPos * -1), ref elementIDList, dirn, upLine, shift, joistWid, holeWidth, joistWid, cutType, holeWidth, holeHeight);
                             }
                             catch { }
-                            trans.Commit();
+                            cutTrans.Commit();
                         }
                     }
                 }
@@ -202,41 +202,41 @@ namespace RvtFloorImport.Creation
             }
             catch { }
             checkTransaction.Commit();
-            double rvtLen = 0;
-            double rvcLen = 0;
+            double cutLen = 0;
+            double curveLen = 0;
             checkTransaction.Start("Check length against walls");
             try
             {
                 bool isOK = false;
-                rvtLen = GalviNor.RevitUtils.GetDoubleParam(fi, BuiltInParameter.STRUCTURAL_FRAME_CUT_LENGTH, out isOK);//es
-                rvcLen = GalviNor.RevitUtils.GetDoubleParam(fi, BuiltInParameter.CURVE_ELEM_LENGTH, out isOK);
+                cutLen = GalviNor.RevitUtils.GetDoubleParam(fi, BuiltInParameter.STRUCTURAL_FRAME_CUT_LENGTH, out isOK);//es
+                curveLen = GalviNor.RevitUtils.GetDoubleParam(fi, BuiltInParameter.CURVE_ELEM_LENGTH, out isOK);
                 // The cut length differs from the drawn curve length only when Revit has joined or
                 // trimmed the end against something; only then are the ends adjusted.
-                if (rvtLen != rvcLen)
+                if (cutLen != curveLen)
                 {
-                    WallCheck(fi, walls, edge1, edge2, false, rvtLen, rvcLen);
+                    WallCheck(fi, walls, edge1, edge2, false, cutLen, curveLen);
                 }
             }
             catch { }
             checkTransaction.Commit();
 
             checkTransaction.Start("Second check of length against walls");
-            double rvtLen2 = 0;
-            double rvcLen2 = 0;
+            double cutLen2 = 0;
+            double curveLen2 = 0;
             try
             {
                 bool isOK = false;
-                rvtLen2 = GalviNor.RevitUtils.GetDoubleParam(fi, BuiltInParameter.STRUCTURAL_FRAME_CUT_LENGTH, out isOK);//es
-                rvcLen2 = GalviNor.RevitUtils.GetDoubleParam(fi, BuiltInParameter.CURVE_ELEM_LENGTH, out isOK);
+                cutLen2 = GalviNor.RevitUtils.GetDoubleParam(fi, BuiltInParameter.STRUCTURAL_FRAME_CUT_LENGTH, out isOK);//es
+                curveLen2 = GalviNor.RevitUtils.GetDoubleParam(fi, BuiltInParameter.CURVE_ELEM_LENGTH, out isOK);
                 //if extended or shortened by 1mm then try resizing again in the 
                 //hope of more accurately matching the wall - this is a tidy up step
-                if (rvtLen2 + 0.001 < rvcLen2)
+                if (cutLen2 + 0.001 < curveLen2)
                 {
-                    WallCheck(fi, walls, edge1, edge2, true, rvtLen2, rvcLen);
+                    WallCheck(fi, walls, edge1, edge2, true, cutLen2, curveLen);
                 }
-                else if (rvtLen2 - 0.001 > rvcLen2)
+                else if (cutLen2 - 0.001 > curveLen2)
                 {
-                    WallCheck(fi, walls, edge1, edge2, true, rvtLen2, rvcLen);
+                    WallCheck(fi, walls, edge1, edge2, true, cutLen2, curveLen);
                 }
             }
             catch { }
@@ -245,10 +245,10 @@ namespace RvtFloorImport.Creation
         }
         /// <summary>
         /// Finds which imported walls the joist's two ends fall on and sets the start and end
-        /// profile offsets so the ends meet them. len is the current cut length and cutlen the
-        /// curve length; the offsets are derived from their difference.
+        /// profile offsets so the ends meet them. cutLength is the current cut length and
+        /// curveLength the curve length; the offsets are derived from their difference.
         /// </summary>
-        protected void WallCheck(FamilyInstance fi, DaisyXMLDataEntitiesWalls walls, XYZ one, XYZ two, bool reverse, double len, double cutlen)
+        protected void WallCheck(FamilyInstance fi, DaisyXMLDataEntitiesWalls walls, XYZ one, XYZ two, bool reverse, double cutLength, double curveLength)
         {
             int extendedLeft = 0;
             int extendedRight = 0;
@@ -260,7 +260,6 @@ namespace RvtFloorImport.Creation
             FilteredElementCollector colWalls = new FilteredElementCollector(_doc);
             foreach (Element iWall in colWalls.OfClass(typeof(Wall)).ToElements())
             {
-                var wallScheduleValues = new List<string>();
                 Wall wall = iWall as Wall;
                 BoundingBoxXYZ bb = wall.get_BoundingBox(null);
                 var bbMax = bb.Max;
@@ -296,31 +295,31 @@ namespace RvtFloorImport.Creation
                 // 0.999 sit just inside each end, and -0.001 and 1.001 sit just outside. Each
                 // probe runs from an end point to midspan, so it crosses a wall only near that
                 // end.
-                double backScale = 0.5;
-                double smallbackScale = 0.001;
-                double frontScale = 0.999;
-                double largefrontScale = 1.001;
-                double smallfrontScale = -0.001;
+                double midScale = 0.5;
+                double nearStartScale = 0.001;
+                double nearEndScale = 0.999;
+                double pastEndScale = 1.001;
+                double beforeStartScale = -0.001;
 
-                XYZ frontPoint = new XYZ(one.X + backScale * (two.X - one.X),
-                  one.Y + backScale * (two.Y - one.Y), one.Z);
+                XYZ midPoint = new XYZ(one.X + midScale * (two.X - one.X),
+                  one.Y + midScale * (two.Y - one.Y), one.Z);
 
-                XYZ leftPoint = new XYZ(one.X + smallbackScale * (two.X - one.X),
-                  one.Y + smallbackScale * (two.Y - one.Y), one.Z);
+                XYZ leftPoint = new XYZ(one.X + nearStartScale * (two.X - one.X),
+                  one.Y + nearStartScale * (two.Y - one.Y), one.Z);
 
-                XYZ rightPoint = new XYZ(one.X + frontScale * (two.X - one.X),
-                  one.Y + frontScale * (two.Y - one.Y), one.Z);
+                XYZ rightPoint = new XYZ(one.X + nearEndScale * (two.X - one.X),
+                  one.Y + nearEndScale * (two.Y - one.Y), one.Z);
 
-                XYZ alignedLeftPoint = new XYZ(one.X + smallfrontScale * (two.X - one.X),
-                  one.Y + smallfrontScale * (two.Y - one.Y), one.Z);
+                XYZ alignedLeftPoint = new XYZ(one.X + beforeStartScale * (two.X - one.X),
+                  one.Y + beforeStartScale * (two.Y - one.Y), one.Z);
 
-                XYZ alignedRightPoint = new XYZ(one.X + largefrontScale * (two.X - one.X),
-                  one.Y + largefrontScale * (two.Y - one.Y), one.Z);
+                XYZ alignedRightPoint = new XYZ(one.X + pastEndScale * (two.X - one.X),
+                  one.Y + pastEndScale * (two.Y - one.Y), one.Z);
 
-                Curve leftCurve = Line.CreateBound(leftPoint, frontPoint);
-                Curve rightCurve = Line.CreateBound(rightPoint, frontPoint);
-                Curve alignedLeftCurve = Line.CreateBound(alignedLeftPoint, frontPoint);
-                Curve alignedRightCurve = Line.CreateBound(alignedRightPoint, frontPoint);
+                Curve leftCurve = Line.CreateBound(leftPoint, midPoint);
+                Curve rightCurve = Line.CreateBound(rightPoint, midPoint);
+                Curve alignedLeftCurve = Line.CreateBound(alignedLeftPoint, midPoint);
+                Curve alignedRightCurve = Line.CreateBound(alignedRightPoint, midPoint);
 
                 // Once either end has matched a wall, later Revit walls in the outer loop do not
                 // re-scan the imported walls. Within one scan, a later matching wall overwrites
@@ -452,14 +451,14 @@ namespace RvtFloorImport.Creation
                 }
             }
             double cutBy = 0;
-            double joistLen = len;
-            double revitLen = cutlen;
-            bool shouldAdust = true;
+            double joistLen = cutLength;
+            double revitLen = curveLength;
+            bool shouldAdjust = true;
             // When both ends bear on walls, the length difference is split between the ends in
             // proportion to the two wall overlaps.
             if ((extendedLeft == 1) && (extendedRight == 1))
             {
-                shouldAdust = false;
+                shouldAdjust = false;
                 // Angles near 0 or pi mean the wall is parallel to the X axis; the angle fold is
                 // skipped for them. Angles above pi/2 are folded back into 0..pi/2.
                 if ((overlapAngle > 0.1) && (overlapAngle < 3.13))
@@ -480,10 +479,10 @@ namespace RvtFloorImport.Creation
                     double overlapV1 = 0;
                     double overlapV2 = 0;
 
-                    double avePt = (leftOverlap + rightOverlap) / 2;
+                    double averageOverlap = (leftOverlap + rightOverlap) / 2;
 
                     cutBy = joistLen - revitLen;
-                    double areaToFill = cutBy - avePt;
+                    double areaToFill = cutBy - averageOverlap;
 
                     // For example, overlaps of 100 and 300 give leftPercent 33.3, which is not
                     // below 32 and so is kept, with right at 66.7. An overlap ratio above 50
@@ -596,7 +595,7 @@ namespace RvtFloorImport.Creation
                 // afresh from the element.
                 if ((extendedLeft % 2) != 0)
                 {
-                    shouldAdust = false;
+                    shouldAdjust = false;
 
                     bool isOK1;
                     joistLen = GalviNor.RevitUtils.GetDoubleParam(fi, BuiltInParameter.STRUCTURAL_FRAME_CUT_LENGTH, out isOK1);//es
@@ -607,7 +606,7 @@ namespace RvtFloorImport.Creation
                 }
                 if ((extendedRight % 2) != 0)
                 {
-                    shouldAdust = false;
+                    shouldAdjust = false;
 
                     bool isOK1;
                     joistLen = GalviNor.RevitUtils.GetDoubleParam(fi, BuiltInParameter.STRUCTURAL_FRAME_CUT_LENGTH, out isOK1);//es
@@ -620,7 +619,7 @@ namespace RvtFloorImport.Creation
 
             // When no wall end was found, half the difference is applied, and only if just one of
             // the two offset parameters is readable.
-            if (shouldAdust)
+            if (shouldAdjust)
             {
                 bool isOK2a = false;
                 bool isOK2b = false;
@@ -747,12 +746,12 @@ namespace RvtFloorImport.Creation
         protected List<JoistPoints> GetAllJoistPoints(double joistPt1X, double joistPt1Y, double joistPt1Z, double joistPt2X, double joistPt2Y, double joistPt2Z, int plies, double joistWid, string justification)
         {
             List<JoistPoints> jList = new List<JoistPoints>();
-            XYZ xyz1 = new XYZ(joistPt1X, joistPt1Y, joistPt1Z);
-            XYZ xyz2 = new XYZ(joistPt2X, joistPt2Y, joistPt2Z);
+            XYZ end1 = new XYZ(joistPt1X, joistPt1Y, joistPt1Z);
+            XYZ end2 = new XYZ(joistPt2X, joistPt2Y, joistPt2Z);
             if (plies > 1)
             {
                 double sideways = joistWid;
-                double baseAngle = GalviNor.RevitUtils.Angle(xyz1, xyz2) - _hPi;
+                double baseAngle = GalviNor.RevitUtils.Angle(end1, end2) - _hPi;
 
 
                 switch (justification)
@@ -762,8 +761,8 @@ namespace RvtFloorImport.Creation
                         // so the plies sit at -50, 0 and 50 about the given line.
                         double push = joistWid * (plies - 1) / 2;
                         double opAngle = baseAngle + Math.PI;
-                        xyz1 = GalviNor.RevitUtils.Polar(xyz1, opAngle, push);
-                        xyz2 = GalviNor.RevitUtils.Polar(xyz2, opAngle, push);
+                        end1 = GalviNor.RevitUtils.Polar(end1, opAngle, push);
+                        end2 = GalviNor.RevitUtils.Polar(end2, opAngle, push);
                         break; //centre
                     case "2":
                     default: sideways = -sideways; break; //right - reverse direction of ply spacing
@@ -774,13 +773,13 @@ namespace RvtFloorImport.Creation
                     JoistPoints jp = new JoistPoints();
                     if (c == 0)
                     {
-                        jp.End1 = xyz1;
-                        jp.End2 = xyz2;
+                        jp.End1 = end1;
+                        jp.End2 = end2;
                     }
                     else
                     {
-                        jp.End1 = GalviNor.RevitUtils.Polar(xyz1, baseAngle, (sideways * c));
-                        jp.End2 = GalviNor.RevitUtils.Polar(xyz2, baseAngle, (sideways * c));
+                        jp.End1 = GalviNor.RevitUtils.Polar(end1, baseAngle, (sideways * c));
+                        jp.End2 = GalviNor.RevitUtils.Polar(end2, baseAngle, (sideways * c));
                     }
                     jList.Add(jp);
                 }
@@ -788,8 +787,8 @@ namespace RvtFloorImport.Creation
             else
             {
                 JoistPoints jp = new JoistPoints();
-                jp.End1 = xyz1;
-                jp.End2 = xyz2;
+                jp.End1 = end1;
+                jp.End2 = end2;
                 jList.Add(jp);
             }
             return jList;
@@ -804,17 +803,17 @@ namespace RvtFloorImport.Creation
         /// its first symbol is cached under the requested family and type names. This returns null
         /// if the load fails.
         /// </summary>
-        protected FamilySymbol RetrieveOrLoadCuttingSymbol(string documentName, string familyName, string typeName)
+        protected FamilySymbol RetrieveOrLoadCuttingSymbol(string familyPath, string familyName, string typeName)
         {
             FamilySymbol cuttingSymbol = GetFamilyType(familyName, typeName, true);
             
             Family cuttingFamily;
 
-            if (null == cuttingSymbol && _doc.LoadFamily(AddFamily.GetLibPath(documentName), out cuttingFamily))
+            if (null == cuttingSymbol && _doc.LoadFamily(AddFamily.GetLibPath(familyPath), out cuttingFamily))
             { 
-                foreach (ElementId s in cuttingFamily.GetFamilySymbolIds()) 
+                foreach (ElementId symbolId in cuttingFamily.GetFamilySymbolIds()) 
                 {
-                    cuttingSymbol = cuttingFamily.Document.GetElement(s) as FamilySymbol;
+                    cuttingSymbol = cuttingFamily.Document.GetElement(symbolId) as FamilySymbol;
                     _familyCache.Add(new Tuple<string, string>(familyName, typeName), cuttingSymbol);
                     break;
                 }
