@@ -85,7 +85,7 @@ namespace RvtFloorImport.Creation
                 {
                     #region Main entity creation loop
                     //Loop over points and create as many Revit beams as we have plies
-                    foreach (JoistPoints thep in points)
+                    foreach (JoistPoints plyPoints in points)
                     {
                         FamilyInstance familyInstance = null;
                         string justification = "";
@@ -110,7 +110,7 @@ namespace RvtFloorImport.Creation
                             #endregion
 
                             #region Create Beam
-                            familyInstance = CreateJoistUsingLine(walls, level, (double)joist.Width, (double)joist.Depth, joist.Justification, beamtype, thep.End1, thep.End2, bbo);
+                            familyInstance = CreateJoistUsingLine(walls, level, (double)joist.Width, (double)joist.Depth, joist.Justification, beamtype, plyPoints.End1, plyPoints.End2, bbo);
                             if (familyInstance == null)
                             {
                                 throw new Exception("Could not create joist.");
@@ -230,11 +230,11 @@ namespace RvtFloorImport.Creation
                         {
                             // The justification string is passed as the sideways shift for
                             // openings. The bbo flag goes in the "new level" position.
-                            CreateNotch(joist, thep.End1, thep.End2, familyInstance, justification, bbo, level, ref elementIDList, deckingThk);
+                            CreateNotch(joist, plyPoints.End1, plyPoints.End2, familyInstance, justification, bbo, level, ref elementIDList, deckingThk);
                         }
                         if (joist.Holes != null)
                         {
-                            CreateHole(joist, thep.End1, thep.End2, familyInstance, justification, bbo, level, ref elementIDList, deckingThk);
+                            CreateHole(joist, plyPoints.End1, plyPoints.End2, familyInstance, justification, bbo, level, ref elementIDList, deckingThk);
                         }
                         #endregion
 
@@ -310,9 +310,9 @@ namespace RvtFloorImport.Creation
                                         
             // One opening is created per listed hole, each using the same ply end points and
             // justification shift.
-            foreach (XMLXObjects.DaisyXMLDataEntitiesJoistsJoistHolesHole thehole in joist.Holes.Hole)
+            foreach (XMLXObjects.DaisyXMLDataEntitiesJoistsJoistHolesHole hole in joist.Holes.Hole)
             {
-                CreateHole((double)thehole.HorizPos, (double)thehole.VertPos, (double)thehole.Width, (double)thehole.Height, thehole.Type, end1, end2, beam, shift, (double)joist.Width, newLevel, level1, ref elementIDList, deckingThk);
+                CreateHole((double)hole.HorizPos, (double)hole.VertPos, (double)hole.Width, (double)hole.Height, hole.Type, end1, end2, beam, shift, (double)joist.Width, newLevel, level1, ref elementIDList, deckingThk);
             }
         }
         private void CreateNotch(XMLXObjects.DaisyXMLDataEntitiesJoistsJoist joist, XYZ end1, XYZ end2, FamilyInstance beam, string shift, bool newlevel, Level level1, ref List<ElementId> ElementIDList, Double deckingWidth)
