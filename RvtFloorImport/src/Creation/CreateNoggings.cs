@@ -32,7 +32,6 @@ namespace RvtFloorImport.Creation
         {
             error = "";
             UIDocument uidoc = uiapp.ActiveUIDocument;
-            Application app = uiapp.Application;
             Document doc = uidoc.Document;
             bool newitem = false;
             if(Nog.LevelTitle.Length > 5)
@@ -142,19 +141,17 @@ namespace RvtFloorImport.Creation
         /// Returns the first level whose name matches exactly (case sensitive). If none matches, it
         /// falls back to the active view's level, and returns null if the view has no level.
         /// </summary>
-        public static Level getLevel(Document doc, string number)
+        public static Level getLevel(Document doc, string levelName)
         {
-            int counter = 0;
             FilteredElementCollector flcol = new FilteredElementCollector(doc);
             foreach (Element elem in flcol.OfClass(typeof(Level)).ToElements())
             {
                 if (elem is Level)
                 {
-                    if(elem.Name == number)
+                    if(elem.Name == levelName)
                     {
                         return elem as Level;
                     }
-                    counter++;
                 }
             }
 
@@ -200,24 +197,24 @@ namespace RvtFloorImport.Creation
                 // feet, so 3048 mm becomes 10 ft.
                 double scaledown = 304.8;
 
-                Line line;
-                Line line2;
+                Line rotationAxis;
+                Line endToStartLine;
                 double heightelevationvalue = (double)joist.Point1_z / scaledown;
                 if (overridefloorlevel)
                 {
                     heightelevationvalue = floorelevation;
                 }
-                XYZ startpoint = new XYZ((double)joist.Point1_x / (double)scaledown, (double)joist.Point1_y / (double)scaledown, (double)heightelevationvalue);
-                XYZ endpoint = new XYZ((double)joist.Point2_x / (double)scaledown, (double)joist.Point2_y / (double)scaledown, (double)heightelevationvalue);
+                XYZ startpoint = new XYZ((double)joist.Point1_x / scaledown, (double)joist.Point1_y / scaledown, heightelevationvalue);
+                XYZ endpoint = new XYZ((double)joist.Point2_x / scaledown, (double)joist.Point2_y / scaledown, heightelevationvalue);
 
                 // Absolute spans in x and y decide whether the member runs mainly along y
-                // (measure1 < measure2) or along x. When the spans are equal, it is treated as
+                // (xSpan < ySpan) or along x. When the spans are equal, it is treated as
                 // along x.
-                decimal measure1 = joist.Point1_x - joist.Point2_x;
-                if (measure1 < 0) measure1 = 0 - measure1;
+                decimal xSpan = joist.Point1_x - joist.Point2_x;
+                if (xSpan < 0) xSpan = 0 - xSpan;
 
-                decimal measure2 = joist.Point1_y - joist.Point2_y;
-                if (measure2 < 0) measure2 = 0 - measure2;
+                decimal ySpan = joist.Point1_y - joist.Point2_y;
+                if (ySpan < 0) ySpan = 0 - ySpan;
             
                 double adjustPosition = 0;
                 // A face reference moves the centre line by half the width. For a width of 47 mm
@@ -225,48 +222,48 @@ namespace RvtFloorImport.Creation
                 // named and which way the points run.
                 if (joist.ReferenceFace == "Left")
                 {
-                    adjustPosition = (0 - ((double)joist.Width / 2) / (double)scaledown);
+                    adjustPosition = (0 - ((double)joist.Width / 2) / scaledown);
                 }
                 if (joist.ReferenceFace == "Right")
                 {
-                    adjustPosition = ((double)joist.Width / 2) / (double)scaledown;
+                    adjustPosition = ((double)joist.Width / 2) / scaledown;
                 }
 
                 if (joist.ReferenceFace == "Left" || joist.ReferenceFace == "Right")
                 {
-                    if (measure1 < measure2)
+                    if (xSpan < ySpan)
                     {
                         if (joist.Point1_y < joist.Point2_y)
                         {
-                            startpoint = new XYZ((double)joist.Point1_x / (double)scaledown - adjustPosition, (double)joist.Point1_y / (double)scaledown, (double)heightelevationvalue);
-                            endpoint = new XYZ((double)joist.Point2_x / (double)scaledown - adjustPosition, (double)joist.Point2_y / (double)scaledown, (double)heightelevationvalue);
+                            startpoint = new XYZ((double)joist.Point1_x / scaledown - adjustPosition, (double)joist.Point1_y / scaledown, heightelevationvalue);
+                            endpoint = new XYZ((double)joist.Point2_x / scaledown - adjustPosition, (double)joist.Point2_y / scaledown, heightelevationvalue);
                         }
                         else
                         {
-                            startpoint = new XYZ((double)joist.Point1_x / (double)scaledown + adjustPosition, (double)joist.Point1_y / (double)scaledown, (double)heightelevationvalue);
-                            endpoint = new XYZ((double)joist.Point2_x / (double)scaledown + adjustPosition, (double)joist.Point2_y / (double)scaledown, (double)heightelevationvalue);
+                            startpoint = new XYZ((double)joist.Point1_x / scaledown + adjustPosition, (double)joist.Point1_y / scaledown, heightelevationvalue);
+                            endpoint = new XYZ((double)joist.Point2_x / scaledown + adjustPosition, (double)joist.Point2_y / scaledown, heightelevationvalue);
                         }
                     }
                     else
                     {
                         if (joist.Point1_x < joist.Point2_x)
                         {
-                            startpoint = new XYZ((double)joist.Point1_x / (double)scaledown, (double)joist.Point1_y / (double)scaledown - adjustPosition, (double)heightelevationvalue);
-                            endpoint = new XYZ((double)joist.Point2_x / (double)scaledown, (double)joist.Point2_y / (double)scaledown - adjustPosition, (double)heightelevationvalue);
+                            startpoint = new XYZ((double)joist.Point1_x / scaledown, (double)joist.Point1_y / scaledown - adjustPosition, heightelevationvalue);
+                            endpoint = new XYZ((double)joist.Point2_x / scaledown, (double)joist.Point2_y / scaledown - adjustPosition, heightelevationvalue);
                         }
                         else
                         {
-                            startpoint = new XYZ((double)joist.Point1_x / (double)scaledown, (double)joist.Point1_y / (double)scaledown + adjustPosition, (double)heightelevationvalue);
-                            endpoint = new XYZ((double)joist.Point2_x / (double)scaledown, (double)joist.Point2_y / (double)scaledown + adjustPosition, (double)heightelevationvalue);
+                            startpoint = new XYZ((double)joist.Point1_x / scaledown, (double)joist.Point1_y / scaledown + adjustPosition, heightelevationvalue);
+                            endpoint = new XYZ((double)joist.Point2_x / scaledown, (double)joist.Point2_y / scaledown + adjustPosition, heightelevationvalue);
                         }
                     }
                 }
 
                 // Placed as a point-based brace at the start point. The length and orientation are
                 // then set explicitly, because no end point is passed here.
-                FamilyInstance beam1 = document.Create.NewFamilyInstance(startpoint, FamilyType, level, Autodesk.Revit.DB.Structure.StructuralType.Brace);
+                FamilyInstance nogging = document.Create.NewFamilyInstance(startpoint, FamilyType, level, Autodesk.Revit.DB.Structure.StructuralType.Brace);
 
-                foreach (Parameter paramTarg in beam1.Parameters)
+                foreach (Parameter paramTarg in nogging.Parameters)
                 {
                     // Only the first writable parameter named "Length" is set. Families without
                     // one keep their default length.
@@ -274,28 +271,28 @@ namespace RvtFloorImport.Creation
                     {
                         if (paramTarg.IsReadOnly == false)
                         {
-                            paramTarg.Set((double)joist.Length / (double)scaledown);
+                            paramTarg.Set((double)joist.Length / scaledown);
                             break;
                         }
                     }
                 }
 
-                line2 = Line.CreateBound(endpoint, startpoint);
+                endToStartLine = Line.CreateBound(endpoint, startpoint);
 
-                line = Line.CreateBound(startpoint, new XYZ(startpoint.X, startpoint.Y, startpoint.Z + 1));
+                rotationAxis = Line.CreateBound(startpoint, new XYZ(startpoint.X, startpoint.Y, startpoint.Z + 1));
     
-                Location loc1 = beam1.Location;
+                Location location = nogging.Location;
 
-                // Rotation about the vertical axis through the start point. line2 runs from end to
-                // start, so pi/2 minus atan2(dx, dy) aligns the family with it. For example,
+                // Rotation about the vertical axis through the start point. endToStartLine runs from
+                // end to start, so pi/2 minus atan2(dx, dy) aligns the family with it. For example,
                 // direction (1,0) gives 0, and (0,1) gives pi/2.
-                double loc2 = Math.Atan2(1, 0) - Math.Atan2(line2.Direction.X, line2.Direction.Y);
-                loc1.Rotate(line, loc2);
+                double rotationAngle = Math.Atan2(1, 0) - Math.Atan2(endToStartLine.Direction.X, endToStartLine.Direction.Y);
+                location.Rotate(rotationAxis, rotationAngle);
                 // Lowered by the full depth, so the given z marks the top of the nogging. For a
                 // depth of 195 mm it drops 0.64 ft.
-                loc1.Move(new XYZ(0, 0, 0 - ((double)joist.Depth / (double)scaledown)));
+                location.Move(new XYZ(0, 0, 0 - ((double)joist.Depth / scaledown)));
 
-                return beam1;
+                return nogging;
             }
             catch
             {                   
