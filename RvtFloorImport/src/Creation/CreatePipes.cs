@@ -41,27 +41,26 @@ namespace RvtFloorImport.Creation
         {
             error = "";
             UIDocument uidoc = uiapp.ActiveUIDocument;
-            Autodesk.Revit.ApplicationServices.Application app = uiapp.Application;
             Document doc = uidoc.Document;
             bool pipestatus = false;
             if (pipe.LevelTitle.Length > 5)
             {
                 pipe.LevelTitle = pipe.LevelTitle.Remove(0, 5);
             }
-            string levelnumber = "";
+            string levelName = "";
             bool overrideLevelElevation = false;
             // A list item whose Stringvalue is anything but "0" picks the level by the item's
             // Name. Its elevation then replaces the Z from the XML.
             if (li.Stringvalue != "0")
             {
-                levelnumber = li.Name;
+                levelName = li.Name;
                 overrideLevelElevation = true;
             }
             else
             {
-                levelnumber = pipe.LevelTitle;
+                levelName = pipe.LevelTitle;
             }
-            Autodesk.Revit.DB.Level theLevel = getLevel(doc, levelnumber);
+            Autodesk.Revit.DB.Level theLevel = getLevel(doc, levelName);
             double floorLevel = 0;
             if (overrideLevelElevation)
             {
@@ -120,21 +119,19 @@ namespace RvtFloorImport.Creation
         /// active view's generating level. It returns null when that view has no level, such as a
         /// 3D view or a sheet.
         /// </summary>
-        public static Autodesk.Revit.DB.Level getLevel(Document doc, string number)
+        public static Autodesk.Revit.DB.Level getLevel(Document doc, string levelName)
         {
             //Filter for a level
-            int i = 0;
             FilteredElementCollector levels = new FilteredElementCollector(doc);
             foreach (Autodesk.Revit.DB.Element e in levels.OfClass(typeof(Autodesk.Revit.DB.Level)).ToElements())
             {
                 Autodesk.Revit.DB.Level level = e as Autodesk.Revit.DB.Level;
                 if (null != level)
                 {
-                    if (level.Name == number)
+                    if (level.Name == levelName)
                     {
                         return level;
                     }
-                    i++;
                 }
             }
 
