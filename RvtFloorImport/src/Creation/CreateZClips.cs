@@ -19,16 +19,16 @@ namespace RvtFloorImport.Creation
         /// Copies a generic metalwork item into a Z-clip entity so both input shapes share one
         /// placement path.
         /// </summary>
-        public static bool StartProcess(iProXMLDataEntitiesMetalworkItem oldZClip, UIApplication uiapp, out string error, ref List<ElementId> selectedIds, ProductIDDataZclip prodZClip, ListItem li, double deckingThickness)
+        public static bool StartProcess(iProXMLDataEntitiesMetalworkItem metalworkItem, UIApplication uiapp, out string error, ref List<ElementId> selectedIds, ProductIDDataZclip prodZClip, ListItem li, double deckingThickness)
         {
             iProXMLDataEntitiesZClipsZClip zclip = new iProXMLDataEntitiesZClipsZClip {
-                LevelTitle = oldZClip.LevelTitle,
-                ProductCode = oldZClip.ProductCode,
-                X = oldZClip.X,
-                Y = oldZClip.Y,
-                Z = oldZClip.Z,
-                XD = oldZClip.XD,
-                YD = oldZClip.YD
+                LevelTitle = metalworkItem.LevelTitle,
+                ProductCode = metalworkItem.ProductCode,
+                X = metalworkItem.X,
+                Y = metalworkItem.Y,
+                Z = metalworkItem.Z,
+                XD = metalworkItem.XD,
+                YD = metalworkItem.YD
             };
             return CreateZClip(zclip, uiapp, out error, ref selectedIds, prodZClip, li, deckingThickness);
         }
@@ -43,11 +43,10 @@ namespace RvtFloorImport.Creation
         /// exception, with the message returned in error. The new instance is not added to
         /// selectedIds and gets no product-code parameter here.
         /// </summary>
-        public static bool CreateZClip(iProXMLDataEntitiesZClipsZClip zclip, UIApplication uiapp, out string error, ref List<ElementId> selectedIds, ProductIDDataZclip propZClip, ListItem li, double deckingThickness)
+        public static bool CreateZClip(iProXMLDataEntitiesZClipsZClip zclip, UIApplication uiapp, out string error, ref List<ElementId> selectedIds, ProductIDDataZclip prodZClip, ListItem li, double deckingThickness)
         {
             error = "";
             var uidoc = uiapp.ActiveUIDocument;
-            var applic = uiapp.Application;
             var doc = uidoc.Document;
 
             bool Result = false;
@@ -55,7 +54,7 @@ namespace RvtFloorImport.Creation
             if (zclip.LevelTitle.Length > 5)
                 zclip.LevelTitle = zclip.LevelTitle.Remove(0, 5);
 
-            string level = "";
+            string levelName = "";
 
             bool custom = false;
 
@@ -63,13 +62,13 @@ namespace RvtFloorImport.Creation
             // clip then sits at minus the decking thickness.
             if (li.Stringvalue != "0")
             {
-                level = li.Name;
+                levelName = li.Name;
                 custom = true;
             }
             else
-                level = zclip.LevelTitle;
+                levelName = zclip.LevelTitle;
 
-            Level llevel = getLevel(doc, level);
+            Level level = getLevel(doc, levelName);
 
             double z = 0;
 
@@ -80,7 +79,7 @@ namespace RvtFloorImport.Creation
 
             FamilySymbol Familytype;
 
-            Familytype = getZClipType(doc, zclip,propZClip);
+            Familytype = getZClipType(doc, zclip,prodZClip);
 
             if (Familytype != null)
             {
@@ -91,7 +90,7 @@ namespace RvtFloorImport.Creation
                 try
                 {
                     Familytype.Activate();
-                    CreateZClip(doc, llevel, zclip, Familytype, custom, z);
+                    CreateZClip(doc, level, zclip, Familytype, custom, z);
                     Result = true;
                 }
                 catch (Exception ex)
@@ -111,20 +110,18 @@ namespace RvtFloorImport.Creation
         /// Returns the first level whose name matches exactly, case included. Otherwise it falls
         /// back to the active view's generating level, or null.
         /// </summary>
-        public static Level getLevel(Document doc, string number)
+        public static Level getLevel(Document doc, string levelName)
         {
-            int i = 0;
             FilteredElementCollector levelCollector = new FilteredElementCollector(doc);
-            foreach (Autodesk.Revit.DB.Element ee in levelCollector.OfClass(typeof(Level)).ToElements())
+            foreach (Autodesk.Revit.DB.Element elem in levelCollector.OfClass(typeof(Level)).ToElements())
             {
-                Level lvl = ee as Level;
+                Level lvl = elem as Level;
                 if (lvl != null)
                 {
-                    if (lvl.Name == number)
+                    if (lvl.Name == levelName)
                     {
                         return lvl;
                     }
-                    i++;
                 }
             }
 
@@ -149,11 +146,11 @@ namespace RvtFloorImport.Creation
         /// </summary>
         public static FamilySymbol getZClipType(Document doc, iProXMLDataEntitiesZClipsZClip zclip, ProductIDDataZclip prodZClip)
         {
-            FilteredElementCollector col2 = new FilteredElementCollector(doc);
-            foreach (Autodesk.Revit.DB.Element ees in col2.OfClass(typeof(FamilySymbol)).ToElements())           
-                    if (((ElementType)ees).FamilyName.Equals(prodZClip.FamilyPath, StringComparison.OrdinalIgnoreCase) && ees.Name.ToLower().Contains(prodZClip.Description.ToLower()))
+            FilteredElementCollector collector = new FilteredElementCollector(doc);
+            foreach (Autodesk.Revit.DB.Element elem in collector.OfClass(typeof(FamilySymbol)).ToElements())           
+                    if (((ElementType)elem).FamilyName.Equals(prodZClip.FamilyPath, StringComparison.OrdinalIgnoreCase) && elem.Name.ToLower().Contains(prodZClip.Description.ToLower()))
                     {                
-                        return ees as FamilySymbol;
+                        return elem as FamilySymbol;
                     }
                         
            
@@ -167,15 +164,15 @@ namespace RvtFloorImport.Creation
         /// </summary>
         public static FamilyInstance CreateZClip(Document document, Level level, iProXMLDataEntitiesZClipsZClip zclip, FamilySymbol FamilyType, bool overridefloorlevel, double floorelevation)
         {
-            double ConvertHeight = 304.8;
+            double mmPerFoot = 304.8;
 
             // Converts millimetres to feet; for example 609.6 mm becomes 2 ft.
-            double Height = (double)zclip.Z / ConvertHeight;
+            double Height = (double)zclip.Z / mmPerFoot;
 
             if (overridefloorlevel)
                 Height = floorelevation;
 
-            var Point1 = new XYZ((double)zclip.X / ConvertHeight, (double)zclip.Y / ConvertHeight, Height);
+            var Point1 = new XYZ((double)zclip.X / mmPerFoot, (double)zclip.Y / mmPerFoot, Height);
 
             FamilyInstance fi = document.Create.NewFamilyInstance(Point1, FamilyType, level, StructuralType.Brace);
 
