@@ -19,36 +19,35 @@ namespace RvtFloorImport.Creation
         /// Copies a generic metalwork item into a strap entity, with Length fixed at 0, so both
         /// input shapes share one placement path.
         /// </summary>
-        public static bool StartProcess(iProXMLDataEntitiesMetalworkItem oldStrap, UIApplication uiapp, out string error, ref List<ElementId> selectedIds, ProductIDDataStrap StrapName, ListItem li, double deckingThickness)
+        public static bool StartProcess(iProXMLDataEntitiesMetalworkItem metalworkItem, UIApplication uiapp, out string error, ref List<ElementId> selectedIds, ProductIDDataStrap prodStrap, ListItem li, double deckingThickness)
         {
             iProXMLDataEntitiesStrapsStrap strap = new iProXMLDataEntitiesStrapsStrap {
                 Length = 0,
-                LevelTitle = oldStrap.LevelTitle,
-                ProductCode = oldStrap.ProductCode,
-                Point1_x = oldStrap.Point1_x,
-                Point1_y = oldStrap.Point1_y,
-                Point1_z = oldStrap.Point1_z,
-                Point2_x = oldStrap.Point2_x,
-                Point2_y = oldStrap.Point2_y,
-                Point2_z = oldStrap.Point2_z
+                LevelTitle = metalworkItem.LevelTitle,
+                ProductCode = metalworkItem.ProductCode,
+                Point1_x = metalworkItem.Point1_x,
+                Point1_y = metalworkItem.Point1_y,
+                Point1_z = metalworkItem.Point1_z,
+                Point2_x = metalworkItem.Point2_x,
+                Point2_y = metalworkItem.Point2_y,
+                Point2_z = metalworkItem.Point2_z
             };
-            return CreateAStrap(strap, uiapp, out error, ref selectedIds, StrapName, li, deckingThickness);
+            return CreateAStrap(strap, uiapp, out error, ref selectedIds, prodStrap, li, deckingThickness);
         }
 
-        public static bool StartProcess(iProXMLDataEntitiesStrapsStrap strap, UIApplication uiapp, out string error, ref List<ElementId> selectedIds, ProductIDDataStrap StrapName, ListItem li, double deckingThickness)                
+        public static bool StartProcess(iProXMLDataEntitiesStrapsStrap strap, UIApplication uiapp, out string error, ref List<ElementId> selectedIds, ProductIDDataStrap prodStrap, ListItem li, double deckingThickness)                
         {
-            return CreateAStrap(strap, uiapp, out error, ref selectedIds, StrapName, li, deckingThickness);
+            return CreateAStrap(strap, uiapp, out error, ref selectedIds, prodStrap, li, deckingThickness);
         }
 
         /// <summary>
         /// Places one strap in its own transaction, then assigns its phase in a second one. Returns
         /// true only when a strap was placed, and sets error otherwise.
         /// </summary>
-        public static bool CreateAStrap(iProXMLDataEntitiesStrapsStrap strap, UIApplication uiapp, out string error, ref List<ElementId> selectedIds, ProductIDDataStrap StrapName, ListItem li, double deckingThickness)
+        public static bool CreateAStrap(iProXMLDataEntitiesStrapsStrap strap, UIApplication uiapp, out string error, ref List<ElementId> selectedIds, ProductIDDataStrap prodStrap, ListItem li, double deckingThickness)
         {
             error = "";
             var uidoc = uiapp.ActiveUIDocument;
-            var applic = uiapp.Application;
             var doc = uidoc.Document;
             double scalingFactor = 304.8;
 
@@ -57,7 +56,7 @@ namespace RvtFloorImport.Creation
             if (strap.LevelTitle.Length > 5)
                 strap.LevelTitle = strap.LevelTitle.Remove(0, 5);
 
-            string level = "";
+            string levelName = "";
 
             bool custom = false;
 
@@ -65,13 +64,13 @@ namespace RvtFloorImport.Creation
             // then sits at minus the decking thickness instead of at its own Z.
             if (li.Stringvalue != "0")
             {
-                level = li.Name;
+                levelName = li.Name;
                 custom = true;
             }
             else
-                level = strap.LevelTitle;
+                levelName = strap.LevelTitle;
 
-            Level llevel = getLevel(doc, level);
+            Level level = getLevel(doc, levelName);
 
             double z = 0;
 
@@ -86,7 +85,7 @@ namespace RvtFloorImport.Creation
 
             FamilySymbol Familytype;
 
-            Familytype = getStrapType(doc, strap, ref strapSeriesHeight, StrapName);
+            Familytype = getStrapType(doc, strap, ref strapSeriesHeight, prodStrap);
 
             FamilyInstance fi = null;
 
@@ -102,7 +101,7 @@ namespace RvtFloorImport.Creation
                     Familytype.Activate();
                     try
                     {
-                        fi = CreateAStrap(doc, llevel, strap, Familytype, strapSeriesHeight / scalingFactor, custom, z);
+                        fi = CreateAStrap(doc, level, strap, Familytype, strapSeriesHeight / scalingFactor, custom, z);
                         // The placement method catches its own exceptions and returns null, so a
                         // null instance is a failure.
                         Result = fi != null;
@@ -158,20 +157,18 @@ namespace RvtFloorImport.Creation
         /// Returns the first level whose name matches exactly, case included. Otherwise it falls
         /// back to the active view's generating level, or null when neither exists.
         /// </summary>
-        public static Level getLevel(Document doc, string number)
+        public static Level getLevel(Document doc, string levelName)
         {
-            int i = 0;
             FilteredElementCollector levelCollector = new FilteredElementCollector(doc);
-            foreach (Autodesk.Revit.DB.Element ee in levelCollector.OfClass(typeof(Level)).ToElements())
+            foreach (Autodesk.Revit.DB.Element elem in levelCollector.OfClass(typeof(Level)).ToElements())
             {
-                Level lvl = ee as Level;
+                Level lvl = elem as Level;
                 if (lvl != null)
                 {
-                    if (lvl.Name == number)
+                    if (lvl.Name == levelName)
                     {
                         return lvl;
                     }
-                    i++;
                 }
             }
 
@@ -196,14 +193,14 @@ namespace RvtFloorImport.Creation
         /// type name contains Description, ignoring case. When several match, collector order
         /// decides. The ref height is passed through unchanged.
         /// </summary>
-        public static FamilySymbol getStrapType(Document doc, iProXMLDataEntitiesStrapsStrap strap, ref double zindex, ProductIDDataStrap strapName)
+        public static FamilySymbol getStrapType(Document doc, iProXMLDataEntitiesStrapsStrap strap, ref double seriesHeight, ProductIDDataStrap prodStrap)
         {
-            FilteredElementCollector col2 = new FilteredElementCollector(doc);
-            foreach (Autodesk.Revit.DB.Element ees in col2.OfClass(typeof(FamilySymbol)).ToElements())
+            FilteredElementCollector collector = new FilteredElementCollector(doc);
+            foreach (Autodesk.Revit.DB.Element elem in collector.OfClass(typeof(FamilySymbol)).ToElements())
             {
-                if (((ElementType)ees).FamilyName.ToLower() == strapName.FamilyPath.ToLower() && ees.Name.ToLower().Contains(strapName.Description.ToLower()))  
+                if (((ElementType)elem).FamilyName.ToLower() == prodStrap.FamilyPath.ToLower() && elem.Name.ToLower().Contains(prodStrap.Description.ToLower()))  
                     {
-                        return ees as FamilySymbol;
+                        return elem as FamilySymbol;
                     }               
             }
             return null;
@@ -246,11 +243,11 @@ namespace RvtFloorImport.Creation
         {
             try
             {
-                Autodesk.Revit.DB.Line lineY = null;
+                Autodesk.Revit.DB.Line strapLine = null;
 
-                double ConvertHeight = 304.8;
+                double mmPerFoot = 304.8;
 
-                double Height = (double)strap.Point1_z/ ConvertHeight ;
+                double Height = (double)strap.Point1_z/ mmPerFoot ;
 
                 if (overridefloorlevel)
                     Height = floorelevation;
@@ -263,20 +260,20 @@ namespace RvtFloorImport.Creation
                 if (ydif < 0)
                     ydif = 0 - ydif;
 
-                var Point1 = new XYZ((double)strap.Point1_x / ConvertHeight, (double)strap.Point1_y / ConvertHeight, Height);
+                var Point1 = new XYZ((double)strap.Point1_x / mmPerFoot, (double)strap.Point1_y / mmPerFoot, Height);
 
-                var Point2 = new XYZ((double)strap.Point2_x / ConvertHeight, (double)strap.Point2_y / ConvertHeight, Height);
+                var Point2 = new XYZ((double)strap.Point2_x / mmPerFoot, (double)strap.Point2_y / mmPerFoot, Height);
 
                 // The line runs from Point1 to Point2, so its direction follows the strap.
                 if (ydif < xdif)
-                    lineY = Autodesk.Revit.DB.Line.CreateBound(Point1, Point2);
+                    strapLine = Autodesk.Revit.DB.Line.CreateBound(Point1, Point2);
                 else
-                    lineY = Autodesk.Revit.DB.Line.CreateBound(Point1, Point2);
+                    strapLine = Autodesk.Revit.DB.Line.CreateBound(Point1, Point2);
 
                 // A vertical axis through the insertion point, so the rotation stays in plan.
                 var Point3 = new XYZ(Point1.X, Point1.Y, Point1.Z + 1);
 
-                Autodesk.Revit.DB.Line lineX = Autodesk.Revit.DB.Line.CreateBound(Point1, Point3);
+                Autodesk.Revit.DB.Line rotationAxis = Autodesk.Revit.DB.Line.CreateBound(Point1, Point3);
 
                 FamilyInstance fi = document.Create.NewFamilyInstance(Point1, FamilyType, level, StructuralType.Brace);
 
@@ -284,12 +281,12 @@ namespace RvtFloorImport.Creation
 
                 // This is pi/2 minus atan2(dx, dy), which equals the angle of the strap from +X. A
                 // strap along +X gives 0, and one along +Y gives pi/2.
-                double angle = Math.Atan2(1, 0) - Math.Atan2(lineY.Direction.X, lineY.Direction.Y);
+                double angle = Math.Atan2(1, 0) - Math.Atan2(strapLine.Direction.X, strapLine.Direction.Y);
 
-                location.Rotate(lineX, angle);
+                location.Rotate(rotationAxis, angle);
 
                 // Drops the instance by 99 mm, about 0.325 ft, after it has been rotated.
-                location.Move(new XYZ(0, 0, (-1 * 99) / 304.8));
+                location.Move(new XYZ(0, 0, (-1 * 99) / mmPerFoot));
 
                 return fi;
             }
