@@ -25,10 +25,10 @@ namespace RvtFloorImport.Creation
         /// lookup, placement, phase assignment and tagging.
         /// </summary>
         public static bool StartProcess(iProXMLDataEntitiesWebBlocksWebBlock Block, Autodesk.Revit.UI.UIApplication uiapp, out string error, ref List<ElementId> selectedIds,
-                                 ProductIDDataWebBlock WebBlockName, ListItem li, double deckingwidth)
+                                 ProductIDDataWebBlock prodWebBlock, ListItem li, double deckingwidth)
         {
             return CreateWebStifBlock(Block, uiapp,
-               out error, ref selectedIds, WebBlockName, li, deckingwidth);
+               out error, ref selectedIds, prodWebBlock, li, deckingwidth);
         }
 
         /// <summary>
@@ -36,12 +36,11 @@ namespace RvtFloorImport.Creation
         /// when the family type is missing or no block could be placed.
         /// </summary>
         public static bool CreateWebStifBlock(iProXMLDataEntitiesWebBlocksWebBlock Block, Autodesk.Revit.UI.UIApplication uiapp, out string error, ref List<ElementId> selectedIds,
-                                    ProductIDDataWebBlock WebBlockName, ListItem li, double deckingwidth)
+                                    ProductIDDataWebBlock prodWebBlock, ListItem li, double deckingwidth)
         {
             error = "";
 
             UIDocument uidoc = uiapp.ActiveUIDocument;
-            Autodesk.Revit.ApplicationServices.Application app = uiapp.Application;
             Document doc = uidoc.Document;
 
             bool blockcreated = false;
@@ -84,26 +83,26 @@ namespace RvtFloorImport.Creation
                 floorelevation = Block.Z;
             }
 
-            Autodesk.Revit.DB.FamilySymbol beamToPlace = getBeamType(doc, Block, WebBlockName);
+            Autodesk.Revit.DB.FamilySymbol beamToPlace = getBeamType(doc, Block, prodWebBlock);
 
             // Nothing is created and no transaction is opened when no family type matches.
             if (beamToPlace != null)
             {
                 Transaction t = new Transaction(doc);
                 t.Start("Command name here");
-                FamilyInstance jnew = null;
+                FamilyInstance newBlock = null;
                 try
                 {
                     // Revit requires a family symbol to be active before an instance of it can be
                     // created.
                     beamToPlace.Activate();
-                    // Returns null rather than throwing when placement fails, so jnew can still be
-                    // null after this line.
-                    jnew = CreateJoistUsingProfile1(doc, level, Block, beamToPlace, overridefloorlevel, floorelevation);
-                    blockcreated = jnew != null;
-                    if (jnew != null)
+                    // Returns null rather than throwing when placement fails, so newBlock can still
+                    // be null after this line.
+                    newBlock = CreateJoistUsingProfile1(doc, level, Block, beamToPlace, overridefloorlevel, floorelevation);
+                    blockcreated = newBlock != null;
+                    if (newBlock != null)
                     {
-                        selectedIds.Add(jnew.Id);
+                        selectedIds.Add(newBlock.Id);
                     }
                     else
                     {
@@ -123,17 +122,17 @@ namespace RvtFloorImport.Creation
                 t.Start("Add Local Parameters to backer block");
                 try
                 {
-                    // Runs even when jnew is null; any exception is swallowed so the second
+                    // Runs even when newBlock is null; any exception is swallowed so the second
                     // transaction still commits.
-                    Importer.phaseUtil.AssignToFloorPhase(jnew, false);
+                    Importer.phaseUtil.AssignToFloorPhase(newBlock, false);
                 }
                 catch { }
                 t.Commit();
-                if (jnew != null)
+                if (newBlock != null)
                 {
                     // Tags the instance with the product code under a fixed shared-parameter GUID.
                     // This runs after both transactions have committed.
-                    Importer.CreateParameters.CreateParamText("Spec", jnew, jnew.Name, Block.ProductCode, "Block Info", "Product Code", "0203B180-6C9B-40BB-A6FF-339E38891071");
+                    Importer.CreateParameters.CreateParamText("Spec", newBlock, newBlock.Name, Block.ProductCode, "Block Info", "Product Code", "0203B180-6C9B-40BB-A6FF-339E38891071");
                 }
             }
             else
@@ -151,9 +150,8 @@ namespace RvtFloorImport.Creation
         /// none matches, it falls back to the active view's generating level, and returns null if
         /// that is missing too.
         /// </summary>
-        public static Level getLevel(Document doc, string number)
+        public static Level getLevel(Document doc, string levelName)
         {
-            int levelCount = 0;
             FilteredElementCollector lvlCollector = new FilteredElementCollector(doc);
 
             var levels = lvlCollector.OfClass(typeof(Level)).ToElements();
@@ -162,18 +160,17 @@ namespace RvtFloorImport.Creation
                 Level lvl = level as Level;
                 if (lvl != null)
                 {
-                    if (lvl.Name == number)
+                    if (lvl.Name == levelName)
                     {
                         return lvl;
                     }
-                    levelCount++;
                 }
 
             }
-            View act = doc.ActiveView;
-            if (act != null)
+            View activeView = doc.ActiveView;
+            if (activeView != null)
             {
-                var genlevel = act.GenLevel;
+                var genlevel = activeView.GenLevel;
                 if (genlevel != null)
                 {
                     return genlevel;
@@ -190,19 +187,19 @@ namespace RvtFloorImport.Creation
         /// Description, ignoring case. The first symbol in collector order that passes both checks
         /// wins.
         /// </summary>
-        public static FamilySymbol getBeamType(Document doc, iProXMLDataEntitiesWebBlocksWebBlock Block, ProductIDDataWebBlock WebBlockName)
+        public static FamilySymbol getBeamType(Document doc, iProXMLDataEntitiesWebBlocksWebBlock Block, ProductIDDataWebBlock prodWebBlock)
         {
 
 
-            FilteredElementCollector collector2 = new FilteredElementCollector(doc);
+            FilteredElementCollector collector = new FilteredElementCollector(doc);
 
-            var elements2 = collector2.OfClass(typeof(FamilySymbol)).ToElements();
-            foreach (var e in elements2)
+            var elements = collector.OfClass(typeof(FamilySymbol)).ToElements();
+            foreach (var e in elements)
             {
 
-                if ((e as ElementType).FamilyName.ToLower() == WebBlockName.FamilyPath.ToLower())
+                if ((e as ElementType).FamilyName.ToLower() == prodWebBlock.FamilyPath.ToLower())
                 {
-                    if (e.Name.ToLower().Contains(WebBlockName.Description.ToLower()))
+                    if (e.Name.ToLower().Contains(prodWebBlock.Description.ToLower()))
                     {
                         return e as FamilySymbol;
                     }
@@ -220,15 +217,15 @@ namespace RvtFloorImport.Creation
         {
             try
             {
-                double dFeetToMillimetres = 304.8;
-                double elevation = (double)Convert.ToDouble(joist.Z / dFeetToMillimetres) - level.Elevation;
+                double mmPerFoot = 304.8;
+                double elevation = Convert.ToDouble(joist.Z / mmPerFoot) - level.Elevation;
                 if (overridefloorlevel)
                 {
                     // The override value replaces the computed offset and is used as given, with
                     // no unit conversion here.
                     elevation = floorelevation;
                 }
-                XYZ start = new XYZ((double)Convert.ToDouble(joist.X / dFeetToMillimetres), (double)Convert.ToDouble(joist.Y / dFeetToMillimetres), elevation);
+                XYZ start = new XYZ(Convert.ToDouble(joist.X / mmPerFoot), Convert.ToDouble(joist.Y / mmPerFoot), elevation);
 
                 return document.Create.NewFamilyInstance(start, FamilyType, level, StructuralType.Brace);
             }
@@ -246,143 +243,143 @@ namespace RvtFloorImport.Creation
         /// </summary>
         public static void CreateJoistUsingProfile(Document document, Level level, iProXMLDataEntitiesWebBlocksWebBlock joist, Autodesk.Revit.DB.FamilySymbol FamilyType)
         {
-                        double dFeetToMillimetres = 304.8;
-                        Line bottomLine, skewax;
+                        double mmPerFoot = 304.8;
+                        Line bottomLine, rotationAxis;
                         // Line parallel to the Y axis. The profile corners are offset along X by
                         // Width.
                         if (joist.Point1_x == joist.Point2_x)
                         {
-                            XYZ Rectangle2 = new XYZ();
+                            XYZ insertPoint = new XYZ();
 
-                            XYZ vertice4 = new XYZ((double)((double)joist.Point1_x / dFeetToMillimetres), (double)((double)joist.Point1_y / dFeetToMillimetres), (double)((double)(joist.Point1_z / dFeetToMillimetres)));
+                            XYZ vertice4 = new XYZ(joist.Point1_x / mmPerFoot, joist.Point1_y / mmPerFoot, joist.Point1_z / mmPerFoot);
 
-                            XYZ vertice1 = new XYZ((double)((double)joist.Point2_x / dFeetToMillimetres), (double)((double)joist.Point2_y / dFeetToMillimetres), (double)((double)(joist.Point1_z / dFeetToMillimetres)));
+                            XYZ vertice1 = new XYZ(joist.Point2_x / mmPerFoot, joist.Point2_y / mmPerFoot, joist.Point1_z / mmPerFoot);
 
-                            XYZ vertice2 = new XYZ((double)((double)(joist.Point2_x + joist.Width) / dFeetToMillimetres), (double)((double)joist.Point2_y / dFeetToMillimetres), (double)((double)(joist.Point2_z / dFeetToMillimetres)));
+                            XYZ vertice2 = new XYZ((joist.Point2_x + joist.Width) / mmPerFoot, joist.Point2_y / mmPerFoot, joist.Point2_z / mmPerFoot);
 
-                            XYZ vertice3 = new XYZ((double)((double)(joist.Point1_x + joist.Width) / dFeetToMillimetres), (double)((double)joist.Point1_y / dFeetToMillimetres), (double)((double)(joist.Point2_z / dFeetToMillimetres)));
+                            XYZ vertice3 = new XYZ((joist.Point1_x + joist.Width) / mmPerFoot, joist.Point1_y / mmPerFoot, joist.Point2_z / mmPerFoot);
 
                             bottomLine = Line.CreateBound(vertice4, vertice3);
                             // The rotation axis runs from vertice3 up to one foot above it.
-                            skewax = Line.CreateBound(vertice3, new XYZ(vertice3.X, vertice3.Y, vertice3.Z + 1));
+                            rotationAxis = Line.CreateBound(vertice3, new XYZ(vertice3.X, vertice3.Y, vertice3.Z + 1));
 
-                            // If Alignment is neither "Left" nor "Right", Rectangle2 stays at the
+                            // If Alignment is neither "Left" nor "Right", insertPoint stays at the
                             // origin and the block is placed there.
                             if (joist.Alignment == "Left")
                             {
-                                Rectangle2 = new XYZ((double)(((double)joist.Point2_x + joist.Length / 2) / dFeetToMillimetres), (double)(((joist.Point1_y - joist.Width * 0)) / dFeetToMillimetres), (double)((double)(joist.Point1_z / dFeetToMillimetres)));
+                                insertPoint = new XYZ((joist.Point2_x + joist.Length / 2) / mmPerFoot, (joist.Point1_y - joist.Width * 0) / mmPerFoot, joist.Point1_z / mmPerFoot);
                             }
                             if (joist.Alignment == "Right")
                             {
-                                Rectangle2 = new XYZ((double)(((double)joist.Point2_x + joist.Length / 2) / dFeetToMillimetres), (double)(((joist.Point1_y + joist.Width)) / dFeetToMillimetres), (double)((double)(joist.Point1_z / dFeetToMillimetres)));
+                                insertPoint = new XYZ((joist.Point2_x + joist.Length / 2) / mmPerFoot, (joist.Point1_y + joist.Width) / mmPerFoot, joist.Point1_z / mmPerFoot);
                             }
 
-                            FamilyInstance beam3 = document.Create.NewFamilyInstance(Rectangle2, FamilyType, level, StructuralType.Brace);
+                            FamilyInstance block = document.Create.NewFamilyInstance(insertPoint, FamilyType, level, StructuralType.Brace);
 
                             // set the beam lenght
-                            foreach (Parameter param in beam3.Parameters)
+                            foreach (Parameter param in block.Parameters)
                             {
                                 // Only the first writable parameter named "Length" is set, and the
                                 // value is converted from mm to feet. If no such parameter exists,
                                 // the family keeps its own length.
                                 if (param.Definition.Name == "Length" && param.IsReadOnly == false)
                                 {
-                                    param.Set((double)joist.Length / dFeetToMillimetres);
+                                    param.Set(joist.Length / mmPerFoot);
                                     break;
                                 }
                             }
 
-                            Location beamLocation = beam3.Location;
+                            Location beamLocation = block.Location;
                             // Atan2(1, 0) is π/2, and Atan2(X, Y) measures the direction from +Y.
                             // Example: a direction of (0, 1) gives π/2 − 0, a quarter turn.
                             double beamrotationangle = System.Math.Atan2(1, 0) - System.Math.Atan2(bottomLine.Direction.X, bottomLine.Direction.Y);
-                            beamLocation.Rotate(skewax, beamrotationangle);
+                            beamLocation.Rotate(rotationAxis, beamrotationangle);
 
                         }
                         else if (joist.Point1_y == joist.Point2_y)
                         {
-                            XYZ vertice4 = new XYZ((double)((double)joist.Point1_x / dFeetToMillimetres), (double)((double)joist.Point1_y / dFeetToMillimetres), (double)((double)(joist.Point1_z / dFeetToMillimetres)));
+                            XYZ vertice4 = new XYZ(joist.Point1_x / mmPerFoot, joist.Point1_y / mmPerFoot, joist.Point1_z / mmPerFoot);
 
-                            XYZ vertice1 = new XYZ((double)((double)joist.Point2_x / dFeetToMillimetres), (double)((double)joist.Point2_y / dFeetToMillimetres), (double)((double)(joist.Point2_z / dFeetToMillimetres)));
+                            XYZ vertice1 = new XYZ(joist.Point2_x / mmPerFoot, joist.Point2_y / mmPerFoot, joist.Point2_z / mmPerFoot);
 
-                            XYZ Rectangle2 = new XYZ();
+                            XYZ insertPoint = new XYZ();
 
-                            FamilyInstance beam3;
+                            FamilyInstance block;
                             double beamrotationangle;
 
                             // Line parallel to the X axis. The Width/2 offsets flip sign depending
                             // on whether Point1 lies left or right of Point2.
                             if (joist.Point1_x < joist.Point2_x)
                             {
-                                XYZ bottomLeft = new XYZ((double)((double)joist.Point1_x / dFeetToMillimetres), (double)((double)joist.Point1_y + joist.Width / 2) / dFeetToMillimetres,
-                                                                            (double)((double)(joist.Point1_z / dFeetToMillimetres)));
-                                XYZ vertice2 = new XYZ((double)((double)joist.Point2_x / dFeetToMillimetres), (double)((double)joist.Point2_y + joist.Width / 2) / dFeetToMillimetres,
-                                    (double)((double)(joist.Point1_z / dFeetToMillimetres)));
+                                XYZ bottomLeft = new XYZ(joist.Point1_x / mmPerFoot, (joist.Point1_y + joist.Width / 2) / mmPerFoot,
+                                                                            joist.Point1_z / mmPerFoot);
+                                XYZ vertice2 = new XYZ(joist.Point2_x / mmPerFoot, (joist.Point2_y + joist.Width / 2) / mmPerFoot,
+                                    joist.Point1_z / mmPerFoot);
 
-                                XYZ bottomright = new XYZ((double)((double)joist.Point2_x / dFeetToMillimetres), ((double)joist.Point2_y - joist.Width / 2) / dFeetToMillimetres,
-                                    (double)((double)(joist.Point2_z / dFeetToMillimetres)));
+                                XYZ bottomright = new XYZ(joist.Point2_x / mmPerFoot, (joist.Point2_y - joist.Width / 2) / mmPerFoot,
+                                    joist.Point2_z / mmPerFoot);
 
-                                XYZ topLeft = new XYZ((double)((double)(joist.Point1_x) / dFeetToMillimetres), (double)(((double)(joist.Point1_y) - joist.Width / 2) / dFeetToMillimetres),
-                                    (double)((double)(joist.Point2_z / dFeetToMillimetres)));
+                                XYZ topLeft = new XYZ(joist.Point1_x / mmPerFoot, (joist.Point1_y - joist.Width / 2) / mmPerFoot,
+                                    joist.Point2_z / mmPerFoot);
 
                                 if (joist.Alignment == "Left")
                                 {
                                     bottomLine = Line.CreateBound(bottomLeft, topLeft);
-                                    skewax = Line.CreateBound(bottomLeft, new XYZ(bottomLeft.X, bottomLeft.Y, bottomLeft.Z + 1));
-                                    Rectangle2 = new XYZ((double)((double)joist.Point1_x + joist.Length / 2) / dFeetToMillimetres, (double)((joist.Point1_y + joist.Width * 2)) / dFeetToMillimetres, (double)((double)(joist.Point1_z / dFeetToMillimetres)));
+                                    rotationAxis = Line.CreateBound(bottomLeft, new XYZ(bottomLeft.X, bottomLeft.Y, bottomLeft.Z + 1));
+                                    insertPoint = new XYZ((joist.Point1_x + joist.Length / 2) / mmPerFoot, (joist.Point1_y + joist.Width * 2) / mmPerFoot, joist.Point1_z / mmPerFoot);
                                 }
                                 else
                                 {
                                     bottomLine = Line.CreateBound(bottomLeft, topLeft);
-                                    skewax = Line.CreateBound(bottomLeft, new XYZ(bottomLeft.X, bottomLeft.Y, bottomLeft.Z + 1));
-                                    Rectangle2 = new XYZ((double)((double)joist.Point1_x + joist.Length / 2) / dFeetToMillimetres, (double)((joist.Point1_y + joist.Width / 2)) / dFeetToMillimetres, (double)((double)(joist.Point1_z / dFeetToMillimetres)));
+                                    rotationAxis = Line.CreateBound(bottomLeft, new XYZ(bottomLeft.X, bottomLeft.Y, bottomLeft.Z + 1));
+                                    insertPoint = new XYZ((joist.Point1_x + joist.Length / 2) / mmPerFoot, (joist.Point1_y + joist.Width / 2) / mmPerFoot, joist.Point1_z / mmPerFoot);
 
                                 }
                             }
 
                             else
                             {
-                                XYZ bottomLeft = new XYZ((double)((double)joist.Point1_x / dFeetToMillimetres), (double)((double)joist.Point1_y - joist.Width / 2) / dFeetToMillimetres,
-                                                                            (double)((double)(joist.Point1_z / dFeetToMillimetres)));
-                                XYZ vertice2 = new XYZ((double)((double)joist.Point2_x / dFeetToMillimetres), (double)((double)joist.Point2_y - joist.Width / 2) / dFeetToMillimetres,
-                                    (double)((double)(joist.Point1_z / dFeetToMillimetres)));
+                                XYZ bottomLeft = new XYZ(joist.Point1_x / mmPerFoot, (joist.Point1_y - joist.Width / 2) / mmPerFoot,
+                                                                            joist.Point1_z / mmPerFoot);
+                                XYZ vertice2 = new XYZ(joist.Point2_x / mmPerFoot, (joist.Point2_y - joist.Width / 2) / mmPerFoot,
+                                    joist.Point1_z / mmPerFoot);
 
-                                XYZ bottomright = new XYZ((double)((double)joist.Point2_x / dFeetToMillimetres), ((double)joist.Point2_y + joist.Width / 2) / dFeetToMillimetres,
-                                    (double)((double)(joist.Point2_z / dFeetToMillimetres)));
+                                XYZ bottomright = new XYZ(joist.Point2_x / mmPerFoot, (joist.Point2_y + joist.Width / 2) / mmPerFoot,
+                                    joist.Point2_z / mmPerFoot);
 
-                                XYZ topLeft = new XYZ((double)((double)(joist.Point1_x) / dFeetToMillimetres), (double)(((double)(joist.Point1_y) + joist.Width / 2) / dFeetToMillimetres),
-                                    (double)((double)(joist.Point2_z / dFeetToMillimetres)));
+                                XYZ topLeft = new XYZ(joist.Point1_x / mmPerFoot, (joist.Point1_y + joist.Width / 2) / mmPerFoot,
+                                    joist.Point2_z / mmPerFoot);
 
                                 if (joist.Alignment == "Right")
                                 {
                                     bottomLine = Line.CreateBound(bottomLeft, topLeft);
-                                    skewax = Line.CreateBound(bottomLeft, new XYZ(bottomLeft.X, bottomLeft.Y, bottomLeft.Z + 1));
-                                    Rectangle2 = new XYZ((double)((double)joist.Point1_x + joist.Length * 0) / dFeetToMillimetres, (double)((joist.Point1_y + joist.Width * 2)) / dFeetToMillimetres, (double)((double)(joist.Point1_z / dFeetToMillimetres)));
+                                    rotationAxis = Line.CreateBound(bottomLeft, new XYZ(bottomLeft.X, bottomLeft.Y, bottomLeft.Z + 1));
+                                    insertPoint = new XYZ((joist.Point1_x + joist.Length * 0) / mmPerFoot, (joist.Point1_y + joist.Width * 2) / mmPerFoot, joist.Point1_z / mmPerFoot);
                                 }
                                 else
                                 {
                                     bottomLine = Line.CreateBound(topLeft, bottomLeft);
-                                    skewax = Line.CreateBound(topLeft, new XYZ(topLeft.X, topLeft.Y, topLeft.Z + 1));
-                                    Rectangle2 = new XYZ((double)((double)joist.Point1_x + joist.Length * 0) / dFeetToMillimetres, (double)((joist.Point1_y + joist.Width * 2)) / dFeetToMillimetres, (double)((double)(joist.Point1_z / dFeetToMillimetres)));
+                                    rotationAxis = Line.CreateBound(topLeft, new XYZ(topLeft.X, topLeft.Y, topLeft.Z + 1));
+                                    insertPoint = new XYZ((joist.Point1_x + joist.Length * 0) / mmPerFoot, (joist.Point1_y + joist.Width * 2) / mmPerFoot, joist.Point1_z / mmPerFoot);
 
                                 }
                             }
 
 
-                            beam3 = document.Create.NewFamilyInstance(Rectangle2, FamilyType, level, StructuralType.Brace);
+                            block = document.Create.NewFamilyInstance(insertPoint, FamilyType, level, StructuralType.Brace);
                             // set the beam lenght
-                            foreach (Parameter param in beam3.Parameters)
+                            foreach (Parameter param in block.Parameters)
                             {
                                 if (param.Definition.Name == "Length" && param.IsReadOnly == false)
                                 {
-                                    param.Set((double)joist.Length / dFeetToMillimetres);
+                                    param.Set(joist.Length / mmPerFoot);
                                     break;
                                 }
                             }
-                            Location beamLocation = beam3.Location;
+                            Location beamLocation = block.Location;
                             // Beam Angle
                             beamrotationangle = System.Math.Atan2(bottomLine.Direction.X, bottomLine.Direction.Y) - System.Math.Atan2(1, 0);
-                            beamLocation.Rotate(skewax, beamrotationangle);
+                            beamLocation.Rotate(rotationAxis, beamrotationangle);
 
                         }
             
