@@ -24,10 +24,10 @@ namespace RvtFloorImport.Creation
         /// Entry point for a single stiffener. It forwards directly to CreateWebStifBlock.
         /// </summary>
         public static bool StartProcess(iProXMLDataEntitiesWebBlocksWebBlock Block, Autodesk.Revit.UI.UIApplication uiapp, out string error, ref List<ElementId> selectedIds,
-                                 ProductIDDataWebBlock WebBlockName, ListItem li, double deckingwidth)
+                                 ProductIDDataWebBlock prodWebBlock, ListItem li, double deckingwidth)
         {
             return CreateWebStifBlock(Block, uiapp,
-               out error, ref selectedIds, WebBlockName, li, deckingwidth);
+               out error, ref selectedIds, prodWebBlock, li, deckingwidth);
         }
 
         /// <summary>
@@ -35,12 +35,11 @@ namespace RvtFloorImport.Creation
         /// stiffener could be placed.
         /// </summary>
         public static bool CreateWebStifBlock(iProXMLDataEntitiesWebBlocksWebBlock Block, Autodesk.Revit.UI.UIApplication uiapp, out string error, ref List<ElementId> selectedIds,
-                                    ProductIDDataWebBlock WebBlockName, ListItem li, double deckingwidth)
+                                    ProductIDDataWebBlock prodWebBlock, ListItem li, double deckingwidth)
         {
             error = "";
           
             UIDocument uidoc = uiapp.ActiveUIDocument;
-            Autodesk.Revit.ApplicationServices.Application app = uiapp.Application;
             Document doc = uidoc.Document;
 
             bool blockcreated = false;
@@ -79,7 +78,7 @@ namespace RvtFloorImport.Creation
                 floorelevation = Block.Z;
             }
 
-            Autodesk.Revit.DB.FamilySymbol beamToPlace = getBeamType(doc, Block, WebBlockName);
+            Autodesk.Revit.DB.FamilySymbol beamToPlace = getBeamType(doc, Block, prodWebBlock);
 
             // Without a matching family type, no transaction is started and the call returns
             // false.
@@ -87,19 +86,19 @@ namespace RvtFloorImport.Creation
             {
                 Transaction t = new Transaction(doc);
                 t.Start("Command name here");
-                FamilyInstance jnew=null;
+                FamilyInstance newBlock=null;
                 try
                 {
                    
                     // The symbol must be active before Revit can create an instance of it.
                     beamToPlace.Activate();
                     // Returns null when placement throws, so the steps below must tolerate a null
-                    // jnew.
-                    jnew = CreateJoistUsingProfile1(doc, level, Block, beamToPlace, overridefloorlevel, floorelevation);
-                    blockcreated = jnew != null;
-                    if (jnew != null)
+                    // newBlock.
+                    newBlock = CreateJoistUsingProfile1(doc, level, Block, beamToPlace, overridefloorlevel, floorelevation);
+                    blockcreated = newBlock != null;
+                    if (newBlock != null)
                     {
-                        selectedIds.Add(jnew.Id);
+                        selectedIds.Add(newBlock.Id);
                     }
                     else
                     {
@@ -118,17 +117,17 @@ namespace RvtFloorImport.Creation
                 t.Start("Add Local Parameters to stiffener");
                 try
                 {
-                    // Exceptions, including those caused by a null jnew, are swallowed so the
+                    // Exceptions, including those caused by a null newBlock, are swallowed so the
                     // transaction still commits.
-                    Importer.phaseUtil.AssignToFloorPhase(jnew, false);
+                    Importer.phaseUtil.AssignToFloorPhase(newBlock, false);
                 }
                 catch { }
                 t.Commit();
-                if (jnew != null)
+                if (newBlock != null)
                 {
                     // Product code tagging runs after both commits and only when an instance
                     // exists.
-                    Importer.CreateParameters.CreateParamText("Spec", jnew, jnew.Name, Block.ProductCode, "Block Info", "Product Code", "0203B180-6C9B-40BB-A6FF-339E38891071");
+                    Importer.CreateParameters.CreateParamText("Spec", newBlock, newBlock.Name, Block.ProductCode, "Block Info", "Product Code", "0203B180-6C9B-40BB-A6FF-339E38891071");
                 }
             } else
             {
@@ -146,9 +145,8 @@ namespace RvtFloorImport.Creation
         /// Matches the level name exactly and case-sensitively. Falls back to the active view's
         /// generating level, then to null.
         /// </summary>
-        public static Level getLevel(Document doc, string number)
+        public static Level getLevel(Document doc, string levelName)
 {
-    int levelCount = 0;
     FilteredElementCollector lvlCollector = new FilteredElementCollector(doc);
 
     var levels = lvlCollector.OfClass(typeof(Level)).ToElements();
@@ -157,18 +155,17 @@ namespace RvtFloorImport.Creation
         Level lvl = level as Level;
         if (lvl != null)
         {
-            if (lvl.Name == number)
+            if (lvl.Name == levelName)
             {
                         return lvl;
                     }
-            levelCount++;
         }
 
     }
-    View act = doc.ActiveView;
-    if (act != null)
+    View activeView = doc.ActiveView;
+    if (activeView != null)
     {
-                var genlevel = act.GenLevel;
+                var genlevel = activeView.GenLevel;
                 if (genlevel != null)
                 {
                     return genlevel;
@@ -183,18 +180,18 @@ namespace RvtFloorImport.Creation
 /// The family name must equal FamilyPath, ignoring case, and the type name must contain
 /// Description, ignoring case. The first match in collector order is returned.
 /// </summary>
-public static FamilySymbol getBeamType(Document doc, iProXMLDataEntitiesWebBlocksWebBlock Block, ProductIDDataWebBlock WebBlockName)
+public static FamilySymbol getBeamType(Document doc, iProXMLDataEntitiesWebBlocksWebBlock Block, ProductIDDataWebBlock prodWebBlock)
 {
 
 
-    FilteredElementCollector collector2 = new FilteredElementCollector(doc);
+    FilteredElementCollector collector = new FilteredElementCollector(doc);
 
-    var elements2 = collector2.OfClass(typeof(FamilySymbol)).ToElements();
-    foreach (var e in elements2)
+    var elements = collector.OfClass(typeof(FamilySymbol)).ToElements();
+    foreach (var e in elements)
     {
-        if ((e as ElementType).FamilyName.ToLower() == WebBlockName.FamilyPath.ToLower())
+        if ((e as ElementType).FamilyName.ToLower() == prodWebBlock.FamilyPath.ToLower())
         {
-            if (e.Name.ToLower().Contains("" +WebBlockName.Description.ToLower()))
+            if (e.Name.ToLower().Contains("" +prodWebBlock.Description.ToLower()))
             {
                 return e as FamilySymbol;
             }
@@ -212,14 +209,14 @@ public static FamilyInstance CreateJoistUsingProfile1(Document document, Level l
     
             try
             {
-                double dFeetToMillimetres = 304.8;
-                double elevation = (double)Convert.ToDouble(joist.Z / dFeetToMillimetres) - level.Elevation;
+                double mmPerFoot = 304.8;
+                double elevation = Convert.ToDouble(joist.Z / mmPerFoot) - level.Elevation;
                 if (overridefloorlevel)
                 {
                     elevation = floorelevation;
                 }
 
-                XYZ start = new XYZ((double)Convert.ToDouble(joist.X / dFeetToMillimetres), (double)Convert.ToDouble(joist.Y / dFeetToMillimetres), elevation);
+                XYZ start = new XYZ(Convert.ToDouble(joist.X / mmPerFoot), Convert.ToDouble(joist.Y / mmPerFoot), elevation);
 
           
                 return document.Create.NewFamilyInstance(start, FamilyType, level, StructuralType.Brace);
@@ -238,135 +235,135 @@ public static FamilyInstance CreateJoistUsingProfile1(Document document, Level l
 /// </summary>
 public static void CreateJoistUsingProfile(Document document, Level level, iProXMLDataEntitiesWebBlocksWebBlock joist, Autodesk.Revit.DB.FamilySymbol FamilyType)
 {
-    double dFeetToMillimetres = 304.8;
-    Line bottomLine, skewax;
+    double mmPerFoot = 304.8;
+    Line bottomLine, rotationAxis;
 
     if (joist.Point1_x == joist.Point2_x)
     {
-                XYZ Rectangle2 = new XYZ();
+                XYZ insertPoint = new XYZ();
 
-                XYZ vertice4 = new XYZ((double)((double)joist.Point1_x / dFeetToMillimetres), (double)((double)joist.Point1_y / dFeetToMillimetres), (double)((double)(joist.Point1_z / dFeetToMillimetres)));
+                XYZ vertice4 = new XYZ(joist.Point1_x / mmPerFoot, joist.Point1_y / mmPerFoot, joist.Point1_z / mmPerFoot);
 
-        XYZ vertice1 = new XYZ((double)((double)joist.Point2_x / dFeetToMillimetres), (double)((double)joist.Point2_y / dFeetToMillimetres), (double)((double)(joist.Point1_z / dFeetToMillimetres)));
+        XYZ vertice1 = new XYZ(joist.Point2_x / mmPerFoot, joist.Point2_y / mmPerFoot, joist.Point1_z / mmPerFoot);
 
-        XYZ vertice2 = new XYZ((double)((double)(joist.Point2_x + joist.Width) / dFeetToMillimetres), (double)((double)joist.Point2_y / dFeetToMillimetres), (double)((double)(joist.Point2_z / dFeetToMillimetres)));
+        XYZ vertice2 = new XYZ((joist.Point2_x + joist.Width) / mmPerFoot, joist.Point2_y / mmPerFoot, joist.Point2_z / mmPerFoot);
 
-        XYZ vertice3 = new XYZ((double)((double)(joist.Point1_x + joist.Width) / dFeetToMillimetres), (double)((double)joist.Point1_y / dFeetToMillimetres), (double)((double)(joist.Point2_z / dFeetToMillimetres)));
+        XYZ vertice3 = new XYZ((joist.Point1_x + joist.Width) / mmPerFoot, joist.Point1_y / mmPerFoot, joist.Point2_z / mmPerFoot);
 
         bottomLine = Line.CreateBound(vertice4, vertice3);
-        skewax = Line.CreateBound(vertice3, new XYZ(vertice3.X, vertice3.Y, vertice3.Z + 1));
+        rotationAxis = Line.CreateBound(vertice3, new XYZ(vertice3.X, vertice3.Y, vertice3.Z + 1));
 
         // If Alignment is neither "Left" nor "Right", the placement point stays at the origin.
         if(joist.Alignment == "Left") {
-            Rectangle2 = new XYZ((double)(((double)joist.Point2_x + joist.Length / 2) / dFeetToMillimetres), (double)(((joist.Point1_y - joist.Width * 0)) / dFeetToMillimetres), (double)((double)(joist.Point1_z / dFeetToMillimetres)));
+            insertPoint = new XYZ((joist.Point2_x + joist.Length / 2) / mmPerFoot, (joist.Point1_y - joist.Width * 0) / mmPerFoot, joist.Point1_z / mmPerFoot);
         }
         if (joist.Alignment == "Right")
         {
-            Rectangle2 = new XYZ((double)(((double)joist.Point2_x + joist.Length / 2) / dFeetToMillimetres), (double)(((joist.Point1_y + joist.Width)) / dFeetToMillimetres), (double)((double)(joist.Point1_z / dFeetToMillimetres)));
+            insertPoint = new XYZ((joist.Point2_x + joist.Length / 2) / mmPerFoot, (joist.Point1_y + joist.Width) / mmPerFoot, joist.Point1_z / mmPerFoot);
         }
 
-        FamilyInstance beam3 = document.Create.NewFamilyInstance(Rectangle2,FamilyType, level, StructuralType.Brace);
+        FamilyInstance block = document.Create.NewFamilyInstance(insertPoint,FamilyType, level, StructuralType.Brace);
 
         // set the beam lenght
-        foreach (Parameter param in beam3.Parameters)
+        foreach (Parameter param in block.Parameters)
         {
             // Sets only the first writable "Length" parameter, converted from mm to feet.
             if (param.Definition.Name == "Length" && param.IsReadOnly == false)
             {
-                param.Set((double)joist.Length / dFeetToMillimetres);
+                param.Set(joist.Length / mmPerFoot);
                 break;
             }
         }
 
-        Location beamLocation = beam3.Location;
+        Location beamLocation = block.Location;
         // π/2 minus the direction's angle from +Y. A direction of (0, 1) gives a quarter turn.
         double beamrotationangle = System.Math.Atan2(1, 0) - System.Math.Atan2(bottomLine.Direction.X, bottomLine.Direction.Y);
-        beamLocation.Rotate(skewax, beamrotationangle);
+        beamLocation.Rotate(rotationAxis, beamrotationangle);
 
     }
     else if (joist.Point1_y == joist.Point2_y)
     {
-        XYZ vertice4 = new XYZ((double)((double)joist.Point1_x / dFeetToMillimetres), (double)((double)joist.Point1_y / dFeetToMillimetres), (double)((double)(joist.Point1_z / dFeetToMillimetres)));
+        XYZ vertice4 = new XYZ(joist.Point1_x / mmPerFoot, joist.Point1_y / mmPerFoot, joist.Point1_z / mmPerFoot);
 
-        XYZ vertice1 = new XYZ((double)((double)joist.Point2_x / dFeetToMillimetres), (double)((double)joist.Point2_y / dFeetToMillimetres), (double)((double)(joist.Point2_z / dFeetToMillimetres)));
+        XYZ vertice1 = new XYZ(joist.Point2_x / mmPerFoot, joist.Point2_y / mmPerFoot, joist.Point2_z / mmPerFoot);
 
-        XYZ Rectangle2 = new XYZ();
+        XYZ insertPoint = new XYZ();
 
-        FamilyInstance beam3;
+        FamilyInstance block;
         double beamrotationangle;
 
                 // Point1 left of Point2 puts bottomLeft at +Width/2 in Y; otherwise it is at
                 // −Width/2.
                 if (joist.Point1_x < joist.Point2_x)
         {
-            XYZ bottomLeft = new XYZ((double)((double)joist.Point1_x / dFeetToMillimetres), (double)((double)joist.Point1_y + joist.Width / 2) / dFeetToMillimetres,
-                                                        (double)((double)(joist.Point1_z / dFeetToMillimetres)));
-            XYZ vertice2 = new XYZ((double)((double)joist.Point2_x / dFeetToMillimetres), (double)((double)joist.Point2_y + joist.Width / 2) / dFeetToMillimetres,
-                (double)((double)(joist.Point1_z / dFeetToMillimetres)));
+            XYZ bottomLeft = new XYZ(joist.Point1_x / mmPerFoot, (joist.Point1_y + joist.Width / 2) / mmPerFoot,
+                                                        joist.Point1_z / mmPerFoot);
+            XYZ vertice2 = new XYZ(joist.Point2_x / mmPerFoot, (joist.Point2_y + joist.Width / 2) / mmPerFoot,
+                joist.Point1_z / mmPerFoot);
 
-            XYZ bottomright = new XYZ((double)((double)joist.Point2_x / dFeetToMillimetres), ((double)joist.Point2_y - joist.Width / 2) / dFeetToMillimetres,
-                (double)((double)(joist.Point2_z / dFeetToMillimetres)));
+            XYZ bottomright = new XYZ(joist.Point2_x / mmPerFoot, (joist.Point2_y - joist.Width / 2) / mmPerFoot,
+                joist.Point2_z / mmPerFoot);
 
-            XYZ topLeft = new XYZ((double)((double)(joist.Point1_x) / dFeetToMillimetres), (double)(((double)(joist.Point1_y) - joist.Width / 2) / dFeetToMillimetres),
-                (double)((double)(joist.Point2_z / dFeetToMillimetres)));
+            XYZ topLeft = new XYZ(joist.Point1_x / mmPerFoot, (joist.Point1_y - joist.Width / 2) / mmPerFoot,
+                joist.Point2_z / mmPerFoot);
 
                     if (joist.Alignment == "Left")
             {
                 bottomLine = Line.CreateBound(bottomLeft, topLeft);
-                skewax = Line.CreateBound(bottomLeft, new XYZ(bottomLeft.X, bottomLeft.Y, bottomLeft.Z + 1));
-                Rectangle2 = new XYZ((double)((double)joist.Point1_x + joist.Length / 2) / dFeetToMillimetres, (double)((joist.Point1_y + joist.Width * 2)) / dFeetToMillimetres, (double)((double)(joist.Point1_z / dFeetToMillimetres)));
+                rotationAxis = Line.CreateBound(bottomLeft, new XYZ(bottomLeft.X, bottomLeft.Y, bottomLeft.Z + 1));
+                insertPoint = new XYZ((joist.Point1_x + joist.Length / 2) / mmPerFoot, (joist.Point1_y + joist.Width * 2) / mmPerFoot, joist.Point1_z / mmPerFoot);
             }
             else
             {
                 bottomLine = Line.CreateBound(bottomLeft, topLeft);
-                skewax = Line.CreateBound(bottomLeft, new XYZ(bottomLeft.X, bottomLeft.Y, bottomLeft.Z + 1));
-                Rectangle2 = new XYZ((double)((double)joist.Point1_x + joist.Length / 2) / dFeetToMillimetres, (double)((joist.Point1_y + joist.Width / 2)) / dFeetToMillimetres, (double)((double)(joist.Point1_z / dFeetToMillimetres)));
+                rotationAxis = Line.CreateBound(bottomLeft, new XYZ(bottomLeft.X, bottomLeft.Y, bottomLeft.Z + 1));
+                insertPoint = new XYZ((joist.Point1_x + joist.Length / 2) / mmPerFoot, (joist.Point1_y + joist.Width / 2) / mmPerFoot, joist.Point1_z / mmPerFoot);
 
                     }
         }
 
         else {
-            XYZ bottomLeft = new XYZ((double)((double)joist.Point1_x / dFeetToMillimetres), (double)((double)joist.Point1_y - joist.Width / 2) / dFeetToMillimetres,
-                                                        (double)((double)(joist.Point1_z / dFeetToMillimetres)));
-            XYZ vertice2 = new XYZ((double)((double)joist.Point2_x / dFeetToMillimetres), (double)((double)joist.Point2_y - joist.Width / 2) / dFeetToMillimetres,
-                (double)((double)(joist.Point1_z / dFeetToMillimetres)));
+            XYZ bottomLeft = new XYZ(joist.Point1_x / mmPerFoot, (joist.Point1_y - joist.Width / 2) / mmPerFoot,
+                                                        joist.Point1_z / mmPerFoot);
+            XYZ vertice2 = new XYZ(joist.Point2_x / mmPerFoot, (joist.Point2_y - joist.Width / 2) / mmPerFoot,
+                joist.Point1_z / mmPerFoot);
 
-            XYZ bottomright = new XYZ((double)((double)joist.Point2_x / dFeetToMillimetres), ((double)joist.Point2_y + joist.Width / 2) / dFeetToMillimetres,
-                (double)((double)(joist.Point2_z / dFeetToMillimetres)));
+            XYZ bottomright = new XYZ(joist.Point2_x / mmPerFoot, (joist.Point2_y + joist.Width / 2) / mmPerFoot,
+                joist.Point2_z / mmPerFoot);
 
-            XYZ topLeft = new XYZ((double)((double)(joist.Point1_x) / dFeetToMillimetres), (double)(((double)(joist.Point1_y) + joist.Width / 2) / dFeetToMillimetres),
-                (double)((double)(joist.Point2_z / dFeetToMillimetres)));
+            XYZ topLeft = new XYZ(joist.Point1_x / mmPerFoot, (joist.Point1_y + joist.Width / 2) / mmPerFoot,
+                joist.Point2_z / mmPerFoot);
 
                     if (joist.Alignment == "Right")
             {
                 bottomLine = Line.CreateBound(bottomLeft, topLeft);
-                skewax = Line.CreateBound(bottomLeft, new XYZ(bottomLeft.X, bottomLeft.Y, bottomLeft.Z + 1));
-                Rectangle2 = new XYZ((double)((double)joist.Point1_x + joist.Length * 0) / dFeetToMillimetres, (double)((joist.Point1_y + joist.Width * 2)) / dFeetToMillimetres, (double)((double)(joist.Point1_z / dFeetToMillimetres)));
+                rotationAxis = Line.CreateBound(bottomLeft, new XYZ(bottomLeft.X, bottomLeft.Y, bottomLeft.Z + 1));
+                insertPoint = new XYZ((joist.Point1_x + joist.Length * 0) / mmPerFoot, (joist.Point1_y + joist.Width * 2) / mmPerFoot, joist.Point1_z / mmPerFoot);
             }
             else
             {
                 bottomLine = Line.CreateBound(topLeft, bottomLeft);
-                skewax = Line.CreateBound(topLeft, new XYZ(topLeft.X, topLeft.Y, topLeft.Z + 1));
-                Rectangle2 = new XYZ((double)((double)joist.Point1_x + joist.Length * 0) / dFeetToMillimetres, (double)((joist.Point1_y + joist.Width * 2)) / dFeetToMillimetres, (double)((double)(joist.Point1_z / dFeetToMillimetres)));
+                rotationAxis = Line.CreateBound(topLeft, new XYZ(topLeft.X, topLeft.Y, topLeft.Z + 1));
+                insertPoint = new XYZ((joist.Point1_x + joist.Length * 0) / mmPerFoot, (joist.Point1_y + joist.Width * 2) / mmPerFoot, joist.Point1_z / mmPerFoot);
 
                     }
         }
 
 
-        beam3 = document.Create.NewFamilyInstance(Rectangle2, FamilyType, level, StructuralType.Brace);
+        block = document.Create.NewFamilyInstance(insertPoint, FamilyType, level, StructuralType.Brace);
         // set the beam lenght
-        foreach (Parameter param in beam3.Parameters)
+        foreach (Parameter param in block.Parameters)
         {
             if (param.Definition.Name == "Length" && param.IsReadOnly == false)
             {
-                param.Set((double)joist.Length / dFeetToMillimetres);
+                param.Set(joist.Length / mmPerFoot);
                 break;
             }
         }
-        Location beamLocation = beam3.Location;
+        Location beamLocation = block.Location;
         // Beam Angle
         beamrotationangle = System.Math.Atan2(bottomLine.Direction.X, bottomLine.Direction.Y) - System.Math.Atan2(1, 0);
-        beamLocation.Rotate(skewax, beamrotationangle);
+        beamLocation.Rotate(rotationAxis, beamrotationangle);
 
     }
             
