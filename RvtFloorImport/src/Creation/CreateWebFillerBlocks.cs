@@ -25,21 +25,20 @@ namespace RvtFloorImport.Creation
     static class CreateWebFillerBlocks
     {
         public static int number;
-        public static bool StartProcess(iProXMLDataEntitiesWebBlocksWebBlock Block, Autodesk.Revit.UI.UIApplication uiapp, out string error, ref List<ElementId> selectedIds, ProductIDDataWebBlock WebBlockName
+        public static bool StartProcess(iProXMLDataEntitiesWebBlocksWebBlock Block, Autodesk.Revit.UI.UIApplication uiapp, out string error, ref List<ElementId> selectedIds, ProductIDDataWebBlock prodWebBlock
             , ListItem li, double deckingwidth)
         {
-            return CreateWebStifBlock(Block, uiapp, out error, ref selectedIds, WebBlockName, li, deckingwidth);
+            return CreateWebStifBlock(Block, uiapp, out error, ref selectedIds, prodWebBlock, li, deckingwidth);
         }
         /// <summary>
         /// Returns true when an instance was placed. It returns false with an error message when
         /// no family type matches or no instance could be placed.
         /// </summary>
         public static bool CreateWebStifBlock(iProXMLDataEntitiesWebBlocksWebBlock Block, Autodesk.Revit.UI.UIApplication uiapp, out string error, ref List<ElementId> selectedIds
-            , ProductIDDataWebBlock WebBlockName, ListItem li, double deckingwidth)
+            , ProductIDDataWebBlock prodWebBlock, ListItem li, double deckingwidth)
         {
             error = "";
             UIDocument uidoc = uiapp.ActiveUIDocument;
-            Autodesk.Revit.ApplicationServices.Application app = uiapp.Application;
             Document doc = uidoc.Document;
 
             bool ok = false;
@@ -48,20 +47,20 @@ namespace RvtFloorImport.Creation
             {
                 Block.LevelTitle = Block.LevelTitle.Remove(0, 5);
             }
-            string levelnumber = "";
+            string levelName = "";
             bool overrideLevelElevation = false;
             if (li.Stringvalue != "0")
             {
-                levelnumber = li.Name;
+                levelName = li.Name;
                 overrideLevelElevation = true;
             }
             else
             {
-                levelnumber = Block.LevelTitle;
+                levelName = Block.LevelTitle;
             }
 
 
-            Autodesk.Revit.DB.Level theLevel = getLevel(doc, levelnumber);
+            Autodesk.Revit.DB.Level theLevel = getLevel(doc, levelName);
             double deckingBasedLevelElevation = 0;
             if (overrideLevelElevation)
             {
@@ -73,10 +72,10 @@ namespace RvtFloorImport.Creation
             {
                 // Without an override, this raw mm value is passed on but is not used. The offset
                 // is recomputed from Block.Z.
-                deckingBasedLevelElevation = (double)Block.Z;
+                deckingBasedLevelElevation = Block.Z;
             }
 
-            FamilySymbol beamType = getBeamType(doc, Block, WebBlockName);
+            FamilySymbol beamType = getBeamType(doc, Block, prodWebBlock);
             FamilyInstance newBlock = null;
             if (beamType != null)
             {
@@ -141,21 +140,19 @@ namespace RvtFloorImport.Creation
         /// This is the same lookup as CreatePipes.getLevel: an exact name match first, then the
         /// active view's level, then null.
         /// </summary>
-        public static Autodesk.Revit.DB.Level getLevel(Document doc, string number)
+        public static Autodesk.Revit.DB.Level getLevel(Document doc, string levelName)
         {
             //Filter for a level
-            int i = 0;
             FilteredElementCollector levels = new FilteredElementCollector(doc);
             foreach (Autodesk.Revit.DB.Element e in levels.OfClass(typeof(Autodesk.Revit.DB.Level)).ToElements())
             {
                 Autodesk.Revit.DB.Level level = e as Autodesk.Revit.DB.Level;
                 if (null != level)
                 {
-                    if (level.Name == number)
+                    if (level.Name == levelName)
                     {
                         return level;
                     }
-                    i++;
                 }
             }
 
@@ -176,14 +173,14 @@ namespace RvtFloorImport.Creation
         /// Description, both compared without case. Similar descriptions can therefore pick the
         /// wrong type, depending on collector order.
         /// </summary>
-        public static FamilySymbol getBeamType(Document doc, iProXMLDataEntitiesWebBlocksWebBlock Block, ProductIDDataWebBlock WebBlockName)
+        public static FamilySymbol getBeamType(Document doc, iProXMLDataEntitiesWebBlocksWebBlock Block, ProductIDDataWebBlock prodWebBlock)
         {
             FilteredElementCollector collector = new FilteredElementCollector(doc);
 
 
             foreach (Autodesk.Revit.DB.Element e in collector.OfClass(typeof(FamilySymbol)).ToElements())
             {
-                if (((ElementType)e).FamilyName.ToLower() == WebBlockName.FamilyPath.ToLower() && e.Name.ToLower().Contains(WebBlockName.Description.ToLower()))
+                if (((ElementType)e).FamilyName.ToLower() == prodWebBlock.FamilyPath.ToLower() && e.Name.ToLower().Contains(prodWebBlock.Description.ToLower()))
                 {
                     return e as FamilySymbol;
                 }
@@ -202,7 +199,7 @@ namespace RvtFloorImport.Creation
 
                 // The Z value is converted from mm to feet and made relative to the level. For
                 // example, 6096 mm on a level at 10 ft gives 20 − 10 = 10 ft.
-                double Z = ((double)joist.Z / scaleFactor) - level.Elevation;
+                double Z = (joist.Z / scaleFactor) - level.Elevation;
 
                 if (overridefloorlevel)
                 {
@@ -210,7 +207,7 @@ namespace RvtFloorImport.Creation
 
                 }
 
-                XYZ p1 = new XYZ(((double)joist.X / scaleFactor), ((double)joist.Y / scaleFactor), Z);
+                XYZ p1 = new XYZ(joist.X / scaleFactor, joist.Y / scaleFactor, Z);
 
                 //Create framing
                 return document.Create.NewFamilyInstance(p1, FamilyType, level, StructuralType.Brace);
@@ -232,22 +229,22 @@ namespace RvtFloorImport.Creation
             if (joist.Point1_x == joist.Point2_x)
             {
                 XYZ location = new XYZ();
-                XYZ p1 = new XYZ((double)joist.Point1_x / scaleFactor, (double)joist.Point1_y / scaleFactor, (double)joist.Point1_z / scaleFactor);
-                XYZ p2 = new XYZ((double)joist.Point2_x / scaleFactor, (double)joist.Point2_y / scaleFactor, (double)joist.Point1_z / scaleFactor);
-                XYZ p3 = new XYZ(((double)joist.Point2_x + (double)joist.Width) / scaleFactor, (double)joist.Point2_y / scaleFactor, (double)joist.Point2_z / scaleFactor);
-                XYZ p4 = new XYZ(((double)joist.Point1_x + (double)joist.Width) / scaleFactor, (double)joist.Point1_y / scaleFactor, (double)joist.Point2_z / scaleFactor);
-                Autodesk.Revit.DB.Line LineHGuide1 = Autodesk.Revit.DB.Line.CreateBound(p1, p4);
-                Autodesk.Revit.DB.Line LineVGuide1 = Autodesk.Revit.DB.Line.CreateBound(p4, new XYZ(p4.X, p4.Y, p4.Z + 1));
+                XYZ p1 = new XYZ(joist.Point1_x / scaleFactor, joist.Point1_y / scaleFactor, joist.Point1_z / scaleFactor);
+                XYZ p2 = new XYZ(joist.Point2_x / scaleFactor, joist.Point2_y / scaleFactor, joist.Point1_z / scaleFactor);
+                XYZ p3 = new XYZ((joist.Point2_x + joist.Width) / scaleFactor, joist.Point2_y / scaleFactor, joist.Point2_z / scaleFactor);
+                XYZ p4 = new XYZ((joist.Point1_x + joist.Width) / scaleFactor, joist.Point1_y / scaleFactor, joist.Point2_z / scaleFactor);
+                Autodesk.Revit.DB.Line guideLine = Autodesk.Revit.DB.Line.CreateBound(p1, p4);
+                Autodesk.Revit.DB.Line rotationAxis = Autodesk.Revit.DB.Line.CreateBound(p4, new XYZ(p4.X, p4.Y, p4.Z + 1));
 
                 // Alignment values other than "Left" or "Right" leave the location at the origin.
                 if (joist.Alignment == "Left")
                 {
-                    location = new XYZ(((double)joist.Point2_x + (double)joist.Length / 2) / scaleFactor, ((double)joist.Point1_y - (double)joist.Width * 0) / scaleFactor, (double)joist.Point1_z / scaleFactor);
+                    location = new XYZ((joist.Point2_x + joist.Length / 2) / scaleFactor, (joist.Point1_y - joist.Width * 0) / scaleFactor, joist.Point1_z / scaleFactor);
 
                 }
                 if (joist.Alignment == "Right")
                 {
-                    location = new XYZ(((double)joist.Point2_x + (double)joist.Length / 2) / scaleFactor, ((double)joist.Point1_y + (double)joist.Width) / scaleFactor, (double)joist.Point1_z / scaleFactor);
+                    location = new XYZ((joist.Point2_x + joist.Length / 2) / scaleFactor, (joist.Point1_y + joist.Width) / scaleFactor, joist.Point1_z / scaleFactor);
                 }
 
                 FamilyInstance fi = document.Create.NewFamilyInstance(location, FamilyType, level, StructuralType.Brace);
@@ -256,65 +253,65 @@ namespace RvtFloorImport.Creation
                 {
                     if (p.Definition.Name == "Length" && !p.IsReadOnly)
                     {
-                        p.Set((double)joist.Length / scaleFactor);
+                        p.Set(joist.Length / scaleFactor);
                         break;
                     }
                 }
-                Location lo = fi.Location;
+                Location instanceLocation = fi.Location;
                 // The angle is 90° minus the guide direction's angle from the Y axis, which lines
                 // the instance up with the edge from p1 to p4.
-                double angle = Math.Atan2(1, 0) - Math.Atan2(LineHGuide1.Direction.X, LineHGuide1.Direction.Y);
-                lo.Rotate(LineVGuide1, angle);
+                double angle = Math.Atan2(1, 0) - Math.Atan2(guideLine.Direction.X, guideLine.Direction.Y);
+                instanceLocation.Rotate(rotationAxis, angle);
             }
             else if (joist.Point1_y == joist.Point2_y)
             {
 
-                Autodesk.Revit.DB.Line LineHGuide1;
-                Autodesk.Revit.DB.Line LineVGuide1;
-                XYZ p1 = new XYZ((double)joist.Point1_x / scaleFactor, (double)joist.Point1_y / scaleFactor, (double)joist.Point1_z / scaleFactor);
-                XYZ p2 = new XYZ((double)joist.Point2_x / scaleFactor, (double)joist.Point2_y / scaleFactor, (double)joist.Point2_z / scaleFactor);
+                Autodesk.Revit.DB.Line guideLine;
+                Autodesk.Revit.DB.Line rotationAxis;
+                XYZ p1 = new XYZ(joist.Point1_x / scaleFactor, joist.Point1_y / scaleFactor, joist.Point1_z / scaleFactor);
+                XYZ p2 = new XYZ(joist.Point2_x / scaleFactor, joist.Point2_y / scaleFactor, joist.Point2_z / scaleFactor);
                 XYZ location = new XYZ();
 
                 // The sign of the Width/2 offsets flips with the run direction, so p3 stays on the
                 // same physical side.
                 if (joist.Point1_x < joist.Point2_x)
                 {
-                    XYZ p3 = new XYZ((double)joist.Point1_x / scaleFactor, ((double)joist.Point1_y + (double)joist.Width / 2) / scaleFactor, (double)joist.Point1_z / scaleFactor);
-                    XYZ p4 = new XYZ((double)joist.Point2_x / scaleFactor, ((double)joist.Point2_y + (double)joist.Width / 2) / scaleFactor, (double)joist.Point1_z / scaleFactor);
-                    XYZ p5 = new XYZ((double)joist.Point2_x / scaleFactor, ((double)joist.Point2_y - (double)joist.Width / 2) / scaleFactor, (double)joist.Point2_z / scaleFactor);
-                    XYZ p6 = new XYZ((double)joist.Point1_x / scaleFactor, ((double)joist.Point1_y - (double)joist.Width / 2) / scaleFactor, (double)joist.Point2_z / scaleFactor);
+                    XYZ p3 = new XYZ(joist.Point1_x / scaleFactor, (joist.Point1_y + joist.Width / 2) / scaleFactor, joist.Point1_z / scaleFactor);
+                    XYZ p4 = new XYZ(joist.Point2_x / scaleFactor, (joist.Point2_y + joist.Width / 2) / scaleFactor, joist.Point1_z / scaleFactor);
+                    XYZ p5 = new XYZ(joist.Point2_x / scaleFactor, (joist.Point2_y - joist.Width / 2) / scaleFactor, joist.Point2_z / scaleFactor);
+                    XYZ p6 = new XYZ(joist.Point1_x / scaleFactor, (joist.Point1_y - joist.Width / 2) / scaleFactor, joist.Point2_z / scaleFactor);
                     if (joist.Alignment == "Left")
                     {
-                        LineHGuide1 = Autodesk.Revit.DB.Line.CreateBound(p3, p6);
-                        LineVGuide1 = Autodesk.Revit.DB.Line.CreateBound(p3, new XYZ(p3.X, p3.Y, p3.Z + 1));
-                        location = new XYZ(((double)joist.Point1_x + (double)joist.Length / 2) / scaleFactor, ((double)joist.Point1_y + (double)joist.Width * 2) / scaleFactor, (double)joist.Point1_z / scaleFactor);
+                        guideLine = Autodesk.Revit.DB.Line.CreateBound(p3, p6);
+                        rotationAxis = Autodesk.Revit.DB.Line.CreateBound(p3, new XYZ(p3.X, p3.Y, p3.Z + 1));
+                        location = new XYZ((joist.Point1_x + joist.Length / 2) / scaleFactor, (joist.Point1_y + joist.Width * 2) / scaleFactor, joist.Point1_z / scaleFactor);
                     }
                     else
                     {
-                        LineHGuide1 = Autodesk.Revit.DB.Line.CreateBound(p3, p6);
-                        LineVGuide1 = Autodesk.Revit.DB.Line.CreateBound(p3, new XYZ(p3.X, p3.Y, p3.Z + 1));
-                        location = new XYZ(((double)joist.Point1_x + (double)joist.Length / 2) / scaleFactor, ((double)joist.Point1_y + (double)joist.Width / 2) / scaleFactor, (double)joist.Point1_z / scaleFactor);
+                        guideLine = Autodesk.Revit.DB.Line.CreateBound(p3, p6);
+                        rotationAxis = Autodesk.Revit.DB.Line.CreateBound(p3, new XYZ(p3.X, p3.Y, p3.Z + 1));
+                        location = new XYZ((joist.Point1_x + joist.Length / 2) / scaleFactor, (joist.Point1_y + joist.Width / 2) / scaleFactor, joist.Point1_z / scaleFactor);
 
                     }
 
                 }
                 else
                 {
-                    XYZ p3 = new XYZ((double)joist.Point1_x / scaleFactor, ((double)joist.Point1_y - (double)joist.Width / 2) / scaleFactor, (double)joist.Point1_z / scaleFactor);
-                    XYZ p4 = new XYZ((double)joist.Point2_x / scaleFactor, ((double)joist.Point2_y - (double)joist.Width / 2) / scaleFactor, (double)joist.Point1_z / scaleFactor);
-                    XYZ p5 = new XYZ((double)joist.Point2_x / scaleFactor, ((double)joist.Point2_y + (double)joist.Width / 2) / scaleFactor, (double)joist.Point2_z / scaleFactor);
-                    XYZ p6 = new XYZ((double)joist.Point1_x / scaleFactor, ((double)joist.Point1_y + (double)joist.Width / 2) / scaleFactor, (double)joist.Point2_z / scaleFactor);
+                    XYZ p3 = new XYZ(joist.Point1_x / scaleFactor, (joist.Point1_y - joist.Width / 2) / scaleFactor, joist.Point1_z / scaleFactor);
+                    XYZ p4 = new XYZ(joist.Point2_x / scaleFactor, (joist.Point2_y - joist.Width / 2) / scaleFactor, joist.Point1_z / scaleFactor);
+                    XYZ p5 = new XYZ(joist.Point2_x / scaleFactor, (joist.Point2_y + joist.Width / 2) / scaleFactor, joist.Point2_z / scaleFactor);
+                    XYZ p6 = new XYZ(joist.Point1_x / scaleFactor, (joist.Point1_y + joist.Width / 2) / scaleFactor, joist.Point2_z / scaleFactor);
                     if (joist.Alignment == "Right")
                     {
-                        LineHGuide1 = Autodesk.Revit.DB.Line.CreateBound(p3, p6);
-                        LineVGuide1 = Autodesk.Revit.DB.Line.CreateBound(p3, new XYZ(p3.X, p3.Y, p3.Z + 1));
-                        location = new XYZ(((double)joist.Point1_x + (double)joist.Length * 0) / scaleFactor, ((double)joist.Point1_y + (double)joist.Width * 2) / scaleFactor, (double)joist.Point1_z / scaleFactor);
+                        guideLine = Autodesk.Revit.DB.Line.CreateBound(p3, p6);
+                        rotationAxis = Autodesk.Revit.DB.Line.CreateBound(p3, new XYZ(p3.X, p3.Y, p3.Z + 1));
+                        location = new XYZ((joist.Point1_x + joist.Length * 0) / scaleFactor, (joist.Point1_y + joist.Width * 2) / scaleFactor, joist.Point1_z / scaleFactor);
                     }
                     else
                     {
-                        LineHGuide1 = Autodesk.Revit.DB.Line.CreateBound(p6, p3);
-                        LineVGuide1 = Autodesk.Revit.DB.Line.CreateBound(p6, new XYZ(p6.X, p6.Y, p6.Z + 1));
-                        location = new XYZ(((double)joist.Point1_x + (double)joist.Length * 0) / scaleFactor, ((double)joist.Point1_y + (double)joist.Width * 2) / scaleFactor, (double)joist.Point1_z / scaleFactor);
+                        guideLine = Autodesk.Revit.DB.Line.CreateBound(p6, p3);
+                        rotationAxis = Autodesk.Revit.DB.Line.CreateBound(p6, new XYZ(p6.X, p6.Y, p6.Z + 1));
+                        location = new XYZ((joist.Point1_x + joist.Length * 0) / scaleFactor, (joist.Point1_y + joist.Width * 2) / scaleFactor, joist.Point1_z / scaleFactor);
                     }
                 }
 
@@ -324,16 +321,16 @@ namespace RvtFloorImport.Creation
                 {
                     if (p.Definition.Name == "Length" && !p.IsReadOnly)
                     {
-                        p.Set((double)joist.Length / scaleFactor);
+                        p.Set(joist.Length / scaleFactor);
                         break;
                     }
                 }
                 {
-                    Location lo = fi.Location;
+                    Location instanceLocation = fi.Location;
                     // The sign is the reverse of the equal-X branch, because in this branch the
                     // guide runs across the joist rather than along it.
-                    double angle = Math.Atan2(LineHGuide1.Direction.X, LineHGuide1.Direction.Y) - Math.Atan2(1, 0);
-                    lo.Rotate(LineVGuide1, angle);
+                    double angle = Math.Atan2(guideLine.Direction.X, guideLine.Direction.Y) - Math.Atan2(1, 0);
+                    instanceLocation.Rotate(rotationAxis, angle);
                 }
             }
         }
