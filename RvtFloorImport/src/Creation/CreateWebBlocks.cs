@@ -37,7 +37,7 @@ namespace RvtFloorImport.Creation
             double offset1 = 0;
             double offset2 = 0;
             double offset3 = 0;
-            double offSetsign = -1;
+            double offsetSign = -1;
             int beamIndex = 0;
             // The key joins three one-character codes (justification, reference side, reference
             // end), so "120" is justification 1, side 2, end 0. A key not listed keeps ply 0, sign
@@ -45,13 +45,13 @@ namespace RvtFloorImport.Creation
             switch (joistInfo.Justification + webBlock.RefSide + webBlock.RefEnd)
             {
                 case "001":
-                    offSetsign = 1;
+                    offsetSign = 1;
                     break;
                 case "020":
                     // Blocks on the far reference side are measured from the last ply, so Plies
                     // must be at least 1 or the index is -1.
                     beamIndex = joistInfo.Plies - 1;
-                    offSetsign = 1;
+                    offsetSign = 1;
                     offset2 = -joistInfo.Width;
                     break;
                 case "021":
@@ -63,12 +63,12 @@ namespace RvtFloorImport.Creation
                     offset2 = -joistInfo.Width / 2;
                     break;
                 case "101":
-                    offSetsign = 1;
+                    offsetSign = 1;
                     offset2 = -joistInfo.Width / 2;
                     break;
                 case "120":
                     beamIndex = joistInfo.Plies - 1;
-                    offSetsign = 1;
+                    offsetSign = 1;
                     offset2 = -joistInfo.Width / 2;
                     break;
                 case "121":
@@ -81,11 +81,11 @@ namespace RvtFloorImport.Creation
                     break;
                 case "201":
                     beamIndex = joistInfo.Plies - 1;
-                    offSetsign = 1;
+                    offsetSign = 1;
                     offset2 = -joistInfo.Width;
                     break;
                 case "220":
-                    offSetsign = 1;
+                    offsetSign = 1;
                     break;
                 case "000":
                     break;
@@ -117,9 +117,9 @@ namespace RvtFloorImport.Creation
             offset3 = (double)webBlock.HOffset - levelInfo.dElevation * 1000 - joistInfo.Depth;
             pos = new XYZ(x, y, z + offset3);
             pos = RevitUtils.Polar(pos, rot, offset1);
-            // The sideways move is a quarter turn off the joist direction, and offSetsign picks
+            // The sideways move is a quarter turn off the joist direction, and offsetSign picks
             // left or right.
-            pos = RevitUtils.Polar(pos, rot + offSetsign * Math.PI / 2, offset2);
+            pos = RevitUtils.Polar(pos, rot + offsetSign * _hPi, offset2);
             pos = pos / _scaledown;
         }
         /// <summary>
