@@ -157,8 +157,8 @@ namespace RvtFloorImport.Creation
                                 Importer.CreateParameters.CreateParamText("Joist", beam, beam.Name, rimboard.TotalDeflection.ToString(), "Joist Info", "TotalDeflection", "cc6fdaab-a3e3-4af4-8c27-1b58df5295d2");
                                 // A null Ratio is stored as empty text so the parameter is still
                                 // created.
-                                string lotsa = rimboard.Ratio == null ? "" : rimboard.Ratio;
-                                Importer.CreateParameters.CreateParamText("Joist", beam, beam.Name, lotsa, "Joist Info", "Ratio", "71c57c70-d68d-41e1-a0ed-5ab626124886");
+                                string ratio = rimboard.Ratio == null ? "" : rimboard.Ratio;
+                                Importer.CreateParameters.CreateParamText("Joist", beam, beam.Name, ratio, "Joist Info", "Ratio", "71c57c70-d68d-41e1-a0ed-5ab626124886");
                                 Importer.CreateParameters.CreateParamText("Joist", beam, beam.Name, rimboard.Weight.ToString(), "Joist Info", "Weight", "5BF6C213-4377-4A27-BA88-47A0FCFB0BC1");
                                 Importer.CreateParameters.CreateParamText("Joist", beam, beam.Name, rimboard.M.ToString(), "Joist Info", "M", "34a6d46e-27be-4924-b931-f9b93b97a8dd");
                                 Importer.CreateParameters.CreateParamText("Joist", beam, beam.Name, rimboard.V.ToString(), "Joist Info", "V", "7c9a589e-1395-49a6-8ede-4e73ce601f32");
