@@ -20,9 +20,9 @@ namespace RvtFloorImport.Creation
 
         #region Methods
         
-        internal bool StartProcess(DaisyXMLDataEntitiesSacrificialsSacrificial Joist, DaisyXMLDataEntitiesWalls walls, out string error, ProductIDDataBeam product, ref List<ElementId> elementIDList, bool bbo, LevelInfo levelInfo, double deckingwidth)
+        internal bool StartProcess(DaisyXMLDataEntitiesSacrificialsSacrificial joist, DaisyXMLDataEntitiesWalls walls, out string error, ProductIDDataBeam product, ref List<ElementId> elementIDList, bool bbo, LevelInfo levelInfo, double deckingThk)
         {
-            return CreateSacrificial(Joist, walls, out error, product, ref elementIDList, bbo, levelInfo, deckingwidth);
+            return CreateSacrificial(joist, walls, out error, product, ref elementIDList, bbo, levelInfo, deckingThk);
         }
 
         private bool CreateSacrificial(DaisyXMLDataEntitiesSacrificialsSacrificial joist, DaisyXMLDataEntitiesWalls walls, out string error, ProductIDDataBeam product, ref List<ElementId> elementIDList, bool bbo, LevelInfo levelInfo, double deckingThk)
