@@ -128,10 +128,10 @@ namespace RvtFloorImport.Creation
 						{
 							try
 							{
-								Guid ID = new Guid( guid );
+								Guid paramGuid = new Guid( guid );
 								// The value is found by GUID, so a parameter with the same name
 								// but another GUID is not written.
-								Parameter param = element.get_Parameter( ID );
+								Parameter param = element.get_Parameter( paramGuid );
 								if( param != null )
 								{
 									param.Set( ElementValue );
@@ -218,8 +218,8 @@ namespace RvtFloorImport.Creation
 						{
 							try
 							{
-								Guid ID = new Guid( guid );
-								Parameter param = element.get_Parameter( ID );
+								Guid paramGuid = new Guid( guid );
+								Parameter param = element.get_Parameter( paramGuid );
 								if( param != null )
 								{
 									param.Set( ElementValue );
