@@ -34,15 +34,14 @@ namespace RvtFloorImport.Creation
             if (addwallsLines)
             {
                 UIDocument uidoc = uiapp.ActiveUIDocument;
-                Autodesk.Revit.ApplicationServices.Application application = uiapp.Application;
                 Document document = uidoc.Document;
                 Level level = getLevel(document, Wall.LevelTitle);
                 using (Transaction transaction = new Transaction(document))
                 {
                     // Catch failure warnings
                     FailureHandlingOptions failOpt = transaction.GetFailureHandlingOptions();
-                    FailureHandler fw = new FailureHandler();
-                    failOpt.SetFailuresPreprocessor(fw);
+                    FailureHandler failureHandler = new FailureHandler();
+                    failOpt.SetFailuresPreprocessor(failureHandler);
                     failOpt.SetClearAfterRollback(true);
                     transaction.SetFailureHandlingOptions(failOpt);
                     transaction.Start("Add wall lines");
@@ -54,7 +53,7 @@ namespace RvtFloorImport.Creation
                         if (transaction.Commit() != TransactionStatus.Committed && bResult)
                         {
                             bResult = false;
-                            error = fw.ErrorMessage;
+                            error = failureHandler.ErrorMessage;
                             selectedIds.RemoveAt(selectedIds.Count - 1);
                         }
                     }
@@ -63,8 +62,8 @@ namespace RvtFloorImport.Creation
                         error = ex.Message;
                     }
 
-                    if (fw.ErrorMessage != "" && fw.ErrorMessage != "Line is slightly off axis and may cause inaccuracies.")
-                        MessageBox.Show(fw.ErrorSeverity + " || " + fw.ErrorMessage);
+                    if (failureHandler.ErrorMessage != "" && failureHandler.ErrorMessage != "Line is slightly off axis and may cause inaccuracies.")
+                        MessageBox.Show(failureHandler.ErrorSeverity + " || " + failureHandler.ErrorMessage);
                 }
             }
             return bResult;
@@ -99,9 +98,9 @@ namespace RvtFloorImport.Creation
             return target;
         }
 
-        SketchPlane GetOrCreateSketchPlaneForLevel(UIApplication pUiapp, Level level)
+        SketchPlane GetOrCreateSketchPlaneForLevel(UIApplication uiapp, Level level)
         {
-            var doc = pUiapp.ActiveUIDocument.Document;
+            var doc = uiapp.ActiveUIDocument.Document;
 
             SketchPlane sketchPlane = null;
             if (!_levelSketchPlanes.TryGetValue(level.Name, out sketchPlane))
@@ -137,24 +136,24 @@ namespace RvtFloorImport.Creation
             bool success = false;
             try
             {
-                Double num;
+                Double lineElevation;
                 // The height is either the wall's millimetre height above the named level, in
                 // feet, or the selected level's Height parsed as a number minus floorheight. A
                 // Height that cannot be parsed throws and is reported as the error.
                 if (selectedLevel.Name == "Use Default Level")
                 {
-                    num = level.Elevation + RevitUtils.MmToFeet((double)wall.Height);
+                    lineElevation = level.Elevation + RevitUtils.MmToFeet((double)wall.Height);
                 }
                 else
                 {
-                    num = Double.Parse(selectedLevel.Height) - floorheight;
+                    lineElevation = Double.Parse(selectedLevel.Height) - floorheight;
                 }
 
-                XYZ start1 = new XYZ(RevitUtils.MmToFeet( (double)wall.Point1_x), RevitUtils.MmToFeet((double)wall.Point1_y), num);
-                XYZ end1 = new XYZ(RevitUtils.MmToFeet( (double)wall.Point2_x), RevitUtils.MmToFeet((double)wall.Point2_y), num);
+                XYZ start = new XYZ(RevitUtils.MmToFeet( (double)wall.Point1_x), RevitUtils.MmToFeet((double)wall.Point1_y), lineElevation);
+                XYZ end = new XYZ(RevitUtils.MmToFeet( (double)wall.Point2_x), RevitUtils.MmToFeet((double)wall.Point2_y), lineElevation);
 
-                Line line = Line.CreateBound(start1, end1);
-                var sketchPlane = GetOrCreateSketchPlaneForElevation(uiapp, num);
+                Line line = Line.CreateBound(start, end);
+                var sketchPlane = GetOrCreateSketchPlaneForElevation(uiapp, lineElevation);
                 var modelCurve = document.Create.NewModelCurve(line, sketchPlane);
                 selectedIds.Add(modelCurve.Id);
                 SetLineStyle(document, modelCurve);
@@ -162,8 +161,8 @@ namespace RvtFloorImport.Creation
                 //add floor phase
                 for (int i = 0; i < 100; i++)
                 {
-                    bool wp = Importer.phaseUtil.AssignToFloorPhase(modelCurve);
-                    if (wp == true)
+                    bool assigned = Importer.phaseUtil.AssignToFloorPhase(modelCurve);
+                    if (assigned == true)
                         break;
                 }
 
