@@ -21,13 +21,13 @@ namespace RvtFloorImport.Creation
         public static int number;
 
         /// <summary>
-        /// Entry point for a single block. It only forwards to CreateWebStifBlock, which does the
+        /// Entry point for a single block. It only forwards to CreateWebBackerBlock, which does the
         /// lookup, placement, phase assignment and tagging.
         /// </summary>
         public static bool StartProcess(iProXMLDataEntitiesWebBlocksWebBlock Block, Autodesk.Revit.UI.UIApplication uiapp, out string error, ref List<ElementId> selectedIds,
                                  ProductIDDataWebBlock prodWebBlock, ListItem li, double deckingwidth)
         {
-            return CreateWebStifBlock(Block, uiapp,
+            return CreateWebBackerBlock(Block, uiapp,
                out error, ref selectedIds, prodWebBlock, li, deckingwidth);
         }
 
@@ -35,7 +35,7 @@ namespace RvtFloorImport.Creation
         /// Returns true when a block was placed. error is empty on success. It holds a message
         /// when the family type is missing or no block could be placed.
         /// </summary>
-        public static bool CreateWebStifBlock(iProXMLDataEntitiesWebBlocksWebBlock Block, Autodesk.Revit.UI.UIApplication uiapp, out string error, ref List<ElementId> selectedIds,
+        public static bool CreateWebBackerBlock(iProXMLDataEntitiesWebBlocksWebBlock Block, Autodesk.Revit.UI.UIApplication uiapp, out string error, ref List<ElementId> selectedIds,
                                     ProductIDDataWebBlock prodWebBlock, ListItem li, double deckingwidth)
         {
             error = "";

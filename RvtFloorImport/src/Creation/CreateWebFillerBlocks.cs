@@ -28,13 +28,13 @@ namespace RvtFloorImport.Creation
         public static bool StartProcess(iProXMLDataEntitiesWebBlocksWebBlock Block, Autodesk.Revit.UI.UIApplication uiapp, out string error, ref List<ElementId> selectedIds, ProductIDDataWebBlock prodWebBlock
             , ListItem li, double deckingwidth)
         {
-            return CreateWebStifBlock(Block, uiapp, out error, ref selectedIds, prodWebBlock, li, deckingwidth);
+            return CreateWebFillerBlock(Block, uiapp, out error, ref selectedIds, prodWebBlock, li, deckingwidth);
         }
         /// <summary>
         /// Returns true when an instance was placed. It returns false with an error message when
         /// no family type matches or no instance could be placed.
         /// </summary>
-        public static bool CreateWebStifBlock(iProXMLDataEntitiesWebBlocksWebBlock Block, Autodesk.Revit.UI.UIApplication uiapp, out string error, ref List<ElementId> selectedIds
+        public static bool CreateWebFillerBlock(iProXMLDataEntitiesWebBlocksWebBlock Block, Autodesk.Revit.UI.UIApplication uiapp, out string error, ref List<ElementId> selectedIds
             , ProductIDDataWebBlock prodWebBlock, ListItem li, double deckingwidth)
         {
             error = "";
